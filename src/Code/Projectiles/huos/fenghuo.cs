@@ -1,0 +1,35 @@
+using Microsoft.Xna.Framework;
+using Terraria;
+using TAPI;
+
+namespace Thelastwar.Projectiles
+{
+    public class fenghuo : ModProjectile
+    {
+        private float timer = 0f;
+        public override void PostAI()
+        {
+            base.projectile.light = 2f;
+            timer++;
+
+            if (timer > 420f)
+            {
+                this.projectile.velocity.Y += 2f;
+                this.projectile.velocity.X = 0f;
+            }
+            if (timer > 420f && timer % 10f < 3f)
+            {
+                base.projectile.tileCollide = false;
+            }
+            else
+            {
+                base.projectile.tileCollide = true;
+            }
+            if (timer > 420f && timer % 3f < 1f)
+            {
+                Projectile.NewProjectile(this.projectile.position.X + 5f, this.projectile.position.Y, 0f, 20f, 137, 20, 10f, Main.myPlayer, 0f, 0f);
+
+            }
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using Microsoft.Xna.Framework;
+using Terraria;
+using TAPI;
+
+namespace Thelastwar.Projectiles
+{
+    public class qinghuo : ModProjectile
+    {
+        public override void PostAI()
+        {
+            base.projectile.light = 3f;
+        }
+    }
+}

@@ -1,0 +1,37 @@
+using TAPI;
+using Terraria;
+using System;
+using Microsoft.Xna.Framework;
+
+namespace Thelastwar
+{
+	public class Firepeople : ModNPC
+	{
+		
+					public override void AI()
+			{
+   npc.TargetClosest();
+   Vector2 vector3121 = Main.player[npc.target].position + new Vector2((float)(npc.width / 2), (float)(npc.height / 2));
+			Vector2 vector643 = new Vector2(npc.position.X + (float)(npc.width / 2), npc.position.Y + (float)(npc.height / 2));
+            float rotation = (float)Math.Atan2((vector3121.Y - vector643.Y), (vector3121.X - vector643.X));
+						Vector2 vector641 = new Vector2((float)Math.Cos(rotation), (float)Math.Sin(rotation));
+			if ((int)Main.time % 90 < 1)
+			{
+			
+				Projectile.NewProjectile(vector643.X, vector643.Y, vector641.X * 5, vector641.Y *5, "Thelastwar:firea", npc.damage, 3, 255, 0, 0);
+				Projectile.NewProjectile(vector643.X, vector643.Y, vector641.X * 10, vector641.Y * 10, "Thelastwar:fire", npc.damage, 3, 255, 0, 0);
+				Projectile.NewProjectile(vector643.X, vector643.Y, vector641.X * 15, vector641.Y * 15, "Thelastwar:firea", npc.damage, 3, 255, 0, 0);
+			}
+			}
+			
+		public override void HitEffect(int hitDirection, double damage, bool isDead)
+		{
+			for (int i = 0; i < (isDead ? 20 : 5); i++)
+			{
+				int dust = Dust.NewDust(npc.position, npc.width, npc.height, 174, npc.velocity.X * 0.2f, npc.velocity.Y * 0.2f, 100, Microsoft.Xna.Framework.Color.White, isDead && i % 2 == 0 ? 2f : 1f);
+				if(isDead && i % 2 == 0)
+					Main.dust[dust].noGravity = true;
+			}
+		}
+	}
+}

@@ -1,0 +1,47 @@
+using Terraria;
+using TAPI;
+using Microsoft.Xna.Framework;
+using System;
+
+namespace Thelastwar.Projectiles
+{
+	public class Projectile9 : ModProjectile
+	{
+		public override void AI()
+		{
+			Vector2 one = projectile.position + new Vector2(projectile.width, projectile.height) / 2f;
+			if (projectile.timeLeft % 5 == 0)
+			{
+				Lighting.AddLight(projectile.Centre, 0.95f, 0.95f, 0.95f);
+				int num = Dust.NewDust(projectile.position, projectile.width, projectile.height, 182, projectile.velocity.X * 0.1f, projectile.velocity.Y * 0.1f, 1, Color.Green, 0.4f);
+				
+				NPC target = Calculation.SearchRecentlyNPC(one, 600);
+				if (target != null)
+				{
+					Vector2 two = target.position + new Vector2(target.width, target.height) / 2f;
+					float rad = (float)Math.Atan2(two.Y - one.Y, two.X - one.X);
+					Vector2 vec2 = new Vector2((float)Math.Cos(rad) * 7f, (float)Math.Sin(rad) * 7f);
+					projectile.velocity = vec2;
+				}
+			}
+		}
+		
+		
+		public override void DealtNPC(NPC npc, int hitDir, int dmgDealt, float knockback, bool crit)
+		{
+			for (int i = 0; i < 1; i++)
+			{
+				Projectile9.s_PX += 1f;
+				Projectile9.s_PY = (float)Math.Sin((double)Projectile9.s_PX) * 6f;
+				Projectile9.s_PX1 = (float)Math.Cos((double)Projectile9.s_PX) * 6f;
+				Projectile.NewProjectile(projectile.position.X * -1f, projectile.position.Y, Projectile9.s_PY, Projectile9.s_PX1, "Vanilla:Molotov Fire", projectile.damage, 500f, Main.myPlayer, 0f, 0f);
+			}
+		}
+		
+		private static float s_PX = 0f;
+		
+		private static float s_PY = 0f;
+		
+		private static float s_PX1 = 0f;
+	}
+}

@@ -1,0 +1,32 @@
+using System;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Audio;
+using Terraria;
+using Microsoft.Xna.Framework.Graphics;
+using TAPI;
+using TAPI.UIKit;
+using Thelastwar;
+
+namespace Thelastwar.Projectiles
+{   
+    public class paoshewu5 : ModProjectile
+    {
+    	public override void AI()
+    	{
+    		projectile.rotation = (float)Math.Atan2((double)projectile.velocity.Y, (double)projectile.velocity.X) + 1.57f;
+    		if (projectile.timeLeft % 2 == 0 && Main.netMode!=2)
+    		{
+    			int dustIndex = Dust.NewDust(projectile.position, projectile.width, projectile.height, 57, projectile.velocity.X * 0.01f, projectile.velocity.Y * 0.01f, 100, Microsoft.Xna.Framework.Color.White, 0.9f);
+			}
+    	}
+    	public override void PostKill()
+    	{
+    		Collision.HitTiles(projectile.position, projectile.velocity, projectile.width, projectile.height);
+                Main.PlaySound(0, (int)projectile.position.X, (int)projectile.position.Y, 1);
+    		for (int i = 0; i < 5; i++)
+            {
+                int dustIndex = Dust.NewDust(projectile.position, projectile.width, projectile.height, 57, projectile.velocity.X * 0.01f, projectile.velocity.Y * 0.01f, 100, Microsoft.Xna.Framework.Color.White, 0.9f);
+            }
+    	}
+    }
+}

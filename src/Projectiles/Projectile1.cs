@@ -1,0 +1,20 @@
+using Terraria;
+using Terraria.ID;
+using TAPI;
+using Microsoft.Xna.Framework;
+
+namespace Thelastwar.Projectiles
+{
+    public class Projectile1 : ModProjectile
+    {
+        public override void AI()
+        {
+            projectile.light = 1;
+            int dust = Dust.NewDust(projectile.position, projectile.width, projectile.height, 74, projectile.velocity.X * .1f, projectile.velocity.Y * .1f, 1, Color.White, 1.5f);
+            int dust2 = Dust.NewDust(projectile.position, projectile.width, projectile.height, 107, projectile.velocity.X * .1f, projectile.velocity.Y * .1f, 1, Color.White, 1.5f);
+            int dust3 = Dust.NewDust(projectile.position, projectile.width, projectile.height, 75, projectile.velocity.X * .1f, projectile.velocity.Y * .1f, 1, Color.White, 1.5f);
+
+            Vector2 projectileCenter = projectile.position + new Vector2(projectile.width, projectile.height) / 2;
+        }
+    }
+}

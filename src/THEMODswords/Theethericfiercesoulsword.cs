@@ -1,0 +1,29 @@
+using TAPI;
+using Terraria;
+using Microsoft.Xna.Framework;
+
+namespace Thelastwar.Items
+{
+    public class Theethericfiercesoulsword : ModItem
+    {
+        public override bool PreShoot(Player player, Vector2 position, Vector2 velocity, int projType, int damage, float knockback)
+        {
+            const int bulletB = 7;
+            const int xyz = 170;
+            float anlge = 0.01f;
+            for (int i = 0; i < bulletB; i++)
+            {
+                float velocityX = velocity.X + Main.rand.Next(-xyz, xyz + 60) * anlge;
+                float velocityY = velocity.Y + Main.rand.Next(-xyz, xyz + 65) * anlge;
+                Projectile.NewProjectile(position.X, position.Y, velocityX * 3, velocityY * 3, projType, damage, knockback, 0);
+                Projectile.NewProjectile(position.X, position.Y, velocityX * 4, velocityY * 4, projType, damage, knockback, 0);
+                Projectile.NewProjectile(position.X, position.Y, velocityX * 5, velocityY * 5, projType, damage, knockback, 0);
+                Projectile.NewProjectile(position.X, position.Y, velocityX * 5, velocityY * 5, projType, damage, knockback, 0);
+                Projectile.NewProjectile(position.X, position.Y, velocityX * 5, velocityY * 5, projType, damage, knockback, 0);
+                Projectile.NewProjectile(position.X, position.Y, velocityX * 6, velocityY * 6, 132, damage, knockback, 0);
+                Projectile.NewProjectile(position.X, position.Y, velocityX * 7, velocityY * 7, 132, damage, knockback, 0);
+            }
+            return false;
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using Microsoft.Xna.Framework;
+using TAPI;
+using Terraria;
+
+namespace Thelastwar.Items
+{
+    public class Aresshield : ModItem
+    {
+        public override void Effects(Player player)
+        {
+            player.moveSpeed -= 0.05f;
+            player.statLifeMax += 80;
+        }
+    }
+}

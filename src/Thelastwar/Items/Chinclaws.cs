@@ -1,0 +1,15 @@
+using Microsoft.Xna.Framework;
+using TAPI;
+using Terraria;
+
+namespace Thelastwar.Items
+{
+    public class Chinclaws : ModItem
+    {
+        public override void Effects(Player player)
+        {
+            player.inventory[player.selectedItem].knockBack *= 2;
+            player.moveSpeed += 0.05f;
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using Terraria;
+using Microsoft.Xna.Framework;
+using TAPI;
+
+namespace Thelastwar.Items
+{
+	public class SoulOff : ModItem
+	{
+        public override void MidUpdate(ref float gravity, ref float maxVelocity)
+        {
+            gravity = 1f;
+            maxVelocity = 0;
+            Lighting.AddLight(item.position, Color.Yellow);
+        }
+    }
+}

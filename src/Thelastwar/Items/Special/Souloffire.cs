@@ -1,0 +1,18 @@
+using TAPI;
+using Terraria;
+using Microsoft.Xna.Framework;
+
+namespace Thelastwar.Items
+{
+	public class Souloffire : ModItem
+	{
+		public override void MidUpdate(ref float gravity, ref float maxVelocity)
+		{
+			gravity = 1f;
+            maxVelocity = 0f;
+            Lighting.AddLight(item.position, Color.White);
+			int dust0 = Dust.NewDust(item.position, item.width, item.height, 174, item.velocity.X * 0.1f, item.velocity.Y * 0.1f, 101, Color.YellowGreen, 0.7f);
+			int dust1 = Dust.NewDust(item.position, item.width, item.height, 182, item.velocity.X * 0.1f, item.velocity.Y * 0.1f, 101, Color.YellowGreen, 0.7f);
+        }
+	}
+}

@@ -1,0 +1,251 @@
+using System;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
+using Terraria;
+using TAPI;
+namespace Thelastwar
+{
+	public class Wings : ModItem
+	{
+		float a = 0f;
+		float b = 0f;
+		float c = 0f;
+		int timer = 0;
+		float r= 0f;
+		float rv= 0f;
+		float ra= 0.001f;
+		Projectile[] rPetals = new Projectile[6];
+		int rPetalNum = 0;
+		float Deflection = 0f;
+		
+		public override void Effects(Player player)
+		{
+			player.magicDamage += 1f;
+			player.meleeDamage += 1f;
+			player.rangedDamage += 1f;
+			player.minionDamage += 1f;
+			player.manaCost -= 0.75f;
+			player.moveSpeed += 4.75f;
+			player.ignoreWater = true;
+			player.noFallDmg = true;
+			Vector2 playerCenter = player.position + new Vector2((float)player.width, (float)player.height) + player.velocity;
+			Vector2 mousePosition = Main.screenPosition + new Vector2((float)Main.mouseX, (float)Main.mouseY);
+			float deltaY = mousePosition.Y - playerCenter.Y;
+			float deltaX = mousePosition.X - playerCenter.X;
+			float angle = (float)Math.Atan2(deltaY, deltaX);
+			Vector2 direction = new Vector2((float)Math.Cos(angle), (float)Math.Sin(angle));
+			
+			if (player.controlLeft)
+			{
+				Projectile.NewProjectile(playerCenter.X, playerCenter.Y, player.velocity.X*a, player.velocity.Y*a, "Thelastwar:Projectile_9", 750, 5f, player.whoAmI, 0f, 0f);
+				Projectile.NewProjectile(playerCenter.X, playerCenter.Y, player.velocity.X*a, player.velocity.Y*a, "Thelastwar:Projectile_9", 750, 5f, player.whoAmI, 0f, 0f);
+		
+				Projectile.NewProjectile(playerCenter.X, playerCenter.Y, direction.X*a, direction.Y*a, 221, 10000, 5f, player.whoAmI, 0f, 0f); 
+				Projectile.NewProjectile(playerCenter.X, playerCenter.Y, -direction.X*a, -direction.Y*a, 221, 10000, 5f, player.whoAmI, 0f, 0f);
+				Projectile.NewProjectile(playerCenter.X, playerCenter.Y, -direction.X*a, direction.Y*a, 221, 10000, 5f, player.whoAmI, 0f, 0f);
+				Projectile.NewProjectile(playerCenter.X, playerCenter.Y, direction.X*a, -direction.Y*a, 221, 10000, 5f, player.whoAmI, 0f, 0f);
+				Projectile.NewProjectile(playerCenter.X, playerCenter.Y, -direction.X*2f, direction.Y*2f, 221, 10000, 5f, player.whoAmI, 0f, 0f); 
+				Projectile.NewProjectile(playerCenter.X, playerCenter.Y, direction.X*2f, -direction.Y*2f, 221, 10000, 5f, player.whoAmI, 0f, 0f);
+				Projectile.NewProjectile(playerCenter.X, playerCenter.Y, -direction.X*2f, -direction.Y*2f, 221, 10000, 5f, player.whoAmI, 0f, 0f); 
+				Projectile.NewProjectile(playerCenter.X, playerCenter.Y, direction.X*2f, direction.Y*2f, 221, 10000, 5f, player.whoAmI, 0f, 0f);
+			}
+			if (player.controlRight)
+			{
+				Projectile.NewProjectile(playerCenter.X, playerCenter.Y, player.velocity.X*a, player.velocity.Y*a, "Thelastwar:Projectile_9", 750, 5f, player.whoAmI, 0f, 0f);
+				Projectile.NewProjectile(playerCenter.X, playerCenter.Y, player.velocity.X*a, player.velocity.Y*a, "Thelastwar:Projectile_9", 750, 5f, player.whoAmI, 0f, 0f);
+		
+				Projectile.NewProjectile(playerCenter.X, playerCenter.Y, direction.X*a, direction.Y*a, 221, 10000, 5f, player.whoAmI, 0f, 0f); 
+				Projectile.NewProjectile(playerCenter.X, playerCenter.Y, -direction.X*a, -direction.Y*a, 221, 10000, 5f, player.whoAmI, 0f, 0f);
+				Projectile.NewProjectile(playerCenter.X, playerCenter.Y, -direction.X*a, direction.Y*a, 221, 10000, 5f, player.whoAmI, 0f, 0f);
+				Projectile.NewProjectile(playerCenter.X, playerCenter.Y, direction.X*a, -direction.Y*a, 221, 10000, 5f, player.whoAmI, 0f, 0f);
+				Projectile.NewProjectile(playerCenter.X, playerCenter.Y, -direction.X*2f, direction.Y*2f, 221, 10000, 5f, player.whoAmI, 0f, 0f); 
+				Projectile.NewProjectile(playerCenter.X, playerCenter.Y, direction.X*2f, -direction.Y*2f, 221, 10000, 5f, player.whoAmI, 0f, 0f);
+				Projectile.NewProjectile(playerCenter.X, playerCenter.Y, -direction.X*2f, -direction.Y*2f, 221, 10000, 5f, player.whoAmI, 0f, 0f); 
+				Projectile.NewProjectile(playerCenter.X, playerCenter.Y, direction.X*2f, direction.Y*2f, 221, 10000, 5f, player.whoAmI, 0f, 0f);
+			}
+			
+			Int32 dust16 = Dust.NewDust(new Vector2((float)player.position.X, (float)player.position.Y), player.width, player.height, 72, (float)Main.rand.Next(-5, 5), (float)Main.rand.Next(-5, 5), 0, Color.White, 1.5f);
+			Int32 dust17 = Dust.NewDust(new Vector2((float)player.position.X, (float)player.position.Y), player.width, player.height, 73, (float)Main.rand.Next(-5, 5), (float)Main.rand.Next(-5, 5), 0, Color.White, 1.5f);
+			Int32 dust18 = Dust.NewDust(new Vector2((float)player.position.X, (float)player.position.Y), player.width, player.height, 182, (float)Main.rand.Next(-7, 7), (float)Main.rand.Next(-7, 7), 0, Color.White, 1.5f);
+			Int32 dust19 = Dust.NewDust(new Vector2((float)player.position.X, (float)player.position.Y), player.width, player.height, 183, (float)Main.rand.Next(-7, 7), (float)Main.rand.Next(-7, 7), 0, Color.White, 1.5f);
+			Int32 dust20 = Dust.NewDust(new Vector2((float)player.position.X, (float)player.position.Y), player.width, player.height, 6, (float)Main.rand.Next(-7, 7), (float)Main.rand.Next(-7, 7), 0, Color.White, 1.5f);
+			Int32 dust21 = Dust.NewDust(new Vector2((float)player.position.X, (float)player.position.Y), player.width, player.height, 35, (float)Main.rand.Next(-10, 10), (float)Main.rand.Next(-10, 10), 0, Color.White, 1.5f);
+			Int32 dust22 = Dust.NewDust(new Vector2((float)player.position.X, (float)player.position.Y), player.width, player.height, 152, (float)Main.rand.Next(-10, 10), (float)Main.rand.Next(-10, 10), 0, Color.White, 1.5f);
+			Int32 dust23 = Dust.NewDust(new Vector2((float)player.position.X, (float)player.position.Y), player.width, player.height, 174, (float)Main.rand.Next(-10, 10), (float)Main.rand.Next(-10, 10), 0, Color.White, 1.5f);
+			Int32 dust24 = Dust.NewDust(new Vector2((float)player.position.X, (float)player.position.Y), player.width, player.height, 142, (float)Main.rand.Next(-13, 13), (float)Main.rand.Next(-13, 13), 0, Color.White, 1.5f);
+			Int32 dust25 = Dust.NewDust(new Vector2((float)player.position.X, (float)player.position.Y), player.width, player.height, 152, (float)Main.rand.Next(-13, 13), (float)Main.rand.Next(-13, 13), 0, Color.White, 1.5f);
+			Int32 dust26 = Dust.NewDust(new Vector2((float)player.position.X, (float)player.position.Y), player.width, player.height, 153, (float)Main.rand.Next(-13, 13), (float)Main.rand.Next(-13, 13), 0, Color.White, 1.5f);
+			Int32 dust27 = Dust.NewDust(new Vector2((float)player.position.X, (float)player.position.Y), player.width, player.height, 102, (float)Main.rand.Next(-16, 16), (float)Main.rand.Next(-16, 16), 0, Color.White, 1.5f);
+			Int32 dust28 = Dust.NewDust(new Vector2((float)player.position.X, (float)player.position.Y), player.width, player.height, 74, (float)Main.rand.Next(-16, 16), (float)Main.rand.Next(-16, 16), 0, Color.White, 1.5f);
+			Int32 dust29 = Dust.NewDust(new Vector2((float)player.position.X, (float)player.position.Y), player.width, player.height, 75, (float)Main.rand.Next(-16, 16), (float)Main.rand.Next(-16, 16), 0, Color.White, 1.5f);
+			Int32 dust30 = Dust.NewDust(new Vector2((float)player.position.X, (float)player.position.Y), player.width, player.height, 140, (float)Main.rand.Next(-19, 19), (float)Main.rand.Next(-19, 19), 0, Color.White, 1.5f);
+			Int32 dust31 = Dust.NewDust(new Vector2((float)player.position.X, (float)player.position.Y), player.width, player.height, 107, (float)Main.rand.Next(-19, 19), (float)Main.rand.Next(-19, 19), 0, Color.White, 1.5f);
+			Int32 dust32 = Dust.NewDust(new Vector2((float)player.position.X, (float)player.position.Y), player.width, player.height, 80, (float)Main.rand.Next(-19, 19), (float)Main.rand.Next(-19, 19), 0, Color.White, 1.5f);
+			Int32 dust33 = Dust.NewDust(new Vector2((float)player.position.X, (float)player.position.Y), player.width, player.height, 181, (float)Main.rand.Next(-22, 22), (float)Main.rand.Next(-22, 22), 0, Color.White, 1.5f);
+			Int32 dust34 = Dust.NewDust(new Vector2((float)player.position.X, (float)player.position.Y), player.width, player.height, 156, (float)Main.rand.Next(-22, 22), (float)Main.rand.Next(-22, 22), 0, Color.White, 1.5f);
+			Int32 dust35 = Dust.NewDust(new Vector2((float)player.position.X, (float)player.position.Y), player.width, player.height, 56, (float)Main.rand.Next(-22, 22), (float)Main.rand.Next(-22, 22), 0, Color.White, 1.5f);
+			Int32 dust36 = Dust.NewDust(new Vector2((float)player.position.X, (float)player.position.Y), player.width, player.height, 111, (float)Main.rand.Next(-25, 25), (float)Main.rand.Next(-25, 25), 0, Color.White, 1.5f);
+			Int32 dust37 = Dust.NewDust(new Vector2((float)player.position.X, (float)player.position.Y), player.width, player.height, 135, (float)Main.rand.Next(-25, 25), (float)Main.rand.Next(-25, 25), 0, Color.White, 1.5f);
+			Int32 dust38 = Dust.NewDust(new Vector2((float)player.position.X, (float)player.position.Y), player.width, player.height, 137, (float)Main.rand.Next(-25, 25), (float)Main.rand.Next(-25, 25), 0, Color.White, 1.5f);
+			Int32 dust39 = Dust.NewDust(new Vector2((float)player.position.X, (float)player.position.Y), player.width, player.height, 139, (float)Main.rand.Next(-28, 28), (float)Main.rand.Next(-28, 28), 0, Color.White, 1.5f);
+			Int32 dust40 = Dust.NewDust(new Vector2((float)player.position.X, (float)player.position.Y), player.width, player.height, 98, (float)Main.rand.Next(-28, 28), (float)Main.rand.Next(-28, 28), 0, Color.White, 1.5f);
+			Int32 dust41 = Dust.NewDust(new Vector2((float)player.position.X, (float)player.position.Y), player.width, player.height, 100, (float)Main.rand.Next(-28, 28), (float)Main.rand.Next(-28, 28), 0, Color.White, 1.5f);
+			Int32 dust42 = Dust.NewDust(new Vector2((float)player.position.X, (float)player.position.Y), player.width, player.height, 65, (float)Main.rand.Next(-30, 30), (float)Main.rand.Next(-30, 30), 0, Color.White, 1.5f);
+			
+			Main.dust[dust16].noGravity = Main.dust[dust17].noGravity = true;
+			Main.dust[dust16].velocity *= 0f;
+			Main.dust[dust17].velocity *= 0f;
+
+			if ((int)Main.time % 2 < 1)
+			{		
+				foreach (Projectile overprj in Main.projectile)
+				{
+					if(overprj.type==221 && overprj.friendly && overprj.active)
+					{
+						rPetalNum++;
+						rPetals[rPetalNum%6] = overprj;
+					}
+				}
+			
+			
+				if(rPetalNum < 1)
+					{
+						for ( int i=0 ; i < 6-rPetalNum ; i++ )
+						{
+							int rPetal = Projectile.NewProjectile(playerCenter.X, playerCenter.Y, 0f, 0f, 221, 10000, 5f, Main.myPlayer, 0f, 0f);
+							Main.projectile[rPetal].timeLeft = 60000;
+						}
+					}						
+				if(rPetalNum < 2)
+					{
+						for ( int i=0 ; i < 6-rPetalNum ; i++ )
+						{
+							int rPetal = Projectile.NewProjectile(playerCenter.X, playerCenter.Y, 0f, 0f, 221, 10000, 5f, Main.myPlayer, 0f, 0f);
+							Main.projectile[rPetal].timeLeft = 60000;
+						}
+					}
+				if(rPetalNum < 3)
+					{
+						for ( int i=0 ; i < 6-rPetalNum ; i++ )
+						{
+							int rPetal = Projectile.NewProjectile(playerCenter.X, playerCenter.Y, 0f, 0f, 221, 10000, 5f, Main.myPlayer, 0f, 0f);
+							Main.projectile[rPetal].timeLeft = 60000;
+						}
+					}
+						
+				if(rPetalNum < 4)
+					{
+						for ( int i=0 ; i < 6-rPetalNum ; i++ )
+						{
+							int rPetal = Projectile.NewProjectile(playerCenter.X, playerCenter.Y, 0f, 0f, 221, 10000, 5f, Main.myPlayer, 0f, 0f);
+							Main.projectile[rPetal].timeLeft = 60000;
+						}
+					}
+						rPetalNum = 0;	
+				
+			}
+			
+			for ( int i=0 ; i < 5 ; i++ )
+			{
+				if(rPetals[i] != null && rPetals[i].type == 221)
+				{
+					float rDeflection = this.Deflection + i * (3.1415927f/3f);
+					Vector2 local = playerCenter + new Vector2((float)Math.Sin((double)rDeflection), -(float)Math.Cos((double)rDeflection)) * 100f;
+					Vector2 local2 = rPetals[i].position + new Vector2((float)rPetals[i].width, (float)rPetals[i].height) / 2f;
+					float num = (float)Math.Atan2(local.Y - local2.Y, local.X - local2.X);
+					rPetals[i].velocity = direction;
+				}	
+			}
+			
+			
+			
+	// 비행 조작
+			if (player.controlUp && player.velocity.Y > -20  &&  player.velocity.Y < 0f)
+			{
+				player.velocity.Y -= 1f;
+				player.velocity.Y *= 1.1f;
+			}
+			if (player.controlDown && player.controlJump)
+			{
+				player.velocity.Y = 0f;
+				player.position.Y -= 1.4f;
+			}
+			if (player.controlDown )
+			{
+				player.position.Y += 1f;
+			}
+			if (player.controlUp && player.velocity.Y > -20  &&  player.velocity.Y < 0f)
+			{
+				player.velocity.Y -= 1f;
+				player.velocity.Y *= 1.1f;
+			}
+			if (player.controlDown && player.controlJump)
+			{
+				player.velocity.Y = 0f;
+				player.position.Y -= 1.4f;
+			}
+			if (player.controlDown )
+			{
+				player.position.Y += 1f;
+			}
+			
+			if(a > 20)
+			{
+					Projectile.NewProjectile(playerCenter.X, playerCenter.Y, direction.X*0, direction.Y*0, "Thelastwar:Wing", 50000, 5f, player.whoAmI, 0f, 0f);
+					Projectile.NewProjectile(playerCenter.X, playerCenter.Y, -direction.X*a*10, -direction.Y*a*10, "Thelastwar:Wingb", 10000, 5f, player.whoAmI, 0f, 0f);
+					Projectile.NewProjectile(playerCenter.X, playerCenter.Y, direction.X*a*10, direction.Y*a*10, "Thelastwar:Wingb", 10000, 5f, player.whoAmI, 0f, 0f);
+					Projectile.NewProjectile(playerCenter.X, playerCenter.Y, -direction.X*a*10, direction.Y*a*10, "Thelastwar:Wingb", 10000, 5f, player.whoAmI, 0f, 0f);
+					Projectile.NewProjectile(playerCenter.X, playerCenter.Y, direction.X*a*10, -direction.Y*a*10, "Thelastwar:Wingb", 10000, 5f, player.whoAmI, 0f, 0f);
+
+					Projectile.NewProjectile(playerCenter.X, playerCenter.Y, -direction.X*a, -direction.Y*a, 221, 10000, 5f, player.whoAmI, 0f, 0f); 
+					Projectile.NewProjectile(playerCenter.X, playerCenter.Y, direction.X*a, direction.Y*a, 221, 10000, 5f, player.whoAmI, 0f, 0f);
+					Projectile.NewProjectile(playerCenter.X, playerCenter.Y, direction.X*a, -direction.Y*a, 221, 10000, 5f, player.whoAmI, 0f, 0f);
+					Projectile.NewProjectile(playerCenter.X, playerCenter.Y, -direction.X*a, direction.Y*a, 221, 10000, 5f, player.whoAmI, 0f, 0f);
+			}
+			if(a > 25 && a <= 50)
+			{
+					if(a%5 ==0 )
+					{
+					c = 50f-a;
+					Projectile.NewProjectile(playerCenter.X, playerCenter.Y, direction.X*c, direction.Y*c, "Thelastwar:Winga", 10000, 5f, player.whoAmI, 0f, 0f);
+					Projectile.NewProjectile(playerCenter.X, playerCenter.Y, direction.X*a*10, direction.Y*a*10, "Thelastwar:EtherBat", 10000, 5f, player.whoAmI, 0f, 0f);
+					}
+					if(a%5 ==1 )
+					{
+					c = 50f-a;
+					Projectile.NewProjectile(playerCenter.X, playerCenter.Y, direction.X*c, direction.Y*c, "Thelastwar:Winga", 10000, 5f, player.whoAmI, 0f, 0f);
+					Projectile.NewProjectile(playerCenter.X, playerCenter.Y, direction.X*a*10, direction.Y*a*10, "Thelastwar:EtherBat", 10000, 5f, player.whoAmI, 0f, 0f);
+					}
+					if(a%5 ==2 )
+					{
+					c = 50f-a;
+					Projectile.NewProjectile(playerCenter.X, playerCenter.Y, direction.X*c, direction.Y*c, "Thelastwar:Winga", 10000, 5f, player.whoAmI, 0f, 0f);
+					}
+					if(a%5 ==3 )
+					{
+					c = 50f-a;
+					Projectile.NewProjectile(playerCenter.X, playerCenter.Y, direction.X*c, direction.Y*c, "Thelastwar:Winga", 10000, 5f, player.whoAmI, 0f, 0f);
+					Projectile.NewProjectile(playerCenter.X, playerCenter.Y, direction.X*a*10, direction.Y*a*10, "Thelastwar:EtherBat", 10000, 5f, player.whoAmI, 0f, 0f);
+					}
+					if(a%5 ==4 )
+					{
+					c = 50f-a;
+					Projectile.NewProjectile(playerCenter.X, playerCenter.Y, direction.X*c, direction.Y*c, "Thelastwar:Winga", 10000, 5f, player.whoAmI, 0f, 0f);
+					}
+			}
+			
+			if(a < 25 && b == 0)
+			a = a + 0.5f;
+			if(a >= 25 &&  a < 50 && b == 0)
+			a = a + 1f;
+			if(a == 50)
+			b = 1;
+			if(a > 25 &&  a <= 50 && b == 1)
+			a = a - 1f;
+			if(a > 0 &&  a <= 25 && b == 1)
+			a = a - 0.5f;
+			if(a == 0)
+			b = 0;
+			}
+	}
+}
