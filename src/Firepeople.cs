@@ -18,9 +18,9 @@ namespace Thelastwar
 			if ((int)Main.time % 90 < 1)
 			{
 			
-				Projectile.NewProjectile(vector643.X, vector643.Y, vector641.X * 5, vector641.Y *5, "Thelastwar:firea", npc.damage, 3, 255, 0, 0);
+				Projectile.NewProjectile(vector643.X, vector643.Y, vector641.X * 5, vector641.Y *5, "Thelastwar:Firea", npc.damage, 3, 255, 0, 0);
 				Projectile.NewProjectile(vector643.X, vector643.Y, vector641.X * 10, vector641.Y * 10, "Thelastwar:fire", npc.damage, 3, 255, 0, 0);
-				Projectile.NewProjectile(vector643.X, vector643.Y, vector641.X * 15, vector641.Y * 15, "Thelastwar:firea", npc.damage, 3, 255, 0, 0);
+				Projectile.NewProjectile(vector643.X, vector643.Y, vector641.X * 15, vector641.Y * 15, "Thelastwar:Firea", npc.damage, 3, 255, 0, 0);
 			}
 			}
 			
