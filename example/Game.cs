@@ -301,6 +301,8 @@ namespace Thelastwar.Example
 			foreach (KeyValuePair<object, string> thing in Things())
 				output.WriteLine(thing.Value);
 			output.WriteLine("projectiles: {0} live ({1})", Main.projectile.Count(p => p.active), Counted(Main.projectile.Where(p => p.active).Select(p => p.name)));
+			foreach (Projectile p in Main.projectile.Where(p => p.active).Take(10))
+				output.WriteLine(string.Format(CultureInfo.InvariantCulture, "projectile #{0} {1} at {2} moving ({3:0.#}, {4:0.#})", p.whoAmI, p.name, Place(p), p.velocity.X, p.velocity.Y));
 			output.WriteLine("dust: {0} made", Dust.made);
 		}
 	}

@@ -1,0 +1,127 @@
+using System.Linq;
+using Microsoft.Xna.Framework;
+using Terraria;
+using Xunit;
+
+namespace Thelastwar.Tests
+{
+	public class PlayerTests : ModTest
+	{
+		[Fact]
+		public void ANewCharacterGetsNoManaAndTheSwordAndCountsTicksWhileAlive()
+		{
+			Assert.Contains("new player: life 100/100, mana 0, inventory: 3 Thelastwar:Sword x1", Run("player"));
+			MPlayer mod = Player.GetSubClass<MPlayer>();
+			int tick = mod.tick;
+			Run("tick 2");
+			Assert.Equal(unchecked(tick + 2), mod.tick);
+			Player.dead = true;
+			Run("tick");
+			Assert.Equal(unchecked(tick + 2), mod.tick);
+		}
+
+		[Fact]
+		public void AresbladeRaisesMeleeStatsOnlyWhileWorn()
+		{
+			Run("equip Aresblade", "tick");
+			Assert.Equal(1.45f, Player.meleeDamage, 3);
+			Assert.Equal(1.37f, Player.meleeSpeed, 3);
+			Assert.Equal(1.17f, Player.moveSpeed, 3);
+			Player.armor[3] = new Item();
+			Run("tick");
+			Assert.Equal(1f, Player.meleeDamage);
+		}
+
+		[Fact]
+		public void WingsFlyWithTheControlsAndLaunchTheirSwarms()
+		{
+			Run("equip Wings", "control down on", "tick");
+			float y = Player.position.Y;
+			Run("tick");
+			Assert.Equal(y + 2f, Player.position.Y);
+			Run("control down off", "control left on", "tick");
+			Assert.Equal(2, Spawned("Projectile_9"));
+			Run("player", "equip Wings3", "control right on", "tick");
+			Assert.Equal(2, Spawned("Projectile10"));
+			Run("player", "equip Wings2", "tick 41");
+			Assert.True(Player.noFallDmg && Player.ignoreWater);
+			Assert.Equal(0, Spawned("Wing"));
+			Run("tick");
+			Assert.Equal(1, Spawned("Wing"));
+		}
+
+		[Fact]
+		public void SoulsFloatWithTheirLightWhileOtherItemsFall()
+		{
+			Run("drop SoulOfa", "drop Sword", "drop rainbow");
+			Vector2 soul = Main.item[0].position, sword = Main.item[1].position;
+			Run("tick 10");
+			Assert.Equal(soul, Main.item[0].position);
+			Assert.True(Main.item[1].position.Y > sword.Y);
+			Assert.Contains(Lighting.lights, l => l.Key == soul && l.Value == Color.Blue.ToVector3());
+			Vector3 rainbow = Lighting.lights.Last().Value;
+			Run("tick 20");
+			Assert.NotEqual(rainbow, Lighting.lights.Last().Value);
+		}
+
+		[Fact]
+		public void MiningToolsSpeedUpThePickAndShedDustAlongTheSwing()
+		{
+			int dust = Dust.made;
+			Run("use diamondaxe");
+			Assert.Equal(0.3f, Player.pickSpeed);
+			Assert.Equal(1, Dust.made - dust);
+			Assert.True(Main.dust[dust].position.X >= Player.position.X + Player.width);
+			Run("tick 19");
+			Assert.Equal(20, Dust.made - dust);
+			Assert.Equal(0, Player.itemAnimation);
+			Run("tick");
+			Assert.Equal(1f, Player.pickSpeed);
+		}
+
+		[Fact]
+		public void MeleeHitsBesideThePlayerDebuffOrHeal()
+		{
+			Run("npc 1 40 0 500", "use niuquconglin 20");
+			NPC npc = Main.npc[0];
+			Assert.Equal(480, npc.life);
+			Assert.Contains(14, npc.buffType);
+			Player.statLife = 50;
+			Run("use Rednightmare 70");
+			Assert.Equal(410, npc.life);
+			Assert.Equal(60, Player.statLife);
+		}
+
+		[Fact]
+		public void RednightmareFiresFiveKindsThreeTimesAndStealsLife()
+		{
+			Player.statLife = 50;
+			Run("use Rednightmare 30 Projectile_8");
+			foreach (string name in new[] { "Projectile1", "Projectile2", "Projectile_8", "Projectile3", "Projectile4" })
+				Assert.Equal(3, Spawned(name));
+			Assert.Equal(60, Player.statLife);
+			Assert.Equal(new[] { 10 }, Player.heals);
+		}
+
+		[Fact]
+		public void HandianjiguangSavesSomeOfItsAmmo()
+		{
+			for (int i = 0; i < 20; i++)
+				Run("use handianjiguang 10 Projectile_8");
+			Assert.InRange(Player.ammoUsed, 1, 19);
+		}
+
+		[Fact]
+		public void RainbowLanceCountsItsShotsToPickTheVolley()
+		{
+			string[] volley = { "Projectile_22", "Vanilla:79", "Vanilla:228", "Projectile_22" };
+			int[] count = { 1, 3, 5, 1 };
+			for (int i = 0; i < volley.Length; i++)
+			{
+				Run("use RainbowLance 10 Projectile_8");
+				Assert.Equal(count[i], Spawned(volley[i]));
+				Assert.Equal(count[i] + 1, Projectile.newProjectiles.Count);
+			}
+		}
+	}
+}

@@ -1,0 +1,155 @@
+using System;
+using System.Linq;
+using Microsoft.Xna.Framework;
+using Terraria;
+using Xunit;
+
+namespace Thelastwar.Tests
+{
+	public class ProjectileTests : ModTest
+	{
+		[Fact]
+		public void SectorFansShotsAroundTheTargetLineAndPolygonRingsThemOutward()
+		{
+			int[] fan = Barrage.Sector(new Vector2(100f, 100f), new Vector2(100f, 300f), 13, "Thelastwar:Projectile_54", 20, 7, 3, 10);
+			Assert.Equal(3, fan.Length);
+			float[] degrees = fan.Select(i => MathHelper.ToDegrees((float)Math.Atan2(Main.projectile[i].velocity.Y, Main.projectile[i].velocity.X))).ToArray();
+			Assert.Equal(new[] { 77f, 90f, 103f }, degrees.Select(d => (float)Math.Round(d, 3)));
+			Assert.All(fan, i => Assert.True(Main.projectile[i].hostile && Main.projectile[i].velocity.Length() > 6.99f && Main.projectile[i].Center == new Vector2(100f, 100f)));
+			int[] ring = Barrage.Polygon(new Vector2(500f, 500f), 4, "Thelastwar:yuan", 10, 32f, 4f, 0f);
+			Vector2[] outward = { new Vector2(0f, -1f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(-1f, 0f) };
+			for (int k = 0; k < 4; k++)
+			{
+				Projectile p = Main.projectile[ring[k]];
+				Assert.True(Vector2.Distance(p.Center, new Vector2(500f, 500f) + outward[k] * 32f) < 0.01f);
+				Assert.True(Vector2.Distance(p.velocity, outward[k] * 4f) < 0.01f);
+				Assert.True(p.friendly && p.owner == Main.myPlayer);
+			}
+		}
+
+		[Fact]
+		public void HomingProjectileTurnsTowardAnNPCAndHitsIt()
+		{
+			Run("npc 1 200 -200 500", "proj Projectile_8 -8 0 20");
+			Projectile p = Live("Projectile_8").Single();
+			Run("tick");
+			Assert.True(p.velocity.X > 0f && p.velocity.Y < 0f);
+			Run("tick 60");
+			Assert.Equal(480, Main.npc[0].life);
+			Assert.False(p.active);
+		}
+
+		[Fact]
+		public void SplittingProjectilesSpawnTheirChildrenOnHitAndOnKill()
+		{
+			Run("npc 1 100 0 5000", "proj Projectile_4 8 0 60", "tick 15");
+			Assert.Equal(6, Spawned("Vanilla:274"));
+			Run("proj huixuan 0 0 5");
+			Projectile huixuan = Live("huixuan").Single();
+			huixuan.timeLeft = 1;
+			Run("tick");
+			Assert.Equal(10, Spawned("yuan"));
+			huixuan.Kill();
+			Assert.Equal(10, Main.projectile.Count(p => p.active && p.name == "Thelastwar:yuan"));
+		}
+
+		[Fact]
+		public void FireaBouncesOffTheGroundUntilItsPenetrateRunsOut()
+		{
+			Run("world w 1000 1200", "proj Firea 0 8 10");
+			Projectile p = Live("Firea").Single();
+			p.penetrate = 2;
+			Run("tick 10");
+			Assert.True(p.active);
+			Assert.Equal(-8f, p.velocity.Y);
+			p.velocity.Y = 8f;
+			Run("tick 20");
+			Assert.False(p.active);
+		}
+
+		[Fact]
+		public void ReturnShotsComeBackFromWhereTheOwnerStood()
+		{
+			Run("proj EctoplasmArrow 8 0 10", "tick 10");
+			Vector2 origin = Player.Center;
+			Player.position.X -= 500f;
+			Live("EctoplasmArrow").Single().timeLeft = 1;
+			Run("tick");
+			Projectile[] back = Projectile.newProjectiles.Where(p => p.name == "Thelastwar:EctoplasmArrow2").ToArray();
+			Assert.Equal(2, back.Length);
+			Assert.All(back, p => Assert.True(Vector2.Distance(p.Center, origin) <= p.velocity.Length() + 0.01f && p.velocity.X > 0f && Math.Abs(p.velocity.Y) < 0.01f));
+		}
+
+		[Fact]
+		public void DebuffProjectilesMarkWhatTheyHitAndFireProjectilesBurn()
+		{
+			Run("npc 1 60 0 500", "proj fensan 8 0 10", "tick 10");
+			Assert.Equal(new[] { 24, 31, 20, 44, 69 }, Main.npc[0].buffType);
+			Run("proj Projectile_17 0 -4 10", "tick 14");
+			Assert.Equal(0, Spawned("Vanilla:Molotov Fire"));
+			Run("tick");
+			Assert.Equal(11, Spawned("Vanilla:Molotov Fire"));
+		}
+
+		[Fact]
+		public void EtherBatFollowsTheCursorWhileTheButtonIsHeldThenFliesOff()
+		{
+			Run("proj EtherBat 0 0 20 1 0", "mouse 300 0", "control mouseleft on", "tick");
+			Projectile bat = Live("EtherBat").Single();
+			Assert.Equal(new Vector2(21f, 0f), bat.velocity);
+			Run("mouse 0 -300", "tick");
+			Assert.True(bat.velocity.Y < -20f);
+			Run("control mouseleft off", "tick");
+			Assert.Equal(0f, bat.ai[0]);
+			Assert.Equal(20f, bat.velocity.Length(), 3);
+		}
+
+		[Fact]
+		public void TrailProjectilesShineAndLeaveDust()
+		{
+			Run("proj Projectile1 8 0 10", "proj baihuo 8 0 10");
+			int dust = Dust.made;
+			Run("tick");
+			Assert.Equal(3, Dust.made - dust);
+			Assert.Equal(1f, Live("Projectile1").Single().light);
+			Projectile baihuo = Live("baihuo").Single();
+			Assert.Contains(Lighting.lights, l => l.Key == baihuo.Center - baihuo.velocity);
+		}
+
+		[Fact]
+		public void SpearsFollowTheSwingAndEndWithIt()
+		{
+			Run("mouse 100 0", "use Sword 10 Projectile_13");
+			Projectile spear = Live("Projectile_13").Single();
+			Player.position.X += 50f;
+			Run("tick");
+			Assert.Equal(Player.Center.X + spear.velocity.X * (spear.ai[0] + 1f), spear.Center.X, 3);
+			Run("tick 20");
+			Assert.False(spear.active);
+		}
+
+		[Fact]
+		public void GoldenBurnSetsMeleeProjectilesAflameOnlyWhileOn()
+		{
+			try
+			{
+				Run("npc 1 60 0 500", "proj Projectile_41 8 0 10");
+				Live("Projectile_41").Single().melee = true;
+				Run("tick 10");
+				Assert.Equal(490, Main.npc[0].life);
+				Assert.DoesNotContain(TAPI.BuffDef.byName["Thelastwar:GoldenFire"], Main.npc[0].buffType);
+				MProjectile.goldenBurn = true;
+				Run("proj Projectile_41 8 0 10");
+				Live("Projectile_41").Single().melee = true;
+				Run("tick 10");
+				Assert.Equal(480, Main.npc[0].life);
+				Assert.Contains(TAPI.BuffDef.byName["Thelastwar:GoldenFire"], Main.npc[0].buffType);
+				Assert.Contains(Main.dust, d => d.type == 169);
+			}
+			finally
+			{
+				MProjectile.goldenBurn = false;
+			}
+		}
+	}
+}
