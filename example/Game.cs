@@ -14,17 +14,16 @@ namespace Thelastwar.Example
 {
 	public class Game
 	{
-		static readonly List<Mod> loaded = new List<Mod>();
 		readonly TextWriter output;
 
 		public Game(TextWriter output)
 		{
 			this.output = output;
-			if (loaded.Count == 0)
+			if (Mods.mods.Count == 0)
 			{
 				string root = FindRoot();
-				loaded.Add(Mods.Load(Path.Combine(root, "stubs", "SelriRix"), null));
-				loaded.Add(Mods.Load(Path.Combine(root, "src"), typeof(MPlayer).Assembly));
+				Mods.Load(Path.Combine(root, "stubs", "SelriRix"), null);
+				Mods.Load(Path.Combine(root, "src"), typeof(MPlayer).Assembly);
 			}
 			Main.ClearWorld();
 			NewPlayer();
@@ -43,9 +42,9 @@ namespace Thelastwar.Example
 
 		public void Run(TextReader input)
 		{
-			foreach (Mod mod in loaded)
-				output.WriteLine("loaded {0}: {1} items, {2} projectiles, {3} NPCs, {4} buffs, {5} tiles", mod.InternalName,
-					Mods.Count(mod, Mods.Items), Mods.Count(mod, Mods.Projectiles), Mods.Count(mod, Mods.NPCs), Mods.Count(mod, Mods.Buffs), Mods.Count(mod, Mods.Tiles));
+			foreach (Mod mod in Mods.mods)
+				output.WriteLine("loaded {0} ({6}): {1} items, {2} projectiles, {3} NPCs, {4} buffs, {5} tiles", mod.InternalName,
+					Mods.Count(mod, Mods.Items), Mods.Count(mod, Mods.Projectiles), Mods.Count(mod, Mods.NPCs), Mods.Count(mod, Mods.Buffs), Mods.Count(mod, Mods.Tiles), mod.displayName);
 			string line;
 			while ((line = input.ReadLine()) != null)
 			{

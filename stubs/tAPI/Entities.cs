@@ -246,6 +246,8 @@ namespace Terraria
 		// A strike, defense counted as Terraria does (half, at least 1 through); HitEffect, and inactive at 0 life.
 		public double StrikeNPC(int Damage, float knockBack, int hitDirection)
 		{
+			if (!active)
+				return 0.0;
 			double dealt = Math.Max(1, Damage - defense / 2);
 			life -= (int)dealt;
 			bool isDead = life <= 0;

@@ -15,7 +15,6 @@ namespace TAPI
 	{
 		public int type;
 		public string name;
-		public string displayName;
 		public Type modType;
 	}
 
@@ -50,7 +49,7 @@ namespace TAPI
 
 		static Mods()
 		{
-			Register(Projectiles, Def(Projectiles, "Vanilla:Molotov Fire", "Molotov Fire", null), ProjectileID.MolotovFire);
+			Register(Projectiles, Def(Projectiles, "Vanilla:Molotov Fire", null), ProjectileID.MolotovFire);
 		}
 
 		public static int Count(Mod mod, int kind)
@@ -111,7 +110,7 @@ namespace TAPI
 				if (t.IsDefined(typeof(GlobalModAttribute), false))
 					globals[kind].Add(t);
 				else
-					content.Add(Tuple.Create(kind, Def(kind, mod.InternalName + ":" + t.Name, t.Name, t)));
+					content.Add(Tuple.Create(kind, Def(kind, mod.InternalName + ":" + t.Name, t)));
 			}
 			for (int kind = 0; kind < kinds.Length; kind++)
 			{
@@ -119,13 +118,7 @@ namespace TAPI
 				if (!Directory.Exists(dir))
 					continue;
 				foreach (string file in Directory.GetFiles(dir, "*.json"))
-				{
-					string name = Path.GetFileNameWithoutExtension(file);
-					JsonElement shown;
-					if (JsonDocument.Parse(File.ReadAllText(file)).RootElement.TryGetProperty("displayName", out shown))
-						name = shown.GetString();
-					content.Add(Tuple.Create(kind, Def(kind, mod.InternalName + ":" + Path.GetFileNameWithoutExtension(file), name, null)));
-				}
+					content.Add(Tuple.Create(kind, Def(kind, mod.InternalName + ":" + Path.GetFileNameWithoutExtension(file), null)));
 			}
 			foreach (Tuple<int, ContentDef> c in content.OrderBy(c => c.Item1).ThenBy(c => c.Item2.name, StringComparer.Ordinal))
 				Register(c.Item1, c.Item2, next[c.Item1]++);
@@ -145,11 +138,10 @@ namespace TAPI
 			return mod;
 		}
 
-		static ContentDef Def(int kind, string name, string displayName, Type modType)
+		static ContentDef Def(int kind, string name, Type modType)
 		{
 			ContentDef def = kind == Projectiles ? new ProjDef() : new ContentDef();
 			def.name = name;
-			def.displayName = displayName;
 			def.modType = modType;
 			return def;
 		}
