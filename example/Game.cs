@@ -231,7 +231,6 @@ namespace Thelastwar.Example
 		{
 			player.position = new Vector2(Main.maxTilesX * 8f - player.width / 2, (float)Main.worldSurface * 16f - player.height);
 			player.velocity = Vector2.Zero;
-			Main.screenPosition = player.Center - new Vector2(960f, 540f);
 		}
 
 		static int Find(int kind, string name)

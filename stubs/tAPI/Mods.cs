@@ -83,14 +83,19 @@ namespace TAPI
 			if (byType[kind].TryGetValue(type, out def) && def.modType != null)
 				classes.Add(def.modType);
 			classes.AddRange(globals[kind]);
-			List<T> made = classes.Select(c => (T)Activator.CreateInstance(c)).ToList();
-			made.ForEach(bind);
-			return made;
+			return Make(classes, bind);
 		}
 
 		public static List<ModPlayer> PlayerHooks(Player player)
 		{
-			return players.Select(c => (ModPlayer)Activator.CreateInstance(c)).Select(m => { m.player = player; return m; }).ToList();
+			return Make<ModPlayer>(players, m => m.player = player);
+		}
+
+		static List<T> Make<T>(IEnumerable<Type> classes, Action<T> bind)
+		{
+			List<T> made = classes.Select(c => (T)Activator.CreateInstance(c)).ToList();
+			made.ForEach(bind);
+			return made;
 		}
 
 		public static Mod Load(string folder, Assembly assembly)
