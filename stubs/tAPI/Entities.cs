@@ -91,6 +91,8 @@ namespace Terraria
 				m.PostAI();
 			if (!active)
 				return;
+			if (light > 0f)
+				Lighting.AddLight(Center, light, light, light);
 			if (tileCollide)
 			{
 				Vector2 velocityChange = velocity;
@@ -371,8 +373,10 @@ namespace Terraria
 			noFallDmg = ignoreWater = false;
 		}
 
+		// Runs and jumps as Terraria does in its plainest form (no gravity or friction), at the moveSpeed of the last tick.
 		public void Update()
 		{
+			velocity = new Vector2(controlLeft ? -3f * moveSpeed : controlRight ? 3f * moveSpeed : 0f, controlJump ? -5.01f : 0f);
 			ResetStats();
 			if (whoAmI == Main.myPlayer)
 				Main.screenPosition = Center - new Vector2(960f, 540f);

@@ -214,7 +214,8 @@ namespace Terraria
 		}
 
 		// The plain world: air above the surface, grass and dirt, stone below, a snow patch, a jungle patch, vanilla
-		// ore deep down; then every world-gen task that the mods' ModWorlds hand in.
+		// ore deep down, its veins started 10 tiles inside the edges as Terraria keeps a border; then every world-gen
+		// task that the mods' ModWorlds hand in.
 		public static void GenerateWorld(string name, int width, int height)
 		{
 			Main.worldName = name;
@@ -241,7 +242,7 @@ namespace Terraria
 				}
 			}
 			for (int k = 0; k < width / 10; k++)
-				OreRunner(genRand.Next(width), genRand.Next(height / 2, height), genRand.Next(3, 7), genRand.Next(3, 7), (ushort)genRand.Next(6, 10));
+				OreRunner(genRand.Next(10, width - 10), genRand.Next(height / 2, height - 10), genRand.Next(3, 7), genRand.Next(3, 7), (ushort)genRand.Next(6, 10));
 			List<WorldGenTask> tasks = new List<WorldGenTask>();
 			foreach (ModWorld world in Mods.worlds)
 				world.WorldGenModifyTaskList(tasks);

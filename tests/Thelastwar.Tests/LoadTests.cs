@@ -43,12 +43,13 @@ namespace Thelastwar.Tests
 		public void TheExampleRunsEachLineAndGoesOnAfterABadOne()
 		{
 			StringWriter output = new StringWriter();
-			new Game(output).Run(new StringReader("player\nfly away\nuse Nothing\nequip Aresblade\ntick\n"));
+			new Game(output).Run(new StringReader("player\nfly away\nuse Nothing\nequip Aresblade\ntick\nnpc 1 50 x 100\nshow\n"));
 			string text = output.ToString();
 			Assert.Contains("loaded Thelastwar (The Last War): 83 items, 121 projectiles, 5 NPCs, 6 buffs, 2 tiles", text);
 			Assert.Contains("> fly away\nerror: unknown command fly", text);
 			Assert.Contains("'Thelastwar:Nothing' was not present", text);
 			Assert.Contains("damage melee 1.45", text);
+			Assert.DoesNotContain("npc #", text);
 		}
 	}
 }

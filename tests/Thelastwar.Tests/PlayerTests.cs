@@ -39,7 +39,12 @@ namespace Thelastwar.Tests
 			float y = Player.position.Y;
 			Run("tick");
 			Assert.Equal(y + 2f, Player.position.Y);
-			Run("control down off", "control left on", "tick");
+			Run("control down off", "control jump on", "tick");
+			Assert.Equal(y + 2f - 5.01f, Player.position.Y, 2);
+			y = Player.position.Y;
+			Run("control up on", "tick");
+			Assert.True(Player.position.Y < y - 5.01f);
+			Run("control up off", "control jump off", "control left on", "tick");
 			Assert.Equal(2, Spawned("Projectile_9"));
 			Run("player", "equip Wings3", "control right on", "tick");
 			Assert.Equal(2, Spawned("Projectile10"));

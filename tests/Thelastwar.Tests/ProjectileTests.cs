@@ -111,7 +111,8 @@ namespace Thelastwar.Tests
 			int dust = Dust.made;
 			Run("tick");
 			Assert.Equal(3, Dust.made - dust);
-			Assert.Equal(1f, Live("Projectile1").Single().light);
+			Projectile shine = Live("Projectile1").Single();
+			Assert.Contains(Lighting.lights, l => l.Key == shine.Center - shine.velocity && l.Value == Vector3.One);
 			Projectile baihuo = Live("baihuo").Single();
 			Assert.Contains(Lighting.lights, l => l.Key == baihuo.Center - baihuo.velocity);
 		}

@@ -29,6 +29,9 @@ namespace Thelastwar.Tests
 		[Fact]
 		public void AWorldNamedKingIsFrozenOverInHardMode()
 		{
+			// on seed 1 a vanilla vein once reached the world's last column, where the 2x2 block of GenOres overflowed
+			Main.rand = new Random(1);
+			WorldGen.genRand = new Random(1);
 			Run("world x/king 1000 1200");
 			Assert.True(Main.hardMode);
 			Assert.Equal(147, Main.tile[500, 360].type);
