@@ -58,9 +58,9 @@ namespace Terraria
 			proj.hostile = Owner == 255;
 			proj.ai[0] = ai0;
 			proj.ai[1] = ai1;
-			proj.timeLeft = 600;
-			proj.penetrate = 1;
-			proj.tileCollide = true;
+			proj.timeLeft = Mods.Value(Mods.Projectiles, Type, "timeLeft", 600);
+			proj.penetrate = Mods.Value(Mods.Projectiles, Type, "penetrate", 1);
+			proj.tileCollide = Mods.Value(Mods.Projectiles, Type, "tileCollide", true);
 			proj.active = true;
 			proj.whoAmI = i;
 			proj.modProjectiles = Mods.Instances<ModProjectile>(Mods.Projectiles, Type, m => m.projectile = proj);
@@ -182,7 +182,8 @@ namespace Terraria
 			npc.name = Mods.Name(Mods.NPCs, Type);
 			npc.width = npc.height = 32;
 			npc.position = new Vector2(X - npc.width / 2, Y - npc.height);
-			npc.life = npc.lifeMax = 100;
+			npc.life = npc.lifeMax = Mods.Value(Mods.NPCs, Type, "lifeMax", 100);
+			npc.damage = Mods.Value(Mods.NPCs, Type, "damage", 0);
 			npc.townNPC = npc.friendly = townTypes.Contains(Type);
 			npc.active = true;
 			npc.whoAmI = i;

@@ -16,6 +16,8 @@ namespace TAPI
 		public int type;
 		public string name;
 		public Type modType;
+		// The content's definition file, where it has one.
+		public JsonElement values;
 	}
 
 	public class ProjDef : ContentDef
@@ -67,6 +69,14 @@ namespace TAPI
 		{
 			ContentDef def;
 			return byType[kind].TryGetValue(type, out def) ? def.name : "Vanilla:" + type;
+		}
+
+		// A value from the content's definition file, or the plain one where the file doesn't give it.
+		public static T Value<T>(int kind, int type, string key, T plain)
+		{
+			ContentDef def;
+			JsonElement value;
+			return byType[kind].TryGetValue(type, out def) && def.values.ValueKind == JsonValueKind.Object && def.values.TryGetProperty(key, out value) ? value.Deserialize<T>() : plain;
 		}
 
 		public static ModBuff Buff(int type)
@@ -123,7 +133,14 @@ namespace TAPI
 				if (!Directory.Exists(dir))
 					continue;
 				foreach (string file in Directory.GetFiles(dir, "*.json"))
-					content.Add(Tuple.Create(kind, Def(kind, mod.InternalName + ":" + Path.GetFileNameWithoutExtension(file), null)));
+				{
+					// named like a class's content, the file is that content's definition; else it is content of its own
+					string name = mod.InternalName + ":" + Path.GetFileNameWithoutExtension(file);
+					Tuple<int, ContentDef> own = content.Find(c => c.Item1 == kind && c.Item2.name == name) ?? Tuple.Create(kind, Def(kind, name, null));
+					own.Item2.values = JsonDocument.Parse(File.ReadAllText(file)).RootElement;
+					if (own.Item2.modType == null)
+						content.Add(own);
+				}
 			}
 			foreach (Tuple<int, ContentDef> c in content.OrderBy(c => c.Item1).ThenBy(c => c.Item2.name, StringComparer.Ordinal))
 				Register(c.Item1, c.Item2, next[c.Item1]++);

@@ -18,6 +18,8 @@ namespace Thelastwar.Tests
 			string night = Run("time night", "use zhaohuan");
 			Assert.True(Present("baoxiang"));
 			Assert.Contains("text: The Endgame Trio has been summoned!", night);
+			Run("use zhaohuan2", "tick");
+			Assert.Equal(700000, Main.npc.Single(n => n.active && n.name == "Thelastwar:xuyinglianjingshizhihun").life);
 			string day = Run("time day", "use zhaohuan3");
 			Assert.False(Present("pa_la_ding"));
 			Assert.Contains("text: wangshangzaizhaohuanba!", day);

@@ -58,9 +58,11 @@ namespace Thelastwar.Tests
 		{
 			Run("world w 1000 1200", "proj Firea 0 8 10");
 			Projectile p = Live("Firea").Single();
-			p.penetrate = 2;
 			Run("tick 10");
 			Assert.True(p.active);
+			Assert.Equal(-8f, p.velocity.Y);
+			p.velocity.Y = 8f;
+			Run("tick 20");
 			Assert.Equal(-8f, p.velocity.Y);
 			p.velocity.Y = 8f;
 			Run("tick 20");
@@ -99,7 +101,7 @@ namespace Thelastwar.Tests
 			Assert.Equal(new Vector2(21f, 0f), bat.velocity);
 			Run("mouse 0 -300", "tick");
 			Assert.True(bat.velocity.Y < -20f);
-			Run("control mouseleft off", "tick");
+			Run("tick 30", "control mouseleft off", "tick");
 			Assert.Equal(0f, bat.ai[0]);
 			Assert.Equal(20f, bat.velocity.Length(), 3);
 		}
