@@ -133,11 +133,11 @@ namespace Thelastwar.Example
 					break;
 				case "npc":
 					Vector2 offset = w.Length > 3 ? new Vector2(Number(w[2]), Number(w[3])) : new Vector2(40f, 0f);
-					int life = w.Length == 3 || w.Length > 4 ? int.Parse(w[w.Length - 1]) : 0;
+					int? life = w.Length == 3 || w.Length > 4 ? int.Parse(w[w.Length - 1]) : (int?)null;
 					NPC npc = Main.npc[NPC.NewNPC(0, 0, Find(Mods.NPCs, w[1]))];
 					npc.position = Player.Center + offset - new Vector2(npc.width, npc.height) / 2f;
-					if (life > 0)
-						npc.life = npc.lifeMax = life;
+					if (life.HasValue)
+						npc.life = npc.lifeMax = life.Value;
 					break;
 				case "equip":
 					int slot = Math.Max(Array.FindIndex(Player.armor, 3, 5, a => a.type == 0), 3);
