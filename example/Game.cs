@@ -225,6 +225,7 @@ namespace Thelastwar.Example
 			foreach (ModPlayer m in player.modPlayers)
 				m.OnInventoryReset(false);
 			player.statLife = player.statLifeMax;
+			player.statManaMax2 = player.statManaMax;
 			Stand(player);
 		}
 
@@ -267,7 +268,7 @@ namespace Thelastwar.Example
 			return string.Format(CultureInfo.InvariantCulture,
 				"life {0}/{1} (max {2}), mana {3}, damage melee {4:0.##} magic {5:0.##} ranged {6:0.##} minion {7:0.##} arrow {8:0.##} bullet {9:0.##} rocket {10:0.##}, " +
 				"speed move {11:0.##} melee {12:0.##} pick {13:0.##}, mana cost {14:0.##}, jump boost {15:0.##}{16}{17}{18}",
-				p.statLife, p.statLifeMax2, p.statLifeMax, p.statManaMax, p.meleeDamage, p.magicDamage, p.rangedDamage, p.minionDamage, p.arrowDamage, p.bulletDamage, p.rocketDamage,
+				p.statLife, p.statLifeMax2, p.statLifeMax, p.statManaMax2, p.meleeDamage, p.magicDamage, p.rangedDamage, p.minionDamage, p.arrowDamage, p.bulletDamage, p.rocketDamage,
 				p.moveSpeed, p.meleeSpeed, p.pickSpeed, p.manaCost, p.jumpSpeedBoost, p.noFallDmg ? ", no fall damage" : "", p.ignoreWater ? ", ignores water" : "", p.dead ? ", dead" : "");
 		}
 

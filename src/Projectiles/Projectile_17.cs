@@ -26,16 +26,19 @@ namespace Thelastwar.Projectiles
 
 		public override void PostKill()
 		{
-			Projectile.NewProjectile(((CodableEntity)this.projectile).position.X, ((CodableEntity)this.projectile).position.Y, 0f, -6f, "Thelastwar:Projectile_19", 5, 500f, Main.myPlayer, 0f, 0f);
-			Projectile.NewProjectile(((CodableEntity)this.projectile).position.X, ((CodableEntity)this.projectile).position.Y, 3f, -6f, "Thelastwar:Projectile_19", 5, 500f, Main.myPlayer, 0f, 0f);
-			Projectile.NewProjectile(((CodableEntity)this.projectile).position.X, ((CodableEntity)this.projectile).position.Y, -3f, -6f, "Thelastwar:Projectile_19", 5, 500f, Main.myPlayer, 0f, 0f);
-			Projectile.NewProjectile(((CodableEntity)this.projectile).position.X, ((CodableEntity)this.projectile).position.Y, 0f, -6f, "Thelastwar:Projectile_19", 5, 100f, Main.myPlayer, 0f, 0f);
-			Projectile.NewProjectile(((CodableEntity)this.projectile).position.X, ((CodableEntity)this.projectile).position.Y, 3f, -6f, "Thelastwar:Projectile_19", 5, 100f, Main.myPlayer, 0f, 0f);
-			Projectile.NewProjectile(((CodableEntity)this.projectile).position.X, ((CodableEntity)this.projectile).position.Y, -3f, -6f, "Thelastwar:Projectile_19", 5, 100f, Main.myPlayer, 0f, 0f);
-			for (int i = 0; i < 10; i++)
+			if (base.projectile.owner == Main.myPlayer)
 			{
-				Projectile.NewProjectile(((CodableEntity)this.projectile).position.X, ((CodableEntity)this.projectile).position.Y, ((CodableEntity)this.projectile).velocity.X + MathHelper.Lerp(-16f, 0f, (float)Main.rand.NextDouble()), ((CodableEntity)this.projectile).velocity.Y + MathHelper.Lerp(-16f, 16f, (float)Main.rand.NextDouble()), 295, base.projectile.damage / 1, base.projectile.knockBack, Main.myPlayer, 0f, 0f);
-				Projectile.NewProjectile(((CodableEntity)this.projectile).position.X, ((CodableEntity)this.projectile).position.Y, ((CodableEntity)this.projectile).velocity.X + MathHelper.Lerp(-16f, 0f, (float)Main.rand.NextDouble()), ((CodableEntity)this.projectile).velocity.Y + MathHelper.Lerp(-16f, 16f, (float)Main.rand.NextDouble()), "Thelastwar:Soulsickle", base.projectile.damage / 1, base.projectile.knockBack, Main.myPlayer, 0f, 0f);
+				Projectile.NewProjectile(((CodableEntity)this.projectile).position.X, ((CodableEntity)this.projectile).position.Y, 0f, -6f, "Thelastwar:Projectile_19", 5, 500f, Main.myPlayer, 0f, 0f);
+				Projectile.NewProjectile(((CodableEntity)this.projectile).position.X, ((CodableEntity)this.projectile).position.Y, 3f, -6f, "Thelastwar:Projectile_19", 5, 500f, Main.myPlayer, 0f, 0f);
+				Projectile.NewProjectile(((CodableEntity)this.projectile).position.X, ((CodableEntity)this.projectile).position.Y, -3f, -6f, "Thelastwar:Projectile_19", 5, 500f, Main.myPlayer, 0f, 0f);
+				Projectile.NewProjectile(((CodableEntity)this.projectile).position.X, ((CodableEntity)this.projectile).position.Y, 0f, -6f, "Thelastwar:Projectile_19", 5, 100f, Main.myPlayer, 0f, 0f);
+				Projectile.NewProjectile(((CodableEntity)this.projectile).position.X, ((CodableEntity)this.projectile).position.Y, 3f, -6f, "Thelastwar:Projectile_19", 5, 100f, Main.myPlayer, 0f, 0f);
+				Projectile.NewProjectile(((CodableEntity)this.projectile).position.X, ((CodableEntity)this.projectile).position.Y, -3f, -6f, "Thelastwar:Projectile_19", 5, 100f, Main.myPlayer, 0f, 0f);
+				for (int i = 0; i < 10; i++)
+				{
+					Projectile.NewProjectile(((CodableEntity)this.projectile).position.X, ((CodableEntity)this.projectile).position.Y, ((CodableEntity)this.projectile).velocity.X + MathHelper.Lerp(-16f, 0f, (float)Main.rand.NextDouble()), ((CodableEntity)this.projectile).velocity.Y + MathHelper.Lerp(-16f, 16f, (float)Main.rand.NextDouble()), 295, base.projectile.damage / 1, base.projectile.knockBack, Main.myPlayer, 0f, 0f);
+					Projectile.NewProjectile(((CodableEntity)this.projectile).position.X, ((CodableEntity)this.projectile).position.Y, ((CodableEntity)this.projectile).velocity.X + MathHelper.Lerp(-16f, 0f, (float)Main.rand.NextDouble()), ((CodableEntity)this.projectile).velocity.Y + MathHelper.Lerp(-16f, 16f, (float)Main.rand.NextDouble()), "Thelastwar:Soulsickle", base.projectile.damage / 1, base.projectile.knockBack, Main.myPlayer, 0f, 0f);
+				}
 			}
 			Collision.HitTiles(((CodableEntity)this.projectile).position, ((CodableEntity)this.projectile).velocity, ((CodableEntity)this.projectile).width, ((CodableEntity)this.projectile).height);
 			Main.PlaySound(0, (int)((CodableEntity)this.projectile).position.X, (int)((CodableEntity)this.projectile).position.Y, 1);

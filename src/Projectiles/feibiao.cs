@@ -20,14 +20,14 @@ namespace Thelastwar.Projectiles
 			if (projectile.timeLeft % 10 < 1)
 			{
 				NPC npc = Calculation.SearchRecentlyNPC(NC, 300);
-				if (npc != null)
+				if (npc != null && projectile.owner == Main.myPlayer)
 				{
 					Main.PlaySound(0, (int)projectile.position.X, (int)projectile.position.Y, 4);
 					Vector2 NC2 = npc.position + new Vector2(npc.width, npc.height) / 2f;
 					float projangle = (float)Math.Atan2((double)(NC2.Y - NC.Y), (double)(NC2.X - NC.X));
 					Vector2 v2 = new Vector2((float)Math.Cos((double)projangle), (float)Math.Sin((double)projangle));
 					Projectile.NewProjectile(NC.X, NC.Y, v2.X * 25f, v2.Y * 25f, "Thelastwar:feibiaoa", projectile.damage, 250f, Main.myPlayer, 0f, 0f);
-					Projectile.NewProjectile(NC.X, NC.Y, v2.X * 25f, v2.Y * 25f, "Thelastwar:feibiaoa", projectile.damage, 10f, 250, Main.myPlayer, 0f);
+					Projectile.NewProjectile(NC.X, NC.Y, v2.X * 25f, v2.Y * 25f, "Thelastwar:feibiaoa", projectile.damage, 10f, Main.myPlayer, 0f, 0f);
 					Projectile.NewProjectile(NC.X, NC.Y, v2.X * 25f, v2.Y * 25f, "Thelastwar:Projectile_19", projectile.damage, 250f, Main.myPlayer, 0f, 0f);
 				}
 			}

@@ -20,7 +20,7 @@ namespace Thelastwar.Projectiles
 			if (projectile.timeLeft % 10 < 1)
 			{
 				NPC npc = Calculation.SearchRecentlyNPC(NC, 300);
-				if (npc != null)
+				if (npc != null && projectile.owner == Main.myPlayer)
 				{
 					Main.PlaySound(0, (int)projectile.position.X, (int)projectile.position.Y, 4);
 					Vector2 NC2 = npc.position + new Vector2(npc.width, npc.height) / 2f;

@@ -15,13 +15,13 @@ namespace Thelastwar.Items
             {
                 float velocityX = velocity.X + Main.rand.Next(-xyz, xyz + 60) * anlge;
                 float velocityY = velocity.Y + Main.rand.Next(-xyz, xyz + 65) * anlge;
-                Projectile.NewProjectile(position.X, position.Y, velocityX * 3, velocityY * 3, projType, damage, knockback, 0);
-                Projectile.NewProjectile(position.X, position.Y, velocityX * 4, velocityY * 4, projType, damage, knockback, 0);
-                Projectile.NewProjectile(position.X, position.Y, velocityX * 5, velocityY * 5, projType, damage, knockback, 0);
-                Projectile.NewProjectile(position.X, position.Y, velocityX * 5, velocityY * 5, projType, damage, knockback, 0);
-                Projectile.NewProjectile(position.X, position.Y, velocityX * 5, velocityY * 5, projType, damage, knockback, 0);
-                Projectile.NewProjectile(position.X, position.Y, velocityX * 6, velocityY * 6, 132, damage, knockback, 0);
-                Projectile.NewProjectile(position.X, position.Y, velocityX * 7, velocityY * 7, 132, damage, knockback, 0);
+                Projectile.NewProjectile(position.X, position.Y, velocityX * 3, velocityY * 3, projType, damage, knockback, player.whoAmI);
+                Projectile.NewProjectile(position.X, position.Y, velocityX * 4, velocityY * 4, projType, damage, knockback, player.whoAmI);
+                Projectile.NewProjectile(position.X, position.Y, velocityX * 5, velocityY * 5, projType, damage, knockback, player.whoAmI);
+                Projectile.NewProjectile(position.X, position.Y, velocityX * 5, velocityY * 5, projType, damage, knockback, player.whoAmI);
+                Projectile.NewProjectile(position.X, position.Y, velocityX * 5, velocityY * 5, projType, damage, knockback, player.whoAmI);
+                Projectile.NewProjectile(position.X, position.Y, velocityX * 6, velocityY * 6, 132, damage, knockback, player.whoAmI);
+                Projectile.NewProjectile(position.X, position.Y, velocityX * 7, velocityY * 7, 132, damage, knockback, player.whoAmI);
             }
             return false;
         }

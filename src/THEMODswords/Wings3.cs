@@ -40,14 +40,14 @@ namespace Thelastwar
             {
                 Projectile.NewProjectile(C.X, C.Y, player.velocity.X * a, player.velocity.Y * a, "Thelastwar:Projectile10", 750, 5.0f, player.whoAmI);
                 
-                Projectile.NewProjectile(C.X * 5.0f, C.Y * 5.0f, player.velocity.X * -a, player.velocity.Y * a, "Thelastwar:Projectile10", 750, 5.0f, player.whoAmI);
+                Projectile.NewProjectile(C.X, C.Y, player.velocity.X * -a, player.velocity.Y * a, "Thelastwar:Projectile10", 750, 5.0f, player.whoAmI);
                 
             }
             if (player.controlRight)
             {
                 Projectile.NewProjectile(C.X, C.Y, player.velocity.X * a, player.velocity.Y * a, "Thelastwar:Projectile10", 750, 5.0f, player.whoAmI);
 
-                Projectile.NewProjectile(C.X * 5.0f, C.Y * 5.0f, player.velocity.X * -a, player.velocity.Y * a, "Thelastwar:Projectile10", 750, 5.0f, player.whoAmI);
+                Projectile.NewProjectile(C.X, C.Y, player.velocity.X * -a, player.velocity.Y * a, "Thelastwar:Projectile10", 750, 5.0f, player.whoAmI);
             }
 
             int dust = Dust.NewDust(new Vector2(player.position.X, player.position.Y), player.width, player.height, 74,
@@ -67,20 +67,20 @@ namespace Thelastwar
                     Main.projectile[R].timeLeft = 60000;
                 }
 
-                if (rPetalNum < 2) for (int i = 0; i < 6 - rPetalNum; i++)
+                else if (rPetalNum < 2) for (int i = 0; i < 6 - rPetalNum; i++)
                 {
                     int R = Projectile.NewProjectile(C.X, C.Y, 0, 0,
                         221, 100, 5, Main.myPlayer);
                     Main.projectile[R].timeLeft = 60000;
                 }
 
-                if (rPetalNum < 3) for (int i = 0; i < 6 - rPetalNum; i++)
+                else if (rPetalNum < 3) for (int i = 0; i < 6 - rPetalNum; i++)
                 {
                     int R = Projectile.NewProjectile(C.X, C.Y, 0, 0,
                         221, 100, 5, Main.myPlayer);
                     Main.projectile[R].timeLeft = 60000;
                 }
-                if (rPetalNum < 4) for (int i = 0; i < 6 - rPetalNum; i++)
+                else if (rPetalNum < 4) for (int i = 0; i < 6 - rPetalNum; i++)
                 {
                     int R = Projectile.NewProjectile(C.X, C.Y, 0, 0,
                         221, 100, 5, Main.myPlayer);
@@ -94,7 +94,7 @@ namespace Thelastwar
                     Vector2 nPos = C + new Vector2((float)Math.Sin(tDir), -(float)Math.Cos(tDir)) * 100f;
                     Vector2 oPos = rPetals[i].position + new Vector2(rPetals[i].width, rPetals[i].height) / 2;
                     float rot = (float)Math.Atan2(nPos.Y - oPos.Y, nPos.X - oPos.X);
-                    rPetals[i].velocity = dir;
+                    rPetals[i].velocity = new Vector2((float)Math.Cos(rot), (float)Math.Sin(rot));
 
                 }
 

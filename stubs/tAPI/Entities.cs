@@ -283,12 +283,12 @@ namespace Terraria
 
 	public class Player : CodableEntity
 	{
-		public int statLife = 100, statLifeMax = 100, statLifeMax2 = 100, statManaMax = 20;
+		public int statLife = 100, statLifeMax = 100, statLifeMax2 = 100, statManaMax = 20, statManaMax2 = 20;
 		public int itemAnimation, itemAnimationMax, selectedItem, maxMinions = 1, maxBuffs = 22;
 		public float pickSpeed, magicDamage, meleeDamage, rangedDamage, minionDamage, arrowDamage, bulletDamage, rocketDamage;
 		public float manaCost, moveSpeed, meleeSpeed, jumpSpeedBoost, townNPCs;
 		public bool controlDown, controlUp, controlJump, controlLeft, controlRight, controlUseItem, releaseUseItem = true;
-		public bool zoneSnow, dead, silence, pulley, noItems, frozen, noFallDmg, ignoreWater;
+		public bool zoneSnow, dead, silence, pulley, noItems, frozen, noFallDmg, ignoreWater, kbGlove;
 		public int[] buffType = new int[22];
 		public int[] buffTime = new int[22];
 		public Item[] inventory = new Item[58];
@@ -368,10 +368,11 @@ namespace Terraria
 		void ResetStats()
 		{
 			statLifeMax2 = statLifeMax;
+			statManaMax2 = statManaMax;
 			pickSpeed = magicDamage = meleeDamage = rangedDamage = minionDamage = arrowDamage = bulletDamage = rocketDamage = 1f;
 			manaCost = moveSpeed = meleeSpeed = 1f;
 			jumpSpeedBoost = 0f;
-			noFallDmg = ignoreWater = false;
+			noFallDmg = ignoreWater = kbGlove = false;
 		}
 
 		// Runs and jumps as Terraria does in its plainest form (no gravity or friction), at the moveSpeed of the last tick.
@@ -432,11 +433,12 @@ namespace Terraria
 		void Shoot(Item item, Vector2 aim)
 		{
 			Vector2 velocity = aim * item.shootSpeed;
+			float knockBack = kbGlove ? item.knockBack * 2f : item.knockBack;
 			bool shoot = true;
 			foreach (ModItem m in item.modItems)
-				shoot = m.PreShoot(this, Center, velocity, item.shoot, item.damage, item.knockBack) && shoot;
+				shoot = m.PreShoot(this, Center, velocity, item.shoot, item.damage, knockBack) && shoot;
 			if (shoot)
-				Projectile.NewProjectile(Center.X, Center.Y, velocity.X, velocity.Y, item.shoot, item.damage, item.knockBack, whoAmI);
+				Projectile.NewProjectile(Center.X, Center.Y, velocity.X, velocity.Y, item.shoot, item.damage, knockBack, whoAmI);
 			bool consume = true;
 			foreach (ModItem m in item.modItems)
 				consume = m.ConsumeAmmo(this) && consume;
@@ -447,7 +449,7 @@ namespace Terraria
 		void MeleeHit(Item item, NPC npc)
 		{
 			int damage = item.damage;
-			float knockback = item.knockBack, critMult = 2f;
+			float knockback = kbGlove ? item.knockBack * 2f : item.knockBack, critMult = 2f;
 			bool crit = false;
 			foreach (ModItem m in item.modItems)
 				m.DamageNPC(this, npc, direction, ref damage, ref knockback, ref crit, ref critMult);

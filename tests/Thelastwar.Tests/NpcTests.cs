@@ -64,6 +64,14 @@ namespace Thelastwar.Tests
 			Run("tick");
 			Assert.True(Main.projectile[mirror].hostile && !Main.projectile[mirror].friendly);
 			Assert.Equal(-5f, Main.projectile[mirror].velocity.X);
+			boss.active = false;
+			Main.hardMode = false;
+			Main.time = 119;
+			Run("npc e_mo_zhi_yan 0 -300 50", "npc pa_la_ding 0 300 50", "tick");
+			Assert.Equal(3, Spawned("Projectile_55"));
+			Assert.All(Projectile.newProjectiles.Where(p => p.name == "Thelastwar:Projectile_55"), p => Assert.True(p.velocity.Y > 0f));
+			Assert.Equal(6, Spawned("Projectile_54"));
+			Assert.All(Projectile.newProjectiles.Where(p => p.name == "Thelastwar:Projectile_54"), p => Assert.True(p.velocity.Y < 0f));
 		}
 
 		[Fact]

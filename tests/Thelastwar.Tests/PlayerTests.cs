@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using Microsoft.Xna.Framework;
 using Terraria;
@@ -48,11 +49,40 @@ namespace Thelastwar.Tests
 			Assert.Equal(2, Spawned("Projectile_9"));
 			Run("player", "equip Wings3", "control right on", "tick");
 			Assert.Equal(2, Spawned("Projectile10"));
+			Assert.All(Live("Projectile10"), p => Assert.True(Vector2.Distance(p.Center, Player.Center) < 100f));
 			Run("player", "equip Wings2", "tick 41");
 			Assert.True(Player.noFallDmg && Player.ignoreWater);
 			Assert.Equal(0, Spawned("Wing"));
 			Run("tick");
 			Assert.Equal(1, Spawned("Wing"));
+		}
+
+		[Fact]
+		public void LifeManaAndKnockbackAccessoriesRaiseOnlyThisTicksStats()
+		{
+			Run("use Sword 10", "equip Aresshield", "equip Hunterquiver", "equip SummonerMagicbead", "equip Magesrod", "equip Chinclaws");
+			Player.inventory[Player.selectedItem].knockBack = 4f;
+			Run("tick 3", "use Sword 10 Projectile_8");
+			Assert.Equal(100 + 80 + 32, Player.statLifeMax2);
+			Assert.Equal(100, Player.statLifeMax);
+			Assert.Equal(65 + 35, Player.statManaMax2);
+			Assert.Equal(0, Player.statManaMax);
+			Assert.Equal(4f, Player.inventory[Player.selectedItem].knockBack);
+			Assert.Equal(8f, Live("Projectile_8").Single().knockBack);
+		}
+
+		[Theory]
+		[InlineData("Wings")]
+		[InlineData("Wings3")]
+		public void WingPetalsTopUpToSixAndEachHeadsForItsPlaceAroundThePlayer(string wings)
+		{
+			Run("mouse 300 0", "equip " + wings, "tick 2");
+			Assert.Equal(6, Spawned("Vanilla:221"));
+			Run("tick 2");
+			Assert.Equal(0, Spawned("Vanilla:221"));
+			Vector2[] petals = Main.projectile.Where(p => p.active && p.type == 221).Select(p => p.velocity).ToArray();
+			for (int i = 0; i < 5; i++)
+				Assert.Contains(petals, v => Vector2.Distance(v, new Vector2((float)Math.Sin(i * Math.PI / 3), -(float)Math.Cos(i * Math.PI / 3))) < 0.001f);
 		}
 
 		[Fact]
@@ -106,6 +136,26 @@ namespace Thelastwar.Tests
 				Assert.Equal(3, Spawned(name));
 			Assert.Equal(60, Player.statLife);
 			Assert.Equal(new[] { 10 }, Player.heals);
+		}
+
+		[Fact]
+		public void MultiShotWeaponsGiveTheirShotsTheWeaponsDamageAndTheirWielder()
+		{
+			Run("use Magicsoundharp 30 Projectile_8");
+			Projectile[] notes = Projectile.newProjectiles.Where(p => p.name == "Thelastwar:Projectile86").ToArray();
+			Assert.Equal(32, notes.Length);
+			Assert.All(notes, p => Assert.True(p.damage == 30 && p.knockBack >= 2f && p.knockBack <= 5f));
+			try
+			{
+				Main.myPlayer = 1;
+				Run("player", "use Theethericfiercesoulsword 10 Projectile_8");
+				Assert.Equal(49, Projectile.newProjectiles.Count);
+				Assert.All(Projectile.newProjectiles, p => Assert.Equal(1, p.owner));
+			}
+			finally
+			{
+				Main.myPlayer = 0;
+			}
 		}
 
 		[Fact]

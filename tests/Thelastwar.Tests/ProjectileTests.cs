@@ -37,6 +37,10 @@ namespace Thelastwar.Tests
 			Run("tick 60");
 			Assert.Equal(480, Main.npc[0].life);
 			Assert.False(p.active);
+			Run("proj Projectile9 8 0 20");
+			for (int t = 0; t < 60 && Spawned("Vanilla:Molotov Fire") == 0; t++)
+				Run("tick");
+			Assert.True(Vector2.Distance(Projectile.newProjectiles.Single().Center, Main.npc[0].Center) < 40f);
 		}
 
 		[Fact]
@@ -51,6 +55,56 @@ namespace Thelastwar.Tests
 			Assert.Equal(10, Spawned("yuan"));
 			huixuan.Kill();
 			Assert.Equal(10, Main.projectile.Count(p => p.active && p.name == "Thelastwar:yuan"));
+		}
+
+		[Fact]
+		public void FeibiaoThrowsItsOwnersShurikensAtANearbyNPC()
+		{
+			Run("npc 1 200 0 5000", "proj feibiao 8 0 20", "tick 10");
+			Projectile[] thrown = Projectile.newProjectiles.Where(p => p.name == "Thelastwar:feibiaoa").ToArray();
+			Assert.Equal(2, thrown.Length);
+			Assert.All(thrown, p => Assert.True(p.owner == Main.myPlayer && p.ai[0] == 0f && p.velocity.X > 24f));
+		}
+
+		[Fact]
+		public void OnAnotherPlayersGameTheOwnersProjectilesNeitherSteerNorSpawn()
+		{
+			Run("npc 1 0 200 5000", "proj EtherBat 8 0 20 1 0", "proj feibiao 8 0 20", "proj feibiaoa 8 0 20", "proj Projectile_02 8 0 20", "proj Projectile_17 0 -4 20");
+			Projectile bat = Live("EtherBat").Single();
+			bat.timeLeft = 140;
+			try
+			{
+				Main.myPlayer = 1;
+				Run("mouse 0 -300", "control mouseleft on", "tick", "control mouseleft off", "tick 10");
+				Live("Projectile_17").Single().Kill();
+				Assert.Empty(Projectile.newProjectiles);
+				Assert.Equal(new Vector2(8f, 0f), bat.velocity);
+				Assert.Equal(1f, bat.ai[0]);
+			}
+			finally
+			{
+				Main.myPlayer = 0;
+			}
+		}
+
+		[Fact]
+		public void ReturnRouteTurnsEachShotAtHalfItsOwnLifeAndTheSearchFindsOnlyLiveProjectiles()
+		{
+			Run("proj Projectile_8 8 0 10", "proj Projectile_8 0 8 10");
+			Projectile[] shots = Live("Projectile_8").ToArray();
+			shots[1].timeLeft = 100;
+			for (int t = 0; t < 60; t++)
+				foreach (Projectile shot in shots)
+				{
+					projectile.ReturnRoute(shot);
+					shot.timeLeft--;
+				}
+			Assert.Equal(new Vector2(8f, 0f), shots[0].velocity);
+			Assert.Equal(new Vector2(0f, -8f), shots[1].velocity);
+			int dead = Projectile.NewProjectile(300f, 300f, 0f, 0f, 1, 10, 0f, Main.myPlayer);
+			int live = Projectile.NewProjectile(350f, 300f, 0f, 0f, 1, 10, 0f, Main.myPlayer);
+			Main.projectile[dead].Kill();
+			Assert.Same(Main.projectile[live], Calculation.SearchRecentlyProject(new Vector2(300f, 300f), 100));
 		}
 
 		[Fact]

@@ -18,7 +18,7 @@ namespace Thelastwar.Projectiles
 			int num2 = Dust.NewDust(projectile.position, projectile.width, projectile.height, 211, projectile.velocity.X * 0.1f, projectile.velocity.Y * 0.1f, 0, Color.White, 1.5f);
 			Main.dust[num].noGravity = (Main.dust[num2].noGravity = true);
 			
-			if (!Main.mouseLeft && projectile.ai[0] == 1f)
+			if (!Main.mouseLeft && projectile.ai[0] == 1f && projectile.owner == Main.myPlayer)
 			{
 				projectile.ai[0] = 0f;
 				if (projectile.timeLeft < 5970)
@@ -30,7 +30,7 @@ namespace Thelastwar.Projectiles
 				}
 			}
 			
-			if (projectile.ai[0] == 1f)
+			if (projectile.ai[0] == 1f && projectile.owner == Main.myPlayer)
 			{
 				Vector2 two = Main.screenPosition + new Vector2((float)Main.mouseX, (float)Main.mouseY);
 				float rad = (float)Math.Atan2(two.Y - one.Y, two.X - one.X);
@@ -50,7 +50,7 @@ namespace Thelastwar.Projectiles
 				if (projectile.timeLeft % 45 < 1)
 				{
 					NPC arrowTarget = Calculation.SearchRecentlyNPC(one, 600);
-					if (arrowTarget != null)
+					if (arrowTarget != null && projectile.owner == Main.myPlayer)
 					{
 						Vector2 arrow = arrowTarget.position + new Vector2(arrowTarget.width, arrowTarget.height) / 2f;
 						float rad = (float)Math.Atan2(arrow.Y - one.Y, arrow.X - one.X);

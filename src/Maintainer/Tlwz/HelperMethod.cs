@@ -1,6 +1,7 @@
 using Microsoft.Xna.Framework;
 using System;
 using System.Collections.Generic;
+using System.Runtime.CompilerServices;
 using TAPI;
 using Terraria;
 
@@ -183,7 +184,7 @@ namespace Thelastwar
 			foreach (Projectile npc in Main.projectile)
 			{
 				Vector2 dc = npc.position + new Vector2(npc.width, npc.height) / 2;
-				if (JDistance(lpc, dc, D))
+				if (JDistance(lpc, dc, D) && npc.active)
 				{
 					if (tempproject.position == Vector2.Zero)
 					{
@@ -356,9 +357,7 @@ namespace Thelastwar
 	/// </summary>
 	public class projectile
 	{
-		private static bool mumbool = true;
-
-		private static int mum1 = 0;
+		private static ConditionalWeakTable<Projectile, object> mum1 = new ConditionalWeakTable<Projectile, object>();
 
 		/// <summary>
 		/// 获取弹幕最大生存时间
@@ -366,12 +365,7 @@ namespace Thelastwar
 		/// <param name="projectile">弹幕</param>
 		public static int timeLeftMax(Projectile projectile)
 		{
-			if (mumbool)
-			{
-				mum1 = projectile.timeLeft + 1;
-			}
-			mumbool = false;
-			return mum1;
+			return (int)mum1.GetValue(projectile, p => p.timeLeft + 1);
 		}
 
 		public static void ReturnRoute(Projectile projectile)

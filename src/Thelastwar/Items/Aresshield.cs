@@ -9,7 +9,7 @@ namespace Thelastwar.Items
         public override void Effects(Player player)
         {
             player.moveSpeed -= 0.05f;
-            player.statLifeMax += 80;
+            player.statLifeMax2 += 80;
         }
     }
 }

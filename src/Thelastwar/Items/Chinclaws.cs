@@ -8,7 +8,7 @@ namespace Thelastwar.Items
     {
         public override void Effects(Player player)
         {
-            player.inventory[player.selectedItem].knockBack *= 2;
+            player.kbGlove = true;
             player.moveSpeed += 0.05f;
         }
     }

@@ -10,7 +10,7 @@ namespace Thelastwar.Items
         {
             player.moveSpeed += 0.15f;
             player.meleeSpeed += 0.35f;
-            player.statLifeMax += 32;
+            player.statLifeMax2 += 32;
         }
     }
 }

@@ -8,7 +8,7 @@ namespace Thelastwar.Items
     {
         public override void Effects(Player player)
         {
-            player.statManaMax += 35;
+            player.statManaMax2 += 35;
             player.meleeSpeed += 0.45f;
         }
     }

@@ -8,7 +8,7 @@ namespace Thelastwar.Items
     {
         public override void Effects(Player player)
         {
-            player.statManaMax += 65;
+            player.statManaMax2 += 65;
         }
     }
 }

@@ -49,9 +49,9 @@ namespace Thelastwar
                 }
                 else
                 {
-                    Projectile.NewProjectile(npc.Centre.X,npc.Centre.Y, (float)Math.Cos(rotation) * 10, (float)Math.Sin(rotation) * -10,"Thelastwar:Projectile_55", npc.damage, 3, 255);
-					Projectile.NewProjectile(npc.Centre.X,npc.Centre.Y, (float)Math.Cos(rotation) * 12, (float)Math.Sin(rotation) * -12,"Thelastwar:Projectile_55", npc.damage, 3, 255);
-					Projectile.NewProjectile(npc.Centre.X,npc.Centre.Y, (float)Math.Cos(rotation) * 8, (float)Math.Sin(rotation) * -8,"Thelastwar:Projectile_55", npc.damage, 3, 255);
+                    Projectile.NewProjectile(npc.Centre.X,npc.Centre.Y, (float)Math.Cos(rotation) * 10, (float)Math.Sin(rotation) * 10,"Thelastwar:Projectile_55", npc.damage, 3, 255);
+					Projectile.NewProjectile(npc.Centre.X,npc.Centre.Y, (float)Math.Cos(rotation) * 12, (float)Math.Sin(rotation) * 12,"Thelastwar:Projectile_55", npc.damage, 3, 255);
+					Projectile.NewProjectile(npc.Centre.X,npc.Centre.Y, (float)Math.Cos(rotation) * 8, (float)Math.Sin(rotation) * 8,"Thelastwar:Projectile_55", npc.damage, 3, 255);
 
                 }
             }

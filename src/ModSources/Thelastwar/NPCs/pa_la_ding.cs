@@ -49,12 +49,12 @@ namespace Thelastwar
                 }
                 else
                 {
-                    Projectile.NewProjectile(npc.Centre.X,npc.Centre.Y, (float)Math.Cos(rotation) * 10, (float)Math.Sin(rotation) * -10,"Thelastwar:Projectile_54", npc.damage, 3, 255);
-					Projectile.NewProjectile(npc.Centre.X,npc.Centre.Y, (float)Math.Cos(rotation) * 5, (float)Math.Sin(rotation) * -5,"Thelastwar:Projectile_54", npc.damage, 3, 255);
-					Projectile.NewProjectile(npc.Centre.X,npc.Centre.Y, (float)Math.Cos(rotation) *15, (float)Math.Sin(rotation) * -15,"Thelastwar:Projectile_54", npc.damage, 3, 255);
-					Projectile.NewProjectile(npc.Centre.X,npc.Centre.Y, (float)Math.Cos(rotation) * 7, (float)Math.Sin(rotation) * -7,"Thelastwar:Projectile_54", npc.damage, 3, 255);
-					Projectile.NewProjectile(npc.Centre.X,npc.Centre.Y, (float)Math.Cos(rotation) * 13, (float)Math.Sin(rotation) * -13,"Thelastwar:Projectile_54", npc.damage, 3, 255);
-					Projectile.NewProjectile(npc.Centre.X,npc.Centre.Y, (float)Math.Cos(rotation) * 20, (float)Math.Sin(rotation) * -20,"Thelastwar:Projectile_54", npc.damage, 3, 255);
+                    Projectile.NewProjectile(npc.Centre.X,npc.Centre.Y, (float)Math.Cos(rotation) * 10, (float)Math.Sin(rotation) * 10,"Thelastwar:Projectile_54", npc.damage, 3, 255);
+					Projectile.NewProjectile(npc.Centre.X,npc.Centre.Y, (float)Math.Cos(rotation) * 5, (float)Math.Sin(rotation) * 5,"Thelastwar:Projectile_54", npc.damage, 3, 255);
+					Projectile.NewProjectile(npc.Centre.X,npc.Centre.Y, (float)Math.Cos(rotation) *15, (float)Math.Sin(rotation) * 15,"Thelastwar:Projectile_54", npc.damage, 3, 255);
+					Projectile.NewProjectile(npc.Centre.X,npc.Centre.Y, (float)Math.Cos(rotation) * 7, (float)Math.Sin(rotation) * 7,"Thelastwar:Projectile_54", npc.damage, 3, 255);
+					Projectile.NewProjectile(npc.Centre.X,npc.Centre.Y, (float)Math.Cos(rotation) * 13, (float)Math.Sin(rotation) * 13,"Thelastwar:Projectile_54", npc.damage, 3, 255);
+					Projectile.NewProjectile(npc.Centre.X,npc.Centre.Y, (float)Math.Cos(rotation) * 20, (float)Math.Sin(rotation) * 20,"Thelastwar:Projectile_54", npc.damage, 3, 255);
 
                 }
             }

@@ -15,10 +15,10 @@ using TAPI;namespace Thelastwar.Items
                 float offset = 0.16f - k * 0.08f;
                 Vector2 direction = new Vector2((float)Math.Cos((double)(rotation + offset)), (float)Math.Sin((double)(rotation + offset)));
                 Projectile.NewProjectile(ShootPos.X, ShootPos.Y, direction.X * 7f, direction.Y * 7f, projType, Damage, knockback, Main.myPlayer);
-				Projectile.NewProjectile(ShootPos.X, ShootPos.Y, direction.X * 21f, direction.Y * 21f, "Thelastwar:Projectile86", 2, Damage, Main.myPlayer);
-				Projectile.NewProjectile(ShootPos.X, ShootPos.Y, direction.X * 18f, direction.Y * 18f, "Thelastwar:Projectile86", 3, Damage, Main.myPlayer);
-				Projectile.NewProjectile(ShootPos.X, ShootPos.Y, direction.X * 15f, direction.Y * 15f, "Thelastwar:Projectile86", 4, Damage, Main.myPlayer);
-				Projectile.NewProjectile(ShootPos.X, ShootPos.Y, direction.X * 12f, direction.Y * 12f, "Thelastwar:Projectile86", 5, Damage, Main.myPlayer);
+				Projectile.NewProjectile(ShootPos.X, ShootPos.Y, direction.X * 21f, direction.Y * 21f, "Thelastwar:Projectile86", Damage, 2, Main.myPlayer);
+				Projectile.NewProjectile(ShootPos.X, ShootPos.Y, direction.X * 18f, direction.Y * 18f, "Thelastwar:Projectile86", Damage, 3, Main.myPlayer);
+				Projectile.NewProjectile(ShootPos.X, ShootPos.Y, direction.X * 15f, direction.Y * 15f, "Thelastwar:Projectile86", Damage, 4, Main.myPlayer);
+				Projectile.NewProjectile(ShootPos.X, ShootPos.Y, direction.X * 12f, direction.Y * 12f, "Thelastwar:Projectile86", Damage, 5, Main.myPlayer);
             }
             int heal = Damage * 5; //五倍
 			player.statLife += heal;

@@ -116,7 +116,7 @@ namespace Thelastwar
 							Main.projectile[rPetal].timeLeft = 60000;
 						}
 					}						
-				if(rPetalNum < 2)
+				else if(rPetalNum < 2)
 					{
 						for ( int i=0 ; i < 6-rPetalNum ; i++ )
 						{
@@ -124,7 +124,7 @@ namespace Thelastwar
 							Main.projectile[rPetal].timeLeft = 60000;
 						}
 					}
-				if(rPetalNum < 3)
+				else if(rPetalNum < 3)
 					{
 						for ( int i=0 ; i < 6-rPetalNum ; i++ )
 						{
@@ -133,7 +133,7 @@ namespace Thelastwar
 						}
 					}
 						
-				if(rPetalNum < 4)
+				else if(rPetalNum < 4)
 					{
 						for ( int i=0 ; i < 6-rPetalNum ; i++ )
 						{
@@ -153,7 +153,7 @@ namespace Thelastwar
 					Vector2 local = playerCenter + new Vector2((float)Math.Sin((double)rDeflection), -(float)Math.Cos((double)rDeflection)) * 100f;
 					Vector2 local2 = rPetals[i].position + new Vector2((float)rPetals[i].width, (float)rPetals[i].height) / 2f;
 					float num = (float)Math.Atan2(local.Y - local2.Y, local.X - local2.X);
-					rPetals[i].velocity = direction;
+					rPetals[i].velocity = new Vector2((float)Math.Cos(num), (float)Math.Sin(num));
 				}	
 			}
 			
