@@ -433,7 +433,7 @@ namespace Terraria
 		void Shoot(Item item, Vector2 aim)
 		{
 			Vector2 velocity = aim * item.shootSpeed;
-			float knockBack = kbGlove ? item.knockBack * 2f : item.knockBack;
+			float knockBack = KnockBack(item);
 			bool shoot = true;
 			foreach (ModItem m in item.modItems)
 				shoot = m.PreShoot(this, Center, velocity, item.shoot, item.damage, knockBack) && shoot;
@@ -446,10 +446,16 @@ namespace Terraria
 				ammoUsed++;
 		}
 
+		// The held item's knockback this tick: doubled while kbGlove is set.
+		float KnockBack(Item item)
+		{
+			return kbGlove ? item.knockBack * 2f : item.knockBack;
+		}
+
 		void MeleeHit(Item item, NPC npc)
 		{
 			int damage = item.damage;
-			float knockback = kbGlove ? item.knockBack * 2f : item.knockBack, critMult = 2f;
+			float knockback = KnockBack(item), critMult = 2f;
 			bool crit = false;
 			foreach (ModItem m in item.modItems)
 				m.DamageNPC(this, npc, direction, ref damage, ref knockback, ref crit, ref critMult);
