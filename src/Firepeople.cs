@@ -11,7 +11,7 @@ namespace Thelastwar
 					public override void AI()
 			{
    npc.TargetClosest();
-   Vector2 vector3121 = Main.player[npc.target].position + new Vector2((float)(npc.width / 2), (float)(npc.height / 2));
+   Vector2 vector3121 = Main.player[npc.target].position + new Vector2(npc.width / 2, npc.height / 2);
 			Vector2 vector643 = new Vector2(npc.position.X + (float)(npc.width / 2), npc.position.Y + (float)(npc.height / 2));
             float rotation = (float)Math.Atan2((vector3121.Y - vector643.Y), (vector3121.X - vector643.X));
 						Vector2 vector641 = new Vector2((float)Math.Cos(rotation), (float)Math.Sin(rotation));

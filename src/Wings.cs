@@ -28,8 +28,8 @@ namespace Thelastwar
 			player.moveSpeed += 4.75f;
 			player.ignoreWater = true;
 			player.noFallDmg = true;
-			Vector2 playerCenter = player.position + new Vector2((float)player.width, (float)player.height) + player.velocity;
-			Vector2 mousePosition = Main.screenPosition + new Vector2((float)Main.mouseX, (float)Main.mouseY);
+			Vector2 playerCenter = player.position + new Vector2(player.width, player.height) + player.velocity;
+			Vector2 mousePosition = Main.screenPosition + new Vector2(Main.mouseX, Main.mouseY);
 			float deltaY = mousePosition.Y - playerCenter.Y;
 			float deltaX = mousePosition.X - playerCenter.X;
 			float angle = (float)Math.Atan2(deltaY, deltaX);
@@ -64,33 +64,33 @@ namespace Thelastwar
 				Projectile.NewProjectile(playerCenter.X, playerCenter.Y, direction.X*2f, direction.Y*2f, 221, 10000, 5f, player.whoAmI, 0f, 0f);
 			}
 			
-			Int32 dust16 = Dust.NewDust(new Vector2((float)player.position.X, (float)player.position.Y), player.width, player.height, 72, (float)Main.rand.Next(-5, 5), (float)Main.rand.Next(-5, 5), 0, Color.White, 1.5f);
-			Int32 dust17 = Dust.NewDust(new Vector2((float)player.position.X, (float)player.position.Y), player.width, player.height, 73, (float)Main.rand.Next(-5, 5), (float)Main.rand.Next(-5, 5), 0, Color.White, 1.5f);
-			Int32 dust18 = Dust.NewDust(new Vector2((float)player.position.X, (float)player.position.Y), player.width, player.height, 182, (float)Main.rand.Next(-7, 7), (float)Main.rand.Next(-7, 7), 0, Color.White, 1.5f);
-			Int32 dust19 = Dust.NewDust(new Vector2((float)player.position.X, (float)player.position.Y), player.width, player.height, 183, (float)Main.rand.Next(-7, 7), (float)Main.rand.Next(-7, 7), 0, Color.White, 1.5f);
-			Int32 dust20 = Dust.NewDust(new Vector2((float)player.position.X, (float)player.position.Y), player.width, player.height, 6, (float)Main.rand.Next(-7, 7), (float)Main.rand.Next(-7, 7), 0, Color.White, 1.5f);
-			Int32 dust21 = Dust.NewDust(new Vector2((float)player.position.X, (float)player.position.Y), player.width, player.height, 35, (float)Main.rand.Next(-10, 10), (float)Main.rand.Next(-10, 10), 0, Color.White, 1.5f);
-			Int32 dust22 = Dust.NewDust(new Vector2((float)player.position.X, (float)player.position.Y), player.width, player.height, 152, (float)Main.rand.Next(-10, 10), (float)Main.rand.Next(-10, 10), 0, Color.White, 1.5f);
-			Int32 dust23 = Dust.NewDust(new Vector2((float)player.position.X, (float)player.position.Y), player.width, player.height, 174, (float)Main.rand.Next(-10, 10), (float)Main.rand.Next(-10, 10), 0, Color.White, 1.5f);
-			Int32 dust24 = Dust.NewDust(new Vector2((float)player.position.X, (float)player.position.Y), player.width, player.height, 142, (float)Main.rand.Next(-13, 13), (float)Main.rand.Next(-13, 13), 0, Color.White, 1.5f);
-			Int32 dust25 = Dust.NewDust(new Vector2((float)player.position.X, (float)player.position.Y), player.width, player.height, 152, (float)Main.rand.Next(-13, 13), (float)Main.rand.Next(-13, 13), 0, Color.White, 1.5f);
-			Int32 dust26 = Dust.NewDust(new Vector2((float)player.position.X, (float)player.position.Y), player.width, player.height, 153, (float)Main.rand.Next(-13, 13), (float)Main.rand.Next(-13, 13), 0, Color.White, 1.5f);
-			Int32 dust27 = Dust.NewDust(new Vector2((float)player.position.X, (float)player.position.Y), player.width, player.height, 102, (float)Main.rand.Next(-16, 16), (float)Main.rand.Next(-16, 16), 0, Color.White, 1.5f);
-			Int32 dust28 = Dust.NewDust(new Vector2((float)player.position.X, (float)player.position.Y), player.width, player.height, 74, (float)Main.rand.Next(-16, 16), (float)Main.rand.Next(-16, 16), 0, Color.White, 1.5f);
-			Int32 dust29 = Dust.NewDust(new Vector2((float)player.position.X, (float)player.position.Y), player.width, player.height, 75, (float)Main.rand.Next(-16, 16), (float)Main.rand.Next(-16, 16), 0, Color.White, 1.5f);
-			Int32 dust30 = Dust.NewDust(new Vector2((float)player.position.X, (float)player.position.Y), player.width, player.height, 140, (float)Main.rand.Next(-19, 19), (float)Main.rand.Next(-19, 19), 0, Color.White, 1.5f);
-			Int32 dust31 = Dust.NewDust(new Vector2((float)player.position.X, (float)player.position.Y), player.width, player.height, 107, (float)Main.rand.Next(-19, 19), (float)Main.rand.Next(-19, 19), 0, Color.White, 1.5f);
-			Int32 dust32 = Dust.NewDust(new Vector2((float)player.position.X, (float)player.position.Y), player.width, player.height, 80, (float)Main.rand.Next(-19, 19), (float)Main.rand.Next(-19, 19), 0, Color.White, 1.5f);
-			Int32 dust33 = Dust.NewDust(new Vector2((float)player.position.X, (float)player.position.Y), player.width, player.height, 181, (float)Main.rand.Next(-22, 22), (float)Main.rand.Next(-22, 22), 0, Color.White, 1.5f);
-			Int32 dust34 = Dust.NewDust(new Vector2((float)player.position.X, (float)player.position.Y), player.width, player.height, 156, (float)Main.rand.Next(-22, 22), (float)Main.rand.Next(-22, 22), 0, Color.White, 1.5f);
-			Int32 dust35 = Dust.NewDust(new Vector2((float)player.position.X, (float)player.position.Y), player.width, player.height, 56, (float)Main.rand.Next(-22, 22), (float)Main.rand.Next(-22, 22), 0, Color.White, 1.5f);
-			Int32 dust36 = Dust.NewDust(new Vector2((float)player.position.X, (float)player.position.Y), player.width, player.height, 111, (float)Main.rand.Next(-25, 25), (float)Main.rand.Next(-25, 25), 0, Color.White, 1.5f);
-			Int32 dust37 = Dust.NewDust(new Vector2((float)player.position.X, (float)player.position.Y), player.width, player.height, 135, (float)Main.rand.Next(-25, 25), (float)Main.rand.Next(-25, 25), 0, Color.White, 1.5f);
-			Int32 dust38 = Dust.NewDust(new Vector2((float)player.position.X, (float)player.position.Y), player.width, player.height, 137, (float)Main.rand.Next(-25, 25), (float)Main.rand.Next(-25, 25), 0, Color.White, 1.5f);
-			Int32 dust39 = Dust.NewDust(new Vector2((float)player.position.X, (float)player.position.Y), player.width, player.height, 139, (float)Main.rand.Next(-28, 28), (float)Main.rand.Next(-28, 28), 0, Color.White, 1.5f);
-			Int32 dust40 = Dust.NewDust(new Vector2((float)player.position.X, (float)player.position.Y), player.width, player.height, 98, (float)Main.rand.Next(-28, 28), (float)Main.rand.Next(-28, 28), 0, Color.White, 1.5f);
-			Int32 dust41 = Dust.NewDust(new Vector2((float)player.position.X, (float)player.position.Y), player.width, player.height, 100, (float)Main.rand.Next(-28, 28), (float)Main.rand.Next(-28, 28), 0, Color.White, 1.5f);
-			Int32 dust42 = Dust.NewDust(new Vector2((float)player.position.X, (float)player.position.Y), player.width, player.height, 65, (float)Main.rand.Next(-30, 30), (float)Main.rand.Next(-30, 30), 0, Color.White, 1.5f);
+			Int32 dust16 = Dust.NewDust(new Vector2(player.position.X, player.position.Y), player.width, player.height, 72, Main.rand.Next(-5, 5), Main.rand.Next(-5, 5), 0, Color.White, 1.5f);
+			Int32 dust17 = Dust.NewDust(new Vector2(player.position.X, player.position.Y), player.width, player.height, 73, Main.rand.Next(-5, 5), Main.rand.Next(-5, 5), 0, Color.White, 1.5f);
+			Int32 dust18 = Dust.NewDust(new Vector2(player.position.X, player.position.Y), player.width, player.height, 182, Main.rand.Next(-7, 7), Main.rand.Next(-7, 7), 0, Color.White, 1.5f);
+			Int32 dust19 = Dust.NewDust(new Vector2(player.position.X, player.position.Y), player.width, player.height, 183, Main.rand.Next(-7, 7), Main.rand.Next(-7, 7), 0, Color.White, 1.5f);
+			Int32 dust20 = Dust.NewDust(new Vector2(player.position.X, player.position.Y), player.width, player.height, 6, Main.rand.Next(-7, 7), Main.rand.Next(-7, 7), 0, Color.White, 1.5f);
+			Int32 dust21 = Dust.NewDust(new Vector2(player.position.X, player.position.Y), player.width, player.height, 35, Main.rand.Next(-10, 10), Main.rand.Next(-10, 10), 0, Color.White, 1.5f);
+			Int32 dust22 = Dust.NewDust(new Vector2(player.position.X, player.position.Y), player.width, player.height, 152, Main.rand.Next(-10, 10), Main.rand.Next(-10, 10), 0, Color.White, 1.5f);
+			Int32 dust23 = Dust.NewDust(new Vector2(player.position.X, player.position.Y), player.width, player.height, 174, Main.rand.Next(-10, 10), Main.rand.Next(-10, 10), 0, Color.White, 1.5f);
+			Int32 dust24 = Dust.NewDust(new Vector2(player.position.X, player.position.Y), player.width, player.height, 142, Main.rand.Next(-13, 13), Main.rand.Next(-13, 13), 0, Color.White, 1.5f);
+			Int32 dust25 = Dust.NewDust(new Vector2(player.position.X, player.position.Y), player.width, player.height, 152, Main.rand.Next(-13, 13), Main.rand.Next(-13, 13), 0, Color.White, 1.5f);
+			Int32 dust26 = Dust.NewDust(new Vector2(player.position.X, player.position.Y), player.width, player.height, 153, Main.rand.Next(-13, 13), Main.rand.Next(-13, 13), 0, Color.White, 1.5f);
+			Int32 dust27 = Dust.NewDust(new Vector2(player.position.X, player.position.Y), player.width, player.height, 102, Main.rand.Next(-16, 16), Main.rand.Next(-16, 16), 0, Color.White, 1.5f);
+			Int32 dust28 = Dust.NewDust(new Vector2(player.position.X, player.position.Y), player.width, player.height, 74, Main.rand.Next(-16, 16), Main.rand.Next(-16, 16), 0, Color.White, 1.5f);
+			Int32 dust29 = Dust.NewDust(new Vector2(player.position.X, player.position.Y), player.width, player.height, 75, Main.rand.Next(-16, 16), Main.rand.Next(-16, 16), 0, Color.White, 1.5f);
+			Int32 dust30 = Dust.NewDust(new Vector2(player.position.X, player.position.Y), player.width, player.height, 140, Main.rand.Next(-19, 19), Main.rand.Next(-19, 19), 0, Color.White, 1.5f);
+			Int32 dust31 = Dust.NewDust(new Vector2(player.position.X, player.position.Y), player.width, player.height, 107, Main.rand.Next(-19, 19), Main.rand.Next(-19, 19), 0, Color.White, 1.5f);
+			Int32 dust32 = Dust.NewDust(new Vector2(player.position.X, player.position.Y), player.width, player.height, 80, Main.rand.Next(-19, 19), Main.rand.Next(-19, 19), 0, Color.White, 1.5f);
+			Int32 dust33 = Dust.NewDust(new Vector2(player.position.X, player.position.Y), player.width, player.height, 181, Main.rand.Next(-22, 22), Main.rand.Next(-22, 22), 0, Color.White, 1.5f);
+			Int32 dust34 = Dust.NewDust(new Vector2(player.position.X, player.position.Y), player.width, player.height, 156, Main.rand.Next(-22, 22), Main.rand.Next(-22, 22), 0, Color.White, 1.5f);
+			Int32 dust35 = Dust.NewDust(new Vector2(player.position.X, player.position.Y), player.width, player.height, 56, Main.rand.Next(-22, 22), Main.rand.Next(-22, 22), 0, Color.White, 1.5f);
+			Int32 dust36 = Dust.NewDust(new Vector2(player.position.X, player.position.Y), player.width, player.height, 111, Main.rand.Next(-25, 25), Main.rand.Next(-25, 25), 0, Color.White, 1.5f);
+			Int32 dust37 = Dust.NewDust(new Vector2(player.position.X, player.position.Y), player.width, player.height, 135, Main.rand.Next(-25, 25), Main.rand.Next(-25, 25), 0, Color.White, 1.5f);
+			Int32 dust38 = Dust.NewDust(new Vector2(player.position.X, player.position.Y), player.width, player.height, 137, Main.rand.Next(-25, 25), Main.rand.Next(-25, 25), 0, Color.White, 1.5f);
+			Int32 dust39 = Dust.NewDust(new Vector2(player.position.X, player.position.Y), player.width, player.height, 139, Main.rand.Next(-28, 28), Main.rand.Next(-28, 28), 0, Color.White, 1.5f);
+			Int32 dust40 = Dust.NewDust(new Vector2(player.position.X, player.position.Y), player.width, player.height, 98, Main.rand.Next(-28, 28), Main.rand.Next(-28, 28), 0, Color.White, 1.5f);
+			Int32 dust41 = Dust.NewDust(new Vector2(player.position.X, player.position.Y), player.width, player.height, 100, Main.rand.Next(-28, 28), Main.rand.Next(-28, 28), 0, Color.White, 1.5f);
+			Int32 dust42 = Dust.NewDust(new Vector2(player.position.X, player.position.Y), player.width, player.height, 65, Main.rand.Next(-30, 30), Main.rand.Next(-30, 30), 0, Color.White, 1.5f);
 			
 			Main.dust[dust16].noGravity = Main.dust[dust17].noGravity = true;
 			Main.dust[dust16].velocity *= 0f;
@@ -149,9 +149,9 @@ namespace Thelastwar
 			{
 				if(rPetals[i] != null && rPetals[i].type == 221)
 				{
-					float rDeflection = this.Deflection + i * (3.1415927f/3f);
-					Vector2 local = playerCenter + new Vector2((float)Math.Sin((double)rDeflection), -(float)Math.Cos((double)rDeflection)) * 100f;
-					Vector2 local2 = rPetals[i].position + new Vector2((float)rPetals[i].width, (float)rPetals[i].height) / 2f;
+					float rDeflection = Deflection + i * (3.1415927f/3f);
+					Vector2 local = playerCenter + new Vector2((float)Math.Sin(rDeflection), -(float)Math.Cos(rDeflection)) * 100f;
+					Vector2 local2 = rPetals[i].position + new Vector2(rPetals[i].width, rPetals[i].height) / 2f;
 					float num = (float)Math.Atan2(local.Y - local2.Y, local.X - local2.X);
 					rPetals[i].velocity = new Vector2((float)Math.Cos(num), (float)Math.Sin(num));
 				}	

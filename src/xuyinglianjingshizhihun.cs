@@ -48,9 +48,9 @@ namespace Thelastwar
 						{
 						c=true;
 						Vector2 vector32 = new Vector2(npc.position.X + (float)npc.width * 0.5f, npc.position.Y + (float)(npc.height / 2));
-						float num643 = (float)(Math.Atan2((double)(vector32.Y - (Main.player[npc.target].position.Y + (float)(Main.player[npc.target].height * 0.5f))), (double)(vector32.X - (Main.player[npc.target].position.X + (float)(Main.player[npc.target].width * 0.5f)))));
-						npc.velocity.X = (float)(Math.Cos((double)num643) * 14) * -1f;
-						npc.velocity.Y = (float)(Math.Sin((double)num643) * 14) * -1f;
+						float num643 = (float)(Math.Atan2(vector32.Y - (Main.player[npc.target].position.Y + (float)(Main.player[npc.target].height * 0.5f)), vector32.X - (Main.player[npc.target].position.X + (float)(Main.player[npc.target].width * 0.5f))));
+						npc.velocity.X = (float)(Math.Cos(num643) * 14) * -1f;
+						npc.velocity.Y = (float)(Math.Sin(num643) * 14) * -1f;
 							
 							npc.ai[1] = 1f;
 							npc.netUpdate = true;

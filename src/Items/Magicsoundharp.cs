@@ -8,12 +8,12 @@ using TAPI;namespace Thelastwar.Items
         public override bool PreShoot(Player player, Vector2 ShootPos, Vector2 ShootVelocity, int projType, int Damage, float knockback)
         {
             Vector2 vector = player.position + new Vector2(player.width, player.height) / 2f;
-            Vector2 vectorMouse = Main.screenPosition + new Vector2((float)Main.mouseX, (float)Main.mouseY);
-            float rotation = (float)Math.Atan2((double)(vectorMouse.Y - vector.Y), (double)(vectorMouse.X - vector.X));
+            Vector2 vectorMouse = Main.screenPosition + new Vector2(Main.mouseX, Main.mouseY);
+            float rotation = (float)Math.Atan2(vectorMouse.Y - vector.Y, vectorMouse.X - vector.X);
             for (int k = 0; k < 8; k++)
             {
                 float offset = 0.16f - k * 0.08f;
-                Vector2 direction = new Vector2((float)Math.Cos((double)(rotation + offset)), (float)Math.Sin((double)(rotation + offset)));
+                Vector2 direction = new Vector2((float)Math.Cos(rotation + offset), (float)Math.Sin(rotation + offset));
                 Projectile.NewProjectile(ShootPos.X, ShootPos.Y, direction.X * 7f, direction.Y * 7f, projType, Damage, knockback, Main.myPlayer);
 				Projectile.NewProjectile(ShootPos.X, ShootPos.Y, direction.X * 21f, direction.Y * 21f, "Thelastwar:Projectile86", Damage, 2, Main.myPlayer);
 				Projectile.NewProjectile(ShootPos.X, ShootPos.Y, direction.X * 18f, direction.Y * 18f, "Thelastwar:Projectile86", Damage, 3, Main.myPlayer);

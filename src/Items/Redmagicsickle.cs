@@ -17,9 +17,9 @@ namespace Thelastwar.Items
             int rotation = 20;
 			float spreadMax = 0.05f;
 			Vector2 vector = player.position + new Vector2(player.width, player.height) / 2f;
-            Vector2 vectorMouse = Main.screenPosition + new Vector2((float) Main.mouseX, (float) Main.mouseY);
+            Vector2 vectorMouse = Main.screenPosition + new Vector2(Main.mouseX, Main.mouseY);
             float oldAngle = (float) Math.Atan2((double) vectorMouse.Y - vector.Y, (double) vectorMouse.X - vector.X);
-			Vector2 oldDirection = new Vector2((float) Math.Cos((double) oldAngle), (float) Math.Sin((double) oldAngle));
+			Vector2 oldDirection = new Vector2((float) Math.Cos(oldAngle), (float) Math.Sin(oldAngle));
 			for (int i = 0; i < numberProjectiles; i++)
 			{
 				Vector2 direction = oldDirection + new Vector2(oldDirection.Y, -oldDirection.X) * (float)Main.rand.Next(-2, 3) * 0.01f;

@@ -11,9 +11,9 @@ using TAPI;namespace Thelastwar.Items
             int rotation = 225;
             float SpreadA = 0.035f;
 			Vector2 center = player.position + new Vector2(player.width, player.height) / 2f;
-            Vector2 mouse = Main.screenPosition + new Vector2((float) Main.mouseX, (float) Main.mouseY);
+            Vector2 mouse = Main.screenPosition + new Vector2(Main.mouseX, Main.mouseY);
             float angle = (float) Math.Atan2((double) mouse.Y - center.Y, (double) mouse.X - center.X);
-            Vector2 vector = new Vector2((float) Math.Cos((double) angle), (float) Math.Sin((double) angle));
+            Vector2 vector = new Vector2((float) Math.Cos(angle), (float) Math.Sin(angle));
 			for (int i = 0; i < numberProjectiles; i++)
 			{
 				 float SpeedX = ShootVelocity.X + (float) Main.rand.Next(-rotation, rotation+45) * SpreadA;

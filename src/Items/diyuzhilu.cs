@@ -12,13 +12,13 @@ using TAPI;namespace Thelastwar.Items
             int rotation = 20;
             float SpreadA = 0.05f;
 			Vector2 vector = player.position + new Vector2(player.width, player.height) / 2f;
-            Vector2 vectorMouse = Main.screenPosition + new Vector2((float) Main.mouseX, (float) Main.mouseY);
+            Vector2 vectorMouse = Main.screenPosition + new Vector2(Main.mouseX, Main.mouseY);
             float angle = (float) Math.Atan2((double) vectorMouse.Y - vector.Y, (double) vectorMouse.X - vector.X);
-			Vector2 vector2 = new Vector2((float) Math.Cos((double) angle), (float) Math.Sin((double) angle));
+			Vector2 vector2 = new Vector2((float) Math.Cos(angle), (float) Math.Sin(angle));
 			numb1 += 1f;
 			for (int i = 0; i < numberProjectiles; i++)
 			{
-				Vector2 direction = new Vector2((float) Math.Cos((double) angle), (float) Math.Sin((double) angle));
+				Vector2 direction = new Vector2((float) Math.Cos(angle), (float) Math.Sin(angle));
 				
 					Projectile.NewProjectile(ShootPos.X, ShootPos.Y, direction.X*1.2f, direction.Y*1.2f, projType, Damage, knockback, Main.myPlayer, 0f, 0f);
 				}
@@ -26,7 +26,7 @@ using TAPI;namespace Thelastwar.Items
 				{
 					for (int i = 0; i < numberProjectiles; i++)
 					{
-						Vector2 direction = new Vector2((float) Math.Cos((double) angle), (float) Math.Sin((double) angle));
+						Vector2 direction = new Vector2((float) Math.Cos(angle), (float) Math.Sin(angle));
 						Projectile.NewProjectile(ShootPos.X, ShootPos.Y, direction.X*15, direction.Y*15, "Thelastwar:Projectile_21", Damage, knockback, Main.myPlayer, 0f, 0f);
 					}
 				}

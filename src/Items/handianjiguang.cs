@@ -11,9 +11,9 @@ using TAPI;namespace Thelastwar.Items
             int rotation = 32;
             float SpreadA = 0.15f;
 			Vector2 vector = player.position + new Vector2(player.width, player.height) / 2f;
-            Vector2 vectorMouse = Main.screenPosition + new Vector2((float) Main.mouseX, (float) Main.mouseY);
+            Vector2 vectorMouse = Main.screenPosition + new Vector2(Main.mouseX, Main.mouseY);
             float angle = (float) Math.Atan2((double) vectorMouse.Y - vector.Y, (double) vectorMouse.X - vector.X);
-			Vector2 vector2 = new Vector2((float) Math.Cos((double) angle), (float) Math.Sin((double) angle));
+			Vector2 vector2 = new Vector2((float) Math.Cos(angle), (float) Math.Sin(angle));
 			for (int i = 0; i < numberProjectiles; i++)
 			{
 				Vector2 direction = vector2 + new Vector2(vector2.Y, -vector2.X) * (float)Main.rand.Next(-15, 16) * 0.01f;
@@ -24,7 +24,7 @@ using TAPI;namespace Thelastwar.Items
 			{
 				 float SpeedX = ShootVelocity.X + (float) Main.rand.Next(-rotation, rotation+5) * SpreadA;
 				 float SpeedY = ShootVelocity.Y + (float) Main.rand.Next(-rotation, rotation+5) * SpreadA;
-				Vector2 direction = new Vector2((float) Math.Cos((double) angle), (float) Math.Sin((double) angle));
+				Vector2 direction = new Vector2((float) Math.Cos(angle), (float) Math.Sin(angle));
 				Projectile.NewProjectile(ShootPos.X, ShootPos.Y, direction.X*20, direction.Y*20, projType, Damage, knockback, Main.myPlayer, 0f, 0f);
 			}
 			return false;

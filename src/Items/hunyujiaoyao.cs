@@ -13,17 +13,17 @@ namespace Thelastwar.Items
 			ddd = Damage;
 			
 			Vector2 position = player.position + new Vector2(player.width, player.height) / 2f;
-			Vector2 target = Main.screenPosition + new Vector2((float)Main.mouseX, (float)Main.mouseY);
-			float to = (float)Math.Atan2((double)(target.Y - position.Y), (double)(target.X - position.X));
+			Vector2 target = Main.screenPosition + new Vector2(Main.mouseX, Main.mouseY);
+			float to = (float)Math.Atan2(target.Y - position.Y, target.X - position.X);
 
 			for (int i = 0; i < 7; i++)
 			{
 				float spread = 0.2f - (float)i * 0.2f;
-				Vector2 vel = new Vector2((float)Math.Cos((double)(to + spread)), (float)Math.Sin((double)(to + spread)));
+				Vector2 vel = new Vector2((float)Math.Cos(to + spread), (float)Math.Sin(to + spread));
 				Projectile.NewProjectile(ShootPos.X, ShootPos.Y, vel.X * 20f, vel.Y * 20f, projType, Damage, knockback, Main.myPlayer); // Теперь мы видим выстрел
 				Projectile.NewProjectile(ShootPos.X, ShootPos.Y, vel.X * 18f, vel.Y * 18f, projType, Damage, knockback, Main.myPlayer); // Теперь мы видим выстрел
 				Projectile.NewProjectile(ShootPos.X, ShootPos.Y, vel.X * 16f, vel.Y * 16f, "Thelastwar:Projectile_16", Damage, knockback, Main.myPlayer); // Тутошнии спирали
-				Projectile.NewProjectile(ShootPos.X,ShootPos.Y,vel.X * 21f, vel.Y *21f, "Thelastwar:Projectile_16",45,(float)Damage,Main.myPlayer); // Тутошнии спирали
+				Projectile.NewProjectile(ShootPos.X,ShootPos.Y,vel.X * 21f, vel.Y *21f, "Thelastwar:Projectile_16",45,Damage,Main.myPlayer); // Тутошнии спирали
 			}
 			return false;
         }

@@ -17,7 +17,7 @@ namespace Thelastwar.Projectiles
 				oc = center;
 			}
 			//优化旋转
-			projectile.rotation = (float)Math.Atan2((double)projectile.velocity.Y,
+			projectile.rotation = (float)Math.Atan2(projectile.velocity.Y,
 				(double)projectile.velocity.X)+1.57f;
 			if(projectile.timeLeft%2==0)
 			{
@@ -52,8 +52,8 @@ namespace Thelastwar.Projectiles
 			if (oc != point)
 			{
 				Vector2 NC = projectile.position + new Vector2(projectile.width, projectile.height) / 2f;
-				float projangle = (float)Math.Atan2((double)(NC.Y - oc.Y), (double)(NC.X - oc.X));
-				Vector2 v2 = new Vector2((float)Math.Cos((double)projangle), (float)Math.Sin((double)projangle));
+				float projangle = (float)Math.Atan2(NC.Y - oc.Y, NC.X - oc.X);
+				Vector2 v2 = new Vector2((float)Math.Cos(projangle), (float)Math.Sin(projangle));
 				Projectile.NewProjectile(oc.X, oc.Y, v2.X * 8f, v2.Y * 8f, "Thelastwar:PiranhaBat", (int)(projectile.damage/6 *Main.player[projectile.owner].magicDamage), 150f, Main.myPlayer, 0f, 0f);
 				Main.PlaySound(0, (int)oc.X, (int)oc.Y, 4);
 			}

@@ -32,7 +32,7 @@ namespace Thelastwar.Projectiles
 			
 			if (projectile.ai[0] == 1f && projectile.owner == Main.myPlayer)
 			{
-				Vector2 two = Main.screenPosition + new Vector2((float)Main.mouseX, (float)Main.mouseY);
+				Vector2 two = Main.screenPosition + new Vector2(Main.mouseX, Main.mouseY);
 				float rad = (float)Math.Atan2(two.Y - one.Y, two.X - one.X);
 				Vector2 vec = new Vector2((float)Math.Cos(rad), (float)Math.Sin(rad));
 				if (Calculation.JDistance(one, two, 20))

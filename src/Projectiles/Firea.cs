@@ -9,13 +9,13 @@ namespace Thelastwar.Projectiles
     {
         public override void AI()
         {
-            base.projectile.rotation = (float)Math.Atan2((double)this.projectile.velocity.Y, (double)this.projectile.velocity.X) + 1.57f;
+            projectile.rotation = (float)Math.Atan2(projectile.velocity.Y, projectile.velocity.X) + 1.57f;
             for (int i = 0; i < 10; i++)
             {
-                float x = base.projectile.position.X - base.projectile.velocity.X / 10f * (float)i;
-                float y = base.projectile.position.Y - base.projectile.velocity.Y / 10f * (float)i;
+                float x = projectile.position.X - projectile.velocity.X / 10f * (float)i;
+                float y = projectile.position.Y - projectile.velocity.Y / 10f * (float)i;
                 int num6 = Dust.NewDust(new Vector2(x, y), 174, 152, 153, 0f, 0f, 0, default(Color), 1.6f);
-                Main.dust[num6].alpha = base.projectile.alpha;
+                Main.dust[num6].alpha = projectile.alpha;
                 Main.dust[num6].position.X = x;
                 Main.dust[num6].position.Y = y;
                 Main.dust[num6].velocity *= 0f;

@@ -18,7 +18,7 @@ namespace Thelastwar.Projectiles
 	int dust6 = Dust.NewDust(projectile.position, projectile.width, projectile.height, 111, projectile.velocity.X * 0.1f, projectile.velocity.Y * 0.1f, 1, new Color(255, 255, 255), 1.2f);
 	int dust7 = Dust.NewDust(projectile.position, projectile.width, projectile.height, 181, projectile.velocity.X * 0.1f, projectile.velocity.Y * 0.1f, 1, new Color(255, 255, 255), 1.2f);				
 	
-	Vector2 center = projectile.position + new Vector2((float)projectile.width, (float)projectile.height) / 2f;
+	Vector2 center = projectile.position + new Vector2(projectile.width, projectile.height) / 2f;
 			}
 	}
 }

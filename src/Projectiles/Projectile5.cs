@@ -11,7 +11,7 @@ namespace Thelastwar.Projectiles
 		{
 			if (projectile.timeLeft % 2 == 0 && Main.netMode != 2)
 			{
-				projectile.rotation = (float)Math.Atan2((double)projectile.velocity.Y, (double)projectile.velocity.X) + 1.57f;
+				projectile.rotation = (float)Math.Atan2(projectile.velocity.Y, projectile.velocity.X) + 1.57f;
 				Lighting.AddLight(projectile.Centre, 0.95f, 0.95f, 0.95f);
 				int num = Dust.NewDust(projectile.position, projectile.width, projectile.height, 153, projectile.velocity.X * 0.1f, projectile.velocity.Y * 0.1f, 100, Color.White, 1.6f);
 			}
@@ -46,8 +46,8 @@ namespace Thelastwar.Projectiles
 		
 		public static Vector2 RotateVector(Vector2 origin, Vector2 vecToRot, float rot)
 		{
-			float newX = (float)(Math.Cos((double)rot) * ((double)vecToRot.X - (double)origin.X) - Math.Sin((double)rot) * ((double)vecToRot.Y - (double)origin.Y) + (double)origin.X);
-			float newY = (float)(Math.Sin((double)rot) * ((double)vecToRot.X - (double)origin.X) + Math.Cos((double)rot) * ((double)vecToRot.Y - (double)origin.Y) + (double)origin.Y);
+			float newX = (float)(Math.Cos(rot) * ((double)vecToRot.X - (double)origin.X) - Math.Sin(rot) * ((double)vecToRot.Y - (double)origin.Y) + (double)origin.X);
+			float newY = (float)(Math.Sin(rot) * ((double)vecToRot.X - (double)origin.X) + Math.Cos(rot) * ((double)vecToRot.Y - (double)origin.Y) + (double)origin.Y);
 			return new Vector2(newX, newY);
 		}
 		

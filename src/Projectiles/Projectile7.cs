@@ -32,8 +32,8 @@ namespace Thelastwar.Projectiles
 			for (int i = 0; i < 12; i++)
 			{
 				Projectile7.s_PX += 1f;
-				Projectile7.s_PY = (float)Math.Sin((double)Projectile7.s_PX) * 6f;
-				Projectile7.s_PX1 = (float)Math.Cos((double)Projectile7.s_PX) * 6f;
+				Projectile7.s_PY = (float)Math.Sin(Projectile7.s_PX) * 6f;
+				Projectile7.s_PX1 = (float)Math.Cos(Projectile7.s_PX) * 6f;
 				Projectile.NewProjectile(projectile.position.X + (float)Main.rand.Next(-60, 60), projectile.position.Y - 50f, Projectile7.s_PY, Projectile7.s_PX1, 221, projectile.damage, 250f, Main.myPlayer, 0f, 0f);
 				Projectile.NewProjectile(projectile.position.X + (float)Main.rand.Next(-60, 60), projectile.position.Y, Projectile7.s_PY, Projectile7.s_PX1, 221, projectile.damage, 250f, Main.myPlayer, 0f, 0f);
 				Projectile.NewProjectile(projectile.position.X + (float)Main.rand.Next(-60, 60), projectile.position.Y + 50f, Projectile7.s_PY, Projectile7.s_PX1, 221, projectile.damage, 250f, Main.myPlayer, 0f, 0f);

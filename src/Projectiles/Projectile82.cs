@@ -15,7 +15,7 @@ namespace Thelastwar.Projectiles
 		int dust = Dust.NewDust(projectile.position, projectile.width, projectile.height, 129, projectile.velocity.X * 0.1f, projectile.velocity.Y * 0.1f, 75, new Color(255, 255, 255), 2f);
         Main.dust[dust].noGravity = true;
 		
-		Vector2 center = projectile.position + new Vector2((float)projectile.width, (float)projectile.height) / 2f;
+		Vector2 center = projectile.position + new Vector2(projectile.width, projectile.height) / 2f;
 		NPC npc;
 		npc = Calculation.SearchRecentlyNPC(center,600);
 		if(npc != null){

@@ -32,8 +32,8 @@ namespace Thelastwar.Projectiles
 			for (int i = 0; i < 1; i++)
 			{
 				Projectile9.s_PX += 1f;
-				Projectile9.s_PY = (float)Math.Sin((double)Projectile9.s_PX) * 6f;
-				Projectile9.s_PX1 = (float)Math.Cos((double)Projectile9.s_PX) * 6f;
+				Projectile9.s_PY = (float)Math.Sin(Projectile9.s_PX) * 6f;
+				Projectile9.s_PX1 = (float)Math.Cos(Projectile9.s_PX) * 6f;
 				Projectile.NewProjectile(projectile.position.X, projectile.position.Y, Projectile9.s_PY, Projectile9.s_PX1, "Vanilla:Molotov Fire", projectile.damage, 500f, Main.myPlayer, 0f, 0f);
 			}
 		}

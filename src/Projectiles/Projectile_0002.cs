@@ -12,13 +12,13 @@ namespace Thelastwar.Projectiles
 		private static float storedY;
 			public override void AI(){
 	
-	Vector2 center = projectile.position + new Vector2((float)projectile.width, (float)projectile.height) / 2f;
+	Vector2 center = projectile.position + new Vector2(projectile.width, projectile.height) / 2f;
 	
 	if(projectile.timeLeft % 5 == 0){
 				Lighting.AddLight(projectile.Centre, .95f, .95f, .95f);
 				int dust = Dust.NewDust(projectile.position, projectile.width, projectile.height, 187, projectile.velocity.X * 0.1f, projectile.velocity.Y * 0.1f, 100, Color.Blue, 2.4f);
 				
-				Vector2 ownCenter = projectile.position + new Vector2((float)projectile.width, (float)projectile.height) / 2f;
+				Vector2 ownCenter = projectile.position + new Vector2(projectile.width, projectile.height) / 2f;
 
 			NPC target;
 			target = Calculation.SearchRecentlyNPC(center,600);

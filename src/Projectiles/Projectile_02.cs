@@ -10,7 +10,7 @@ namespace Thelastwar.Projectiles
 			projectile.light = 1;
 	int dust = Dust.NewDust(projectile.position, projectile.width, projectile.height, 187, projectile.velocity.X * 0.1f, projectile.velocity.Y * 0.1f, 1, Color.Green,  1.2f);
 	int dust2 = Dust.NewDust(projectile.position, projectile.width, projectile.height, 187, projectile.velocity.X*0.2f, projectile.velocity.Y*0.2f, 2, Color.Green, 1.4f);
-Vector2 position = projectile.position + new Vector2((float)projectile.width, (float)projectile.height) / 2f;
+Vector2 position = projectile.position + new Vector2(projectile.width, projectile.height) / 2f;
 if ((int)Main.time % 5 < 1 && projectile.owner == Main.myPlayer) {
 
 

@@ -11,34 +11,34 @@ namespace Thelastwar.Projectiles
 
 		public override void AI()
 		{
-			if (base.projectile.timeLeft % 2 == 0 && Main.netMode != 2)
+			if (projectile.timeLeft % 2 == 0 && Main.netMode != 2)
 			{
-				int num = Dust.NewDust(((CodableEntity)this.projectile).position, ((CodableEntity)this.projectile).width, ((CodableEntity)this.projectile).height, this.dustType, ((CodableEntity)this.projectile).velocity.X * 0.1f, ((CodableEntity)this.projectile).velocity.Y * 0.1f, 100, Color.White, 1.6f);
-				this.dustType++;
-				if (this.dustType > 114)
+				int num = Dust.NewDust(projectile.position, projectile.width, projectile.height, dustType, projectile.velocity.X * 0.1f, projectile.velocity.Y * 0.1f, 100, Color.White, 1.6f);
+				dustType++;
+				if (dustType > 114)
 				{
-					this.dustType = 110;
+					dustType = 110;
 				}
 			}
-			Player player = Main.player[base.projectile.owner];
-			Projectile_14.AISpear(base.projectile, ref base.projectile.ai, ((CodableEntity)player).Center, ((CodableEntity)player).direction, player.itemAnimation, player.itemAnimationMax, 3f, 6f, 6.8f, false);
-			if (((CodableEntity)this.projectile).direction == 1)
+			Player player = Main.player[projectile.owner];
+			Projectile_14.AISpear(projectile, ref projectile.ai, player.Center, player.direction, player.itemAnimation, player.itemAnimationMax, 3f, 6f, 6.8f, false);
+			if (projectile.direction == 1)
 			{
-				base.projectile.rotation -= 1.57079637f;
+				projectile.rotation -= 1.57079637f;
 			}
 		}
 
 		public override bool PreDraw(SpriteBatch sb)
 		{
-			Projectile_14.DrawProjectileSpear(sb, Main.projectileTexture[base.projectile.type], base.projectile, null, 0f, 0f);
+			Projectile_14.DrawProjectileSpear(sb, Main.projectileTexture[projectile.type], projectile, null, 0f, 0f);
 			return false;
 		}
 
 		public static void AISpear(Projectile p, ref float[] ai, Vector2 center, int ownerDirection, int itemAnimation, int itemAnimationMax, float initialSpeed = 3f, float moveOutward = 1.4f, float moveInward = 1.6f, bool overrideKill = false)
 		{
-			((CodableEntity)p).direction = ownerDirection;
-			((CodableEntity)p).position.X = center.X - (float)((CodableEntity)p).width * 0.5f;
-			((CodableEntity)p).position.Y = center.Y - (float)((CodableEntity)p).height * 0.5f;
+			p.direction = ownerDirection;
+			p.position.X = center.X - (float)p.width * 0.5f;
+			p.position.Y = center.Y - (float)p.height * 0.5f;
 			if (ai[0] == 0f)
 			{
 				ai[0] = initialSpeed;
@@ -52,12 +52,12 @@ namespace Thelastwar.Projectiles
 			{
 				ai[0] += moveOutward;
 			}
-			((CodableEntity)p).position += ((CodableEntity)p).velocity * ai[0];
+			p.position += p.velocity * ai[0];
 			if (!overrideKill && Main.player[p.owner].itemAnimation == 0)
 			{
 				p.Kill();
 			}
-			p.rotation = (float)Math.Atan2((double)((CodableEntity)p).velocity.Y, (double)((CodableEntity)p).velocity.X) + 2.355f;
+			p.rotation = (float)Math.Atan2(p.velocity.Y, p.velocity.X) + 2.355f;
 			if (p.spriteDirection == -1)
 			{
 				p.rotation -= 1.57f;
@@ -67,16 +67,16 @@ namespace Thelastwar.Projectiles
 		public static void DrawProjectileSpear(SpriteBatch sb, Texture2D texture, Projectile p, Color? overrideColor = default, float offsetX = 0f, float offsetY = 0f)
 		{
 			offsetX += -texture.Width * 0.5f;
-			Color alpha = ((!overrideColor.HasValue) ? p.GetAlpha(Projectile_14.GetLightColor(((CodableEntity)Main.player[p.owner]).Center)) : overrideColor.Value);
+			Color alpha = ((!overrideColor.HasValue) ? p.GetAlpha(Projectile_14.GetLightColor(Main.player[p.owner].Center)) : overrideColor.Value);
 			Vector2 origin = new Vector2(texture.Width * 0.5f, texture.Height * 0.5f);
-			Vector2 vecToRot = Projectile_14.RotateVector(((CodableEntity)p).Center, ((CodableEntity)p).Center + new Vector2(((CodableEntity)p).direction == -1 ? offsetX : offsetY, ((CodableEntity)p).direction == 1 ? offsetX : offsetY), p.rotation - 2.355f) - ((CodableEntity)p).Center;
-			sb.Draw(texture, ((CodableEntity)p).Center - Main.screenPosition + vecToRot, new Rectangle(0, 0, texture.Width, texture.Height), alpha, p.rotation, origin, p.scale, ((CodableEntity)p).direction == -1 ? SpriteEffects.FlipHorizontally : SpriteEffects.None, 0f);
+			Vector2 vecToRot = Projectile_14.RotateVector(p.Center, p.Center + new Vector2(p.direction == -1 ? offsetX : offsetY, p.direction == 1 ? offsetX : offsetY), p.rotation - 2.355f) - p.Center;
+			sb.Draw(texture, p.Center - Main.screenPosition + vecToRot, new Rectangle(0, 0, texture.Width, texture.Height), alpha, p.rotation, origin, p.scale, p.direction == -1 ? SpriteEffects.FlipHorizontally : SpriteEffects.None, 0f);
 		}
 
 		public static Vector2 RotateVector(Vector2 origin, Vector2 vecToRot, float rot)
 		{
-			float num = (float)(Math.Cos((double)rot) * (double)(vecToRot.X - origin.X) - Math.Sin((double)rot) * (double)(vecToRot.Y - origin.Y) + (double)origin.X);
-			float num2 = (float)(Math.Sin((double)rot) * (double)(vecToRot.X - origin.X) + Math.Cos((double)rot) * (double)(vecToRot.Y - origin.Y) + (double)origin.Y);
+			float num = (float)(Math.Cos(rot) * (double)(vecToRot.X - origin.X) - Math.Sin(rot) * (double)(vecToRot.Y - origin.Y) + (double)origin.X);
+			float num2 = (float)(Math.Sin(rot) * (double)(vecToRot.X - origin.X) + Math.Cos(rot) * (double)(vecToRot.Y - origin.Y) + (double)origin.Y);
 			return new Vector2(num, num2);
 		}
 

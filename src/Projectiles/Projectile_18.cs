@@ -13,7 +13,7 @@ namespace Thelastwar.Projectiles
     {
     	public override void AI()
     	{
-            projectile.rotation = (float)Math.Atan2((double)projectile.velocity.Y, (double)projectile.velocity.X) + 1.57f;
+            projectile.rotation = (float)Math.Atan2(projectile.velocity.Y, projectile.velocity.X) + 1.57f;
     		if (projectile.timeLeft % 2 == 0 && Main.netMode!=2)
     		{
     			Lighting.AddLight(projectile.Centre, 0.95f, 0.95f, 0.95f);

@@ -16,7 +16,7 @@ namespace Thelastwar.Projectiles
         public override void AI()
         {
             ++timer;
-           projectile.rotation = (float) Math.Atan2((double) projectile.velocity.Y, (double) projectile.velocity.X) + 1.57f;
+           projectile.rotation = (float) Math.Atan2(projectile.velocity.Y, projectile.velocity.X) + 1.57f;
             for (int i = 0; i < 10; ++i) {
         float x = projectile.position.X - projectile.velocity.X / 10f * (float) i + (float) Math.Sin(Main.time / 1.57) * 12f;
         float y = projectile.position.Y - projectile.velocity.Y / 10f * (float) i + (float) Math.Sin(Main.time / 1.57) * 12f;

@@ -26,8 +26,8 @@ namespace Thelastwar.Projectiles
                 for (int i = 0; i < (6); i++)
                 {
                     k++;
-                    a = (float)Math.Sin((double)k) * 6;
-                    b = (float)Math.Cos((double)k) * 6;
+                    a = (float)Math.Sin(k) * 6;
+                    b = (float)Math.Cos(k) * 6;
                     Projectile.NewProjectile(projectile.position.X, projectile.position.Y, a, b, 274, projectile.damage / 6, 0, Main.myPlayer);
                 }
         }

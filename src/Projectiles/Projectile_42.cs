@@ -16,7 +16,7 @@ namespace Thelastwar.Projectiles
                 projectile.tileCollide = true;
             if (projectile.tileCollide)
             {
-                int dustIndex = Dust.NewDust(new Vector2((float)projectile.position.X, (float)projectile.position.Y), projectile.width, projectile.height, 57, 0f, 0f, 100, Color.White, 1f);
+                int dustIndex = Dust.NewDust(new Vector2(projectile.position.X, projectile.position.Y), projectile.width, projectile.height, 57, 0f, 0f, 100, Color.White, 1f);
                 Main.dust[dustIndex].noGravity = true;
             }
             projectile.rotation += 0.3f;
@@ -27,7 +27,7 @@ namespace Thelastwar.Projectiles
             
             for (int i = 0; i < 10; i++)
             {
-                int dustIndex = Dust.NewDust(new Vector2((float)projectile.position.X, (float)projectile.position.Y), projectile.width, projectile.height, 57, Main.rand.Next(-50, 51) / 5f, Main.rand.Next(-50, 51) / 5f, 100, Color.White, 1f);
+                int dustIndex = Dust.NewDust(new Vector2(projectile.position.X, projectile.position.Y), projectile.width, projectile.height, 57, Main.rand.Next(-50, 51) / 5f, Main.rand.Next(-50, 51) / 5f, 100, Color.White, 1f);
                 Main.dust[dustIndex].noGravity = true;
             }
         }

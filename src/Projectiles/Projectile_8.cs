@@ -10,21 +10,21 @@ namespace Thelastwar.Projectiles
 
         public override void AI()
         {
-            base.projectile.light = 3f;
+            projectile.light = 3f;
 
-            base.projectile.rotation = (float)Math.Atan2((double)this.projectile.velocity.Y, (double)this.projectile.velocity.X) + 1.57f;
+            projectile.rotation = (float)Math.Atan2(projectile.velocity.Y, projectile.velocity.X) + 1.57f;
 
-            int i = Dust.NewDust(base.projectile.position, base.projectile.width, base.projectile.height, 129, base.projectile.velocity.X * 0.1f, base.projectile.velocity.Y * 0.1f, 201, Color.White, 1.2f);
+            int i = Dust.NewDust(projectile.position, projectile.width, projectile.height, 129, projectile.velocity.X * 0.1f, projectile.velocity.Y * 0.1f, 201, Color.White, 1.2f);
 
             Main.dust[i].noGravity = true;
-            Vector2 center = base.projectile.position + new Vector2((float)base.projectile.width, (float)base.projectile.height) / 2f;
+            Vector2 center = projectile.position + new Vector2(projectile.width, projectile.height) / 2f;
             NPC closestNPC = Calculation.SearchRecentlyNPC(center, 600);
             if (closestNPC != null)
             {
-                Vector2 distanceToNPC = closestNPC.position + new Vector2((float)closestNPC.width, (float)closestNPC.height) / 2f;
-                float angle = (float)Math.Atan2((double)(distanceToNPC.Y - center.Y), (double)(distanceToNPC.X - center.X));
-                Vector2 speed = new Vector2((float)Math.Cos((double)angle) * 7, (float)Math.Sin((double)angle) * 7);
-                base.projectile.velocity = speed;
+                Vector2 distanceToNPC = closestNPC.position + new Vector2(closestNPC.width, closestNPC.height) / 2f;
+                float angle = (float)Math.Atan2(distanceToNPC.Y - center.Y, distanceToNPC.X - center.X);
+                Vector2 speed = new Vector2((float)Math.Cos(angle) * 7, (float)Math.Sin(angle) * 7);
+                projectile.velocity = speed;
             }
         }
 

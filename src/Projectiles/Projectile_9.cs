@@ -8,14 +8,14 @@ namespace Thelastwar.Projectiles
     {
         public override void AI()
         {
-            base.projectile.light = 1.3f;
+            projectile.light = 1.3f;
 
-            Vector2 center = base.projectile.position + new Vector2((float)base.projectile.width, (float)base.projectile.height) / 2f;
+            Vector2 center = projectile.position + new Vector2(projectile.width, projectile.height) / 2f;
             if (projectile.timeLeft % 5 == 0)
             {
                 Lighting.AddLight(projectile.Centre, 0.95f, 0.95f, 0.95f);
-                int dust = Dust.NewDust(base.projectile.position, base.projectile.width, base.projectile.height, 187, base.projectile.velocity.X * 0.1f, base.projectile.velocity.Y * 0.1f, 100, Color.Blue, 1.2f);
-                int dust_1 = Dust.NewDust(base.projectile.position, base.projectile.width, base.projectile.height, 187, base.projectile.velocity.X * 0.1f, base.projectile.velocity.Y * 0.1f, 100, Color.Red, 1.2f);
+                int dust = Dust.NewDust(projectile.position, projectile.width, projectile.height, 187, projectile.velocity.X * 0.1f, projectile.velocity.Y * 0.1f, 100, Color.Blue, 1.2f);
+                int dust_1 = Dust.NewDust(projectile.position, projectile.width, projectile.height, 187, projectile.velocity.X * 0.1f, projectile.velocity.Y * 0.1f, 100, Color.Red, 1.2f);
             }
         }
     }

@@ -13,7 +13,7 @@ namespace Thelastwar.Projectiles
 		{
 		    if (projectile.timeLeft % 2 == 0 && Main.netMode != 2)
 			{
-				projectile.rotation = (((float)Math.Atan2((double)projectile.velocity.Y, (double)projectile.velocity.X)) + 1.57f);
+				projectile.rotation = (((float)Math.Atan2(projectile.velocity.Y, projectile.velocity.X)) + 1.57f);
 				int num48 = Dust.NewDust(projectile.position, projectile.width, projectile.height,181,projectile.velocity.X * 0.5f, projectile.velocity.Y * 0.5f, 100, new Microsoft.Xna.Framework.Color( 255,255,255,255), 1.6f);
 				int dust5=Dust.NewDust(projectile.position, projectile.width, projectile.height,156, projectile.velocity.X * 0.5f, projectile.velocity.Y * 0.5f, 100, new Microsoft.Xna.Framework.Color( 255,255,255,255), 1.6f);
 				a=a+1;

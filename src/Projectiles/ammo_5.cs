@@ -19,7 +19,7 @@ namespace Thelastwar.Projectiles
 		{
 			projectile.velocity.X *= 1.02f;
 			projectile.velocity.Y *= 1.02f;
-		    projectile.rotation = (((float)Math.Atan2((double)projectile.velocity.Y, (double)projectile.velocity.X)) + 1.57f);
+		    projectile.rotation = (((float)Math.Atan2(projectile.velocity.Y, projectile.velocity.X)) + 1.57f);
 			int ddd = Dust.NewDust(projectile.position, projectile.width, projectile.height, 150, projectile.velocity.X * 0.3f, projectile.velocity.Y * 0.3f, 100, new Microsoft.Xna.Framework.Color( 255,255,255,255), 2);
 			Main.dust[ddd].noGravity = true;
 			if (projectile.velocity.X > 0)

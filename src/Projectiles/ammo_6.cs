@@ -62,7 +62,7 @@ namespace Thelastwar.Projectiles
         Vector2 center = new Vector2(projectile.position.X + (float)projectile.width * 0.5f, projectile.position.Y + (float)projectile.height * 0.5f);
         float dirX = targetX - center.X;
         float dirY = targetY - center.Y;
-        float length = (float)Math.Sqrt((double)(dirX * dirX + dirY * dirY));
+        float length = (float)Math.Sqrt(dirX * dirX + dirY * dirY);
         length = speed / length;
         dirX *= length;
         dirY *= length;

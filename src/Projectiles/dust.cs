@@ -12,7 +12,7 @@ namespace Thelastwar.Projectiles
         static float n = 0;
         public override void AI()
         {
-            Vector2 Centre = projectile.position + new Vector2((float)projectile.width, (float)projectile.height) / 2f;
+            Vector2 Centre = projectile.position + new Vector2(projectile.width, projectile.height) / 2f;
             
             if ((projectile.timeLeft % 5) == 0)
             {
@@ -35,8 +35,8 @@ namespace Thelastwar.Projectiles
                     j++;
                     m = (float)Math.Sin(j)*6f;
                     n = (float)Math.Cos(j)*6f;
-                    Projectile.NewProjectile(projectile.position.X, projectile.position.Y, m, n, "Thelastwar:dust", projectile.damage , (float)100, Main.myPlayer, 0f, 0f);
-                    Projectile.NewProjectile(projectile.position.X, projectile.position.Y, m, n, "Thelastwar:shenqi", projectile.damage , (float)750, Main.myPlayer, 0f, 0f);
+                    Projectile.NewProjectile(projectile.position.X, projectile.position.Y, m, n, "Thelastwar:dust", projectile.damage , 100f, Main.myPlayer, 0f, 0f);
+                    Projectile.NewProjectile(projectile.position.X, projectile.position.Y, m, n, "Thelastwar:shenqi", projectile.damage , 750f, Main.myPlayer, 0f, 0f);
                 }
             }
         }

@@ -14,7 +14,7 @@ namespace Thelastwar.Projectiles
         {
             if (oc == point)
             {
-                Vector2 Centre = Main.player[projectile.owner].position + new Vector2((float)Main.player[projectile.owner].width, (float)Main.player[projectile.owner].height) / 2f;
+                Vector2 Centre = Main.player[projectile.owner].position + new Vector2(Main.player[projectile.owner].width, Main.player[projectile.owner].height) / 2f;
                 oc = Centre; 
             }
             projectile.rotation = (float)Math.Atan2(projectile.velocity.Y, projectile.velocity.X) + 1.57f;
@@ -37,10 +37,10 @@ namespace Thelastwar.Projectiles
             Terraria.Main.PlaySound(0, (int)projectile.position.X, (int)projectile.position.Y, 1);
             if ((oc != point))
             {
-                Vector2 Centre2 = projectile.position + new Vector2((float)projectile.width, (float)projectile.height) / 2f;
+                Vector2 Centre2 = projectile.position + new Vector2(projectile.width, projectile.height) / 2f;
                 float num72 = (float)Math.Atan2(Centre2.Y - oc.Y, Centre2.X - oc.X);
                 Vector2 vector5 = new Vector2((float)Math.Cos(num72), (float)Math.Sin(num72)); ;
-                Projectile.NewProjectile(oc.X, oc.Y, vector5.X * 1f, vector5.Y * 1f, "Thelastwar:dust3", (int)(projectile.damage / 6 * Main.player[projectile.owner].magicDamage), (float)300, Main.myPlayer, 0f, 0f);
+                Projectile.NewProjectile(oc.X, oc.Y, vector5.X * 1f, vector5.Y * 1f, "Thelastwar:dust3", (int)(projectile.damage / 6 * Main.player[projectile.owner].magicDamage), 300f, Main.myPlayer, 0f, 0f);
                 Terraria.Main.PlaySound(0, (int)oc.X, (int)oc.Y, 4);
             }
         }

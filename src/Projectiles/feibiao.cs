@@ -24,8 +24,8 @@ namespace Thelastwar.Projectiles
 				{
 					Main.PlaySound(0, (int)projectile.position.X, (int)projectile.position.Y, 4);
 					Vector2 NC2 = npc.position + new Vector2(npc.width, npc.height) / 2f;
-					float projangle = (float)Math.Atan2((double)(NC2.Y - NC.Y), (double)(NC2.X - NC.X));
-					Vector2 v2 = new Vector2((float)Math.Cos((double)projangle), (float)Math.Sin((double)projangle));
+					float projangle = (float)Math.Atan2(NC2.Y - NC.Y, NC2.X - NC.X);
+					Vector2 v2 = new Vector2((float)Math.Cos(projangle), (float)Math.Sin(projangle));
 					Projectile.NewProjectile(NC.X, NC.Y, v2.X * 25f, v2.Y * 25f, "Thelastwar:feibiaoa", projectile.damage, 250f, Main.myPlayer, 0f, 0f);
 					Projectile.NewProjectile(NC.X, NC.Y, v2.X * 25f, v2.Y * 25f, "Thelastwar:feibiaoa", projectile.damage, 10f, Main.myPlayer, 0f, 0f);
 					Projectile.NewProjectile(NC.X, NC.Y, v2.X * 25f, v2.Y * 25f, "Thelastwar:Projectile_19", projectile.damage, 250f, Main.myPlayer, 0f, 0f);
@@ -34,8 +34,8 @@ namespace Thelastwar.Projectiles
 			if (timer > 100)
 			{
 			Vector2 center = Main.player[projectile.owner].Centre;
-			float projangle = (float)Math.Atan2((double)(center.Y - NC.Y), (double)(center.X - NC.X));
-			projectile.velocity = new Vector2((float)Math.Cos((double)projangle), (float)Math.Sin((double)projangle)) * (20f + ((timer - 100f) * 0.05f));
+			float projangle = (float)Math.Atan2(center.Y - NC.Y, center.X - NC.X);
+			projectile.velocity = new Vector2((float)Math.Cos(projangle), (float)Math.Sin(projangle)) * (20f + ((timer - 100f) * 0.05f));
 			}
 		}
 		public override bool OnTileCollide(ref Vector2 velocityChange)

@@ -9,25 +9,25 @@ namespace Thelastwar.Projectiles
         private float timer = 0f;
         public override void PostAI()
         {
-            base.projectile.light = 2f;
+            projectile.light = 2f;
             timer++;
 
             if (timer > 420f)
             {
-                this.projectile.velocity.Y += 2f;
-                this.projectile.velocity.X = 0f;
+                projectile.velocity.Y += 2f;
+                projectile.velocity.X = 0f;
             }
             if (timer > 420f && timer % 10f < 3f)
             {
-                base.projectile.tileCollide = false;
+                projectile.tileCollide = false;
             }
             else
             {
-                base.projectile.tileCollide = true;
+                projectile.tileCollide = true;
             }
             if (timer > 420f && timer % 3f < 1f)
             {
-                Projectile.NewProjectile(this.projectile.position.X + 5f, this.projectile.position.Y, 0f, 20f, 137, 20, 10f, Main.myPlayer, 0f, 0f);
+                Projectile.NewProjectile(projectile.position.X + 5f, projectile.position.Y, 0f, 20f, 137, 20, 10f, Main.myPlayer, 0f, 0f);
 
             }
         }

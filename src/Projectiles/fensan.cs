@@ -10,7 +10,7 @@ namespace Thelastwar.Projectiles
 		public override void AI()
 		{
 			//优化旋转
-			projectile.rotation = (float)Math.Atan2((double)projectile.velocity.Y,
+			projectile.rotation = (float)Math.Atan2(projectile.velocity.Y,
 				(double)projectile.velocity.X) + 1.57f;
 			if (projectile.timeLeft % 2 == 0 && Main.netMode != 2)
 			{
@@ -46,7 +46,7 @@ namespace Thelastwar.Projectiles
 			projectile.velocity.Y -= Main.rand.Next(-5, 6);
 			projectile.velocity.X += Main.rand.Next(-55, 56);
 			projectile.velocity.Y -= Main.rand.Next(-55, 56);//更改箭矢飞行轨迹
-			projectile.rotation = (float)Math.Atan2((double)projectile.velocity.Y,(double)projectile.velocity.X)+1.27f;
+			projectile.rotation = (float)Math.Atan2(projectile.velocity.Y,projectile.velocity.X)+1.27f;
 		}
 	}
 }

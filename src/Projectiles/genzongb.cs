@@ -12,7 +12,7 @@ namespace Thelastwar.Projectiles  //projectile的namespace
         public override void AI()
         {
             //the center coordinates of the projectile
-            Vector2 projCenter = projectile.position + new Vector2((float)projectile.width, (float)projectile.height) / 2;
+            Vector2 projCenter = projectile.position + new Vector2(projectile.width, projectile.height) / 2;
 
             if (projectile.timeLeft % 2 == 0 && Main.netMode != 2)//双数帧（双数tick），非服务端中：
             {

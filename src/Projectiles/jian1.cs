@@ -10,7 +10,7 @@ namespace Thelastwar.Projectiles
 		public override void AI()
 		{
 			//优化旋转
-			projectile.rotation = (float)Math.Atan2((double)projectile.velocity.Y,
+			projectile.rotation = (float)Math.Atan2(projectile.velocity.Y,
 				(double)projectile.velocity.X) + 1.57f;
 			if (projectile.timeLeft % 2 == 0 && Main.netMode != 2)
 			{

@@ -12,7 +12,7 @@ namespace Thelastwar.Projectiles
 			for (int i = 0; i < 10; ++i)
 			{
 				//优化旋转
-				projectile.rotation = (float)Math.Atan2((double)projectile.velocity.Y,	(double)projectile.velocity.X) + 1.57f;
+				projectile.rotation = (float)Math.Atan2(projectile.velocity.Y,	projectile.velocity.X) + 1.57f;
 				int temp = Dust.NewDust(projectile.position, projectile.width,projectile.height, 202, projectile.velocity.X, projectile.velocity.Y, 100, Color.White, 1.5f);
 				Main.dust[temp].alpha = projectile.alpha;
 				Main.dust[temp].velocity *= 0f;

@@ -13,7 +13,7 @@ namespace Thelastwar.Projectiles
     {
     	public override void AI()
     	{
-    		projectile.rotation = (float)Math.Atan2((double)projectile.velocity.Y, (double)projectile.velocity.X) + 1.57f;
+    		projectile.rotation = (float)Math.Atan2(projectile.velocity.Y, projectile.velocity.X) + 1.57f;
     		if (projectile.timeLeft % 2 == 0 && Main.netMode!=2)
     		{
     			int dustIndex = Dust.NewDust(projectile.position, projectile.width, projectile.height, 57, projectile.velocity.X * 0.01f, projectile.velocity.Y * 0.01f, 100, Microsoft.Xna.Framework.Color.White, 0.9f);

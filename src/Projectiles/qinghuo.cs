@@ -8,7 +8,7 @@ namespace Thelastwar.Projectiles
     {
         public override void PostAI()
         {
-            base.projectile.light = 3f;
+            projectile.light = 3f;
         }
     }
 }

@@ -20,7 +20,7 @@ namespace Thelastwar.Projectiles  //projectile的namespace
         {
             //the center coordinates of the projectile
 
-            Vector2 projCenter = projectile.position + new Vector2((float)projectile.width, (float)projectile.height) / 2;
+            Vector2 projCenter = projectile.position + new Vector2(projectile.width, projectile.height) / 2;
 
             if (projectile.timeLeft % 5 == 0)
             {
@@ -55,19 +55,19 @@ namespace Thelastwar.Projectiles  //projectile的namespace
                 int dust28 = Dust.NewDust(projectile.position, projectile.width, projectile.height, 98, projectile.velocity.X * .10f, projectile.velocity.Y * .10f, 1, Color.Green, 0.4f);
                 //the center coordinates of the projectile
 
-                Vector2 position = projectile.position + new Vector2((float)projectile.width, (float)projectile.height) / 2;
+                Vector2 position = projectile.position + new Vector2(projectile.width, projectile.height) / 2;
 
                 NPC npc = Calculation.SearchRecentlyNPC(projCenter, 600);
 
                 if (npc != null)
                 {
 
-                    Vector2 target = npc.position + new Vector2((float)npc.width, (float)npc.height) / 2;
+                    Vector2 target = npc.position + new Vector2(npc.width, npc.height) / 2;
 
                     float rot = (float)Math.Atan2(target.Y - projCenter.Y, target.X - projCenter.X);
 
 
-                    Vector2 rt = new Vector2((float)(Math.Cos((double)rot) * 7f), (float)(Math.Sin((double)rot) * 7f));
+                    Vector2 rt = new Vector2((float)(Math.Cos(rot) * 7f), (float)(Math.Sin(rot) * 7f));
 
                     projectile.velocity = rt;
 

@@ -13,7 +13,7 @@ namespace Thelastwar.Projectiles
 		static float n = 0f;
         public override void AI()
         {
-            Vector2 value = projectile.position + new Vector2((float)projectile.width, (float)projectile.height) / 2f;
+            Vector2 value = projectile.position + new Vector2(projectile.width, projectile.height) / 2f;
             if (projectile.timeLeft % 5 == 0 && Main.netMode != 2)
             {
                 int num47 = Dust.NewDust(projectile.position, projectile.width, projectile.height, 187, projectile.velocity.X * 0.1f, projectile.velocity.Y * 0.1f, 100, Color.Blue, 2.4f);

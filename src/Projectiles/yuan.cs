@@ -43,31 +43,31 @@ namespace Thelastwar.Projectiles
 						int num91 = Dust.NewDust(projectile.position, projectile.width, projectile.height, 98, projectile.velocity.X * 0.1f, projectile.velocity.Y * 0.1f, 1, Color.Green, 0.4f);
 			
 			
-            Vector2 value3 = projectile.position + new Vector2((float)projectile.width, (float)projectile.height) / 2f;
+            Vector2 value3 = projectile.position + new Vector2(projectile.width, projectile.height) / 2f;
             if ((int)Main.time % 1 < 1)
             {
                 if ((int)projectile.ai[1] % 5 == 0 && projectile.owner == Main.myPlayer)
                 {
                     for (int num46 = 0; num46 < 1; num46++)
                     {
-                        Projectile.NewProjectile(value3.X + Main.rand.Next(-150, 151), value3.Y + Main.rand.Next(-150, 151), (float)Main.rand.Next(-18, 19), (float)Main.rand.Next(-18, 19), "Vanilla:Molotov Fire", projectile.damage / 2, 600f, Main.myPlayer, 0f, 0f);
-						Projectile.NewProjectile(value3.X + Main.rand.Next(-150, 151), value3.Y + Main.rand.Next(-150, 151), (float)Main.rand.Next(-18, 19), (float)Main.rand.Next(-18, 19), "Thelastwar:fensan", projectile.damage / 2, 600f, Main.myPlayer, 0f, 0f);
+                        Projectile.NewProjectile(value3.X + Main.rand.Next(-150, 151), value3.Y + Main.rand.Next(-150, 151), Main.rand.Next(-18, 19), Main.rand.Next(-18, 19), "Vanilla:Molotov Fire", projectile.damage / 2, 600f, Main.myPlayer, 0f, 0f);
+						Projectile.NewProjectile(value3.X + Main.rand.Next(-150, 151), value3.Y + Main.rand.Next(-150, 151), Main.rand.Next(-18, 19), Main.rand.Next(-18, 19), "Thelastwar:fensan", projectile.damage / 2, 600f, Main.myPlayer, 0f, 0f);
                     }
                 }
                 if ((int)projectile.ai[1] % 10 == 0 && projectile.owner == Main.myPlayer)
                 {
                     for (int num46 = 0; num46 < 1; num46++)
                     {
-                        Projectile.NewProjectile(value3.X + Main.rand.Next(-150, 151), value3.Y + Main.rand.Next(-150, 151), (float)Main.rand.Next(-18, 19), (float)Main.rand.Next(-18, 19), "Vanilla:Molotov Fire", projectile.damage / 2, 600f, Main.myPlayer, 0f, 0f);
-						Projectile.NewProjectile(value3.X + Main.rand.Next(-150, 151), value3.Y + Main.rand.Next(-150, 151), (float)Main.rand.Next(-18, 19), (float)Main.rand.Next(-18, 19), "Thelastwar:fensan", projectile.damage / 2, 600f, Main.myPlayer, 0f, 0f);
+                        Projectile.NewProjectile(value3.X + Main.rand.Next(-150, 151), value3.Y + Main.rand.Next(-150, 151), Main.rand.Next(-18, 19), Main.rand.Next(-18, 19), "Vanilla:Molotov Fire", projectile.damage / 2, 600f, Main.myPlayer, 0f, 0f);
+						Projectile.NewProjectile(value3.X + Main.rand.Next(-150, 151), value3.Y + Main.rand.Next(-150, 151), Main.rand.Next(-18, 19), Main.rand.Next(-18, 19), "Thelastwar:fensan", projectile.damage / 2, 600f, Main.myPlayer, 0f, 0f);
                     }
                 }
                 if ((int)projectile.ai[1] % 15 == 0 && projectile.owner == Main.myPlayer)
                 {
                     for (int num46 = 0; num46 < 1; num46++)
                     {
-                        Projectile.NewProjectile(value3.X + Main.rand.Next(-150, 151), value3.Y + Main.rand.Next(-150, 151), (float)Main.rand.Next(-18, 19), (float)Main.rand.Next(-18, 19), "Vanilla:Molotov Fire", projectile.damage / 2, 600f, Main.myPlayer, 0f, 0f);
-						Projectile.NewProjectile(value3.X + Main.rand.Next(-150, 151), value3.Y + Main.rand.Next(-150, 151), (float)Main.rand.Next(-18, 19), (float)Main.rand.Next(-18, 19), "Thelastwar:fensan", projectile.damage / 2, 600f, Main.myPlayer, 0f, 0f);
+                        Projectile.NewProjectile(value3.X + Main.rand.Next(-150, 151), value3.Y + Main.rand.Next(-150, 151), Main.rand.Next(-18, 19), Main.rand.Next(-18, 19), "Vanilla:Molotov Fire", projectile.damage / 2, 600f, Main.myPlayer, 0f, 0f);
+						Projectile.NewProjectile(value3.X + Main.rand.Next(-150, 151), value3.Y + Main.rand.Next(-150, 151), Main.rand.Next(-18, 19), Main.rand.Next(-18, 19), "Thelastwar:fensan", projectile.damage / 2, 600f, Main.myPlayer, 0f, 0f);
                     }
                 }
             }
