@@ -11,16 +11,16 @@ namespace Thelastwar
 					public override void AI()
 			{
    npc.TargetClosest();
-   Vector2 vector3121 = Main.player[npc.target].position + new Vector2(npc.width / 2, npc.height / 2);
-			Vector2 vector643 = new Vector2(npc.position.X + (float)(npc.width / 2), npc.position.Y + (float)(npc.height / 2));
-            float rotation = (float)Math.Atan2((vector3121.Y - vector643.Y), (vector3121.X - vector643.X));
-						Vector2 vector641 = new Vector2((float)Math.Cos(rotation), (float)Math.Sin(rotation));
+   Vector2 targetCenter = Main.player[npc.target].position + new Vector2(npc.width / 2, npc.height / 2);
+			Vector2 center = new Vector2(npc.position.X + (float)(npc.width / 2), npc.position.Y + (float)(npc.height / 2));
+            float rotation = (float)Math.Atan2((targetCenter.Y - center.Y), (targetCenter.X - center.X));
+						Vector2 direction = new Vector2((float)Math.Cos(rotation), (float)Math.Sin(rotation));
 			if ((int)Main.time % 90 < 1)
 			{
 			
-				Projectile.NewProjectile(vector643.X, vector643.Y, vector641.X * 5, vector641.Y *5, "Thelastwar:Firea", npc.damage, 3, 255, 0, 0);
-				Projectile.NewProjectile(vector643.X, vector643.Y, vector641.X * 10, vector641.Y * 10, "Thelastwar:fire", npc.damage, 3, 255, 0, 0);
-				Projectile.NewProjectile(vector643.X, vector643.Y, vector641.X * 15, vector641.Y * 15, "Thelastwar:Firea", npc.damage, 3, 255, 0, 0);
+				Projectile.NewProjectile(center.X, center.Y, direction.X * 5, direction.Y *5, "Thelastwar:Firea", npc.damage, 3, 255, 0, 0);
+				Projectile.NewProjectile(center.X, center.Y, direction.X * 10, direction.Y * 10, "Thelastwar:fire", npc.damage, 3, 255, 0, 0);
+				Projectile.NewProjectile(center.X, center.Y, direction.X * 15, direction.Y * 15, "Thelastwar:Firea", npc.damage, 3, 255, 0, 0);
 			}
 			}
 			

@@ -357,7 +357,7 @@ namespace Thelastwar
 	/// </summary>
 	public class projectile
 	{
-		private static ConditionalWeakTable<Projectile, object> mum1 = new ConditionalWeakTable<Projectile, object>();
+		private static ConditionalWeakTable<Projectile, object> maxTimeLeft = new ConditionalWeakTable<Projectile, object>();
 
 		/// <summary>
 		/// 获取弹幕最大生存时间
@@ -365,7 +365,7 @@ namespace Thelastwar
 		/// <param name="projectile">弹幕</param>
 		public static int timeLeftMax(Projectile projectile)
 		{
-			return (int)mum1.GetValue(projectile, p => p.timeLeft + 1);
+			return (int)maxTimeLeft.GetValue(projectile, p => p.timeLeft + 1);
 		}
 
 		public static void ReturnRoute(Projectile projectile)

@@ -150,9 +150,9 @@ namespace Thelastwar
 				if(rPetals[i] != null && rPetals[i].type == 221)
 				{
 					float rDeflection = Deflection + i * (3.1415927f/3f);
-					Vector2 local = playerCenter + new Vector2((float)Math.Sin(rDeflection), -(float)Math.Cos(rDeflection)) * 100f;
-					Vector2 local2 = rPetals[i].position + new Vector2(rPetals[i].width, rPetals[i].height) / 2f;
-					float num = (float)Math.Atan2(local.Y - local2.Y, local.X - local2.X);
+					Vector2 place = playerCenter + new Vector2((float)Math.Sin(rDeflection), -(float)Math.Cos(rDeflection)) * 100f;
+					Vector2 petalCenter = rPetals[i].position + new Vector2(rPetals[i].width, rPetals[i].height) / 2f;
+					float num = (float)Math.Atan2(place.Y - petalCenter.Y, place.X - petalCenter.X);
 					rPetals[i].velocity = new Vector2((float)Math.Cos(num), (float)Math.Sin(num));
 				}	
 			}

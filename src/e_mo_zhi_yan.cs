@@ -8,7 +8,7 @@ namespace Thelastwar
 {
 	public class e_mo_zhi_yan:ModNPC
 	{
-		private bool mumb=true;
+		private bool unscaled=true;
 		private int projType=1;
         public override void AI()
         {
@@ -18,7 +18,7 @@ namespace Thelastwar
             var sg = npc.position + new Vector2(npc.width / 2, npc.height / 2);
             //转移至玩家方向
             var rotation = (float)Math.Atan2(tg.Y - sg.Y, tg.X - sg.X);
-            if (mumb)
+            if (unscaled)
             {
                 if (getLife > npc.lifeMax)
                 {
@@ -33,7 +33,7 @@ namespace Thelastwar
                     }
                     npc.lifeMax = npc.life;
                     npc.damage = npc.lifeMax / 10;
-                    mumb = !mumb;
+                    unscaled = !unscaled;
                 }
             }
             if ((int)Main.time % 120 < 1)

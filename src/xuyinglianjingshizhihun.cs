@@ -10,10 +10,10 @@ namespace Thelastwar
 		
 		float dragon = 1000;
 		int dy = 0;
-		int l1 = 0;
-		int l2 = 0;
-		int l3 = 0;
-		int l4 = 0;
+		int currentLife = 0;
+		int lastLife = 0;
+		int lifeLost = 0;
+		int damageTaken = 0;
 		
 		
 		 public override void AI()
@@ -31,10 +31,10 @@ namespace Thelastwar
 					if (npc.ai[1] >= dragon && Main.netMode != 1)
 					{
 						
-						int num259 = NPC.NewNPC((int)(npc.position.X + (float)(npc.width / 2)), (int)(npc.position.Y + (float)(npc.height / 2)), 87, 0);
+						int spawned = NPC.NewNPC((int)(npc.position.X + (float)(npc.width / 2)), (int)(npc.position.Y + (float)(npc.height / 2)), 87, 0);
                         npc.ai[1] = 20 - Main.rand.Next(360);
-                        if (Main.netMode == 2 && num259 < 200)
-						NetMessage.SendData(23, -1, -1, "", num259);
+                        if (Main.netMode == 2 && spawned < 200)
+						NetMessage.SendData(23, -1, -1, "", spawned);
 					}
 
 				
@@ -47,10 +47,10 @@ namespace Thelastwar
 					if (Main.rand.Next(60) == 0)
 						{
 						c=true;
-						Vector2 vector32 = new Vector2(npc.position.X + (float)npc.width * 0.5f, npc.position.Y + (float)(npc.height / 2));
-						float num643 = (float)(Math.Atan2(vector32.Y - (Main.player[npc.target].position.Y + (float)(Main.player[npc.target].height * 0.5f)), vector32.X - (Main.player[npc.target].position.X + (float)(Main.player[npc.target].width * 0.5f))));
-						npc.velocity.X = (float)(Math.Cos(num643) * 14) * -1f;
-						npc.velocity.Y = (float)(Math.Sin(num643) * 14) * -1f;
+						Vector2 center = new Vector2(npc.position.X + (float)npc.width * 0.5f, npc.position.Y + (float)(npc.height / 2));
+						float angle = (float)(Math.Atan2(center.Y - (Main.player[npc.target].position.Y + (float)(Main.player[npc.target].height * 0.5f)), center.X - (Main.player[npc.target].position.X + (float)(Main.player[npc.target].width * 0.5f))));
+						npc.velocity.X = (float)(Math.Cos(angle) * 14) * -1f;
+						npc.velocity.Y = (float)(Math.Sin(angle) * 14) * -1f;
 							
 							npc.ai[1] = 1f;
 							npc.netUpdate = true;
@@ -312,17 +312,17 @@ namespace Thelastwar
 					npc.life=npc.life+1300;
 					}
 					
-			  l2 = l1;
-            l1 = npc.life;
-            l3 = l2 - l1;
-            if (l3 > 0)
+			  lastLife = currentLife;
+            currentLife = npc.life;
+            lifeLost = lastLife - currentLife;
+            if (lifeLost > 0)
             {
-                l4 = l4 + l3;
+                damageTaken = damageTaken + lifeLost;
             }
-            if (((dy % 60) < 1) && l4 > 1000)
+            if (((dy % 60) < 1) && damageTaken > 1000)
             {
-                npc.life = npc.life + (l4 - 1000);
-                l4 = 0;
+                npc.life = npc.life + (damageTaken - 1000);
+                damageTaken = 0;
             }
             if((dy>(60*6*60)))
             {

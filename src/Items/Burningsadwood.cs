@@ -19,9 +19,9 @@ namespace Thelastwar.Items
                 Projectile.NewProjectile(ShootPos.X, ShootPos.Y, dir.X * 15f, dir.Y * 5f,
                  projType, 500, knockback, Main.myPlayer);
             }
-            int Ram = Damage / 7;
-            player.statLife += Ram;
-            player.HealEffect(Ram, true);
+            int heal = Damage / 7;
+            player.statLife += heal;
+            player.HealEffect(heal, true);
             return false;
         }
 

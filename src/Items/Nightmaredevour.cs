@@ -16,12 +16,12 @@ namespace Thelastwar.Items
 		    Vector2 target = Main.screenPosition + new Vector2(Main.mouseX, Main.mouseY); // Позиция мыши
 			  float angle = (float)Math.Atan2(target.Y - position.Y, target.X - position.X); // Угол между игроком и мышью
 			  Vector2 targetPos = new Vector2((float)Math.Cos(angle), (float)Math.Sin(angle)); // Направление на мышь
-			int chujaya = Damage / 2;
+			int halfDamage = Damage / 2;
 			for(int i = 0;i < numberProjectiles;i++)
 			{
 				float x = ShootVelocity.X + Main.rand.Next(-randomSpread,randomSpread + 10) * multiplier;
 				float y = ShootVelocity.Y + Main.rand.Next(-randomSpread,randomSpread + 15) * multiplier;
-				Projectile.NewProjectile(ShootPos.X,ShootPos.Y,x - i,y - i,projType,chujaya,knockback,Main.myPlayer); // 3 Выстрела
+				Projectile.NewProjectile(ShootPos.X,ShootPos.Y,x - i,y - i,projType,halfDamage,knockback,Main.myPlayer); // 3 Выстрела
 			}
 						for(int i = 0;i < 6;i++){
 					Projectile.NewProjectile(ShootPos.X,ShootPos.Y,targetPos.X*20f,targetPos.Y*20f,"Thelastwar:Projectile_16",Damage,knockback,Main.myPlayer); // Тутошнии спирали

@@ -39,9 +39,9 @@ namespace Thelastwar.Items
 				if(dis == 3f){
 				for(var i = 0; i < 5; i++) // 5 выстрелов
 				{
-					Vector2 touka = (targetPos + new Vector2(targetPos.Y, -targetPos.X) * Main.rand.Next(-33, 35) * 0.01f); // Добавляем рандома
-					touka *= 40f; // Скорость
-					Projectile.NewProjectile(ShootPos.X, ShootPos.Y, touka.X, touka.Y, 228, Damage, knockback, Main.myPlayer);
+					Vector2 spreadVelocity = (targetPos + new Vector2(targetPos.Y, -targetPos.X) * Main.rand.Next(-33, 35) * 0.01f); // Добавляем рандома
+					spreadVelocity *= 40f; // Скорость
+					Projectile.NewProjectile(ShootPos.X, ShootPos.Y, spreadVelocity.X, spreadVelocity.Y, 228, Damage, knockback, Main.myPlayer);
 				}
 				dis = 0f;
 

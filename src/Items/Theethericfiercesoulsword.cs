@@ -8,13 +8,13 @@ namespace Thelastwar.Items
     {
         public override bool PreShoot(Player player, Vector2 position, Vector2 velocity, int projType, int damage, float knockback)
         {
-            const int bulletB = 7;
-            const int xyz = 170;
-            float anlge = 0.01f;
-            for (int i = 0; i < bulletB; i++)
+            const int volleys = 7;
+            const int spread = 170;
+            float spreadScale = 0.01f;
+            for (int i = 0; i < volleys; i++)
             {
-                float velocityX = velocity.X + Main.rand.Next(-xyz, xyz + 60) * anlge;
-                float velocityY = velocity.Y + Main.rand.Next(-xyz, xyz + 65) * anlge;
+                float velocityX = velocity.X + Main.rand.Next(-spread, spread + 60) * spreadScale;
+                float velocityY = velocity.Y + Main.rand.Next(-spread, spread + 65) * spreadScale;
                 Projectile.NewProjectile(position.X, position.Y, velocityX * 3, velocityY * 3, projType, damage, knockback, player.whoAmI);
                 Projectile.NewProjectile(position.X, position.Y, velocityX * 4, velocityY * 4, projType, damage, knockback, player.whoAmI);
                 Projectile.NewProjectile(position.X, position.Y, velocityX * 5, velocityY * 5, projType, damage, knockback, player.whoAmI);

@@ -23,9 +23,9 @@ namespace Thelastwar.Items
                 Projectile.NewProjectile(ShootPos.X, ShootPos.Y, velocityX * 2f, velocityY,
                  projType, 120, knockback, Main.myPlayer);
             }
-            int Ram = Damage / 15;
-            player.statLife += Ram;
-            player.HealEffect(Ram, true);
+            int heal = Damage / 15;
+            player.statLife += heal;
+            player.HealEffect(heal, true);
             return false;
         }
 

@@ -5,7 +5,7 @@ using TAPI;namespace Thelastwar.Items
 {
 	public class diyuzhilu : ModItem
 	{
-		private float numb1 = 0f;
+		private float shotCount = 0f;
 		public override bool PreShoot(Player player, Vector2 ShootPos, Vector2 ShootVelocity, int projType, int Damage, float knockback)
 		{
 			int numberProjectiles = 1;
@@ -15,14 +15,14 @@ using TAPI;namespace Thelastwar.Items
             Vector2 vectorMouse = Main.screenPosition + new Vector2(Main.mouseX, Main.mouseY);
             float angle = (float) Math.Atan2((double) vectorMouse.Y - vector.Y, (double) vectorMouse.X - vector.X);
 			Vector2 vector2 = new Vector2((float) Math.Cos(angle), (float) Math.Sin(angle));
-			numb1 += 1f;
+			shotCount += 1f;
 			for (int i = 0; i < numberProjectiles; i++)
 			{
 				Vector2 direction = new Vector2((float) Math.Cos(angle), (float) Math.Sin(angle));
 				
 					Projectile.NewProjectile(ShootPos.X, ShootPos.Y, direction.X*1.2f, direction.Y*1.2f, projType, Damage, knockback, Main.myPlayer, 0f, 0f);
 				}
-				if (numb1 == 1f)
+				if (shotCount == 1f)
 				{
 					for (int i = 0; i < numberProjectiles; i++)
 					{
@@ -30,7 +30,7 @@ using TAPI;namespace Thelastwar.Items
 						Projectile.NewProjectile(ShootPos.X, ShootPos.Y, direction.X*15, direction.Y*15, "Thelastwar:Projectile_21", Damage, knockback, Main.myPlayer, 0f, 0f);
 					}
 				}
-				if (numb1 == 2f)
+				if (shotCount == 2f)
 				{
 					for (int i = 0; i < 3; i++)
 					{
@@ -39,7 +39,7 @@ using TAPI;namespace Thelastwar.Items
 						Projectile.NewProjectile(ShootPos.X, ShootPos.Y, SpeedX*15, SpeedY*15, 79, Damage, knockback, Main.myPlayer, 0f, 0f);
 					}
 				}
-				if (numb1 == 3f)
+				if (shotCount == 3f)
 				{
 					for (int i = 0; i < 5; i++)
 					{
@@ -47,7 +47,7 @@ using TAPI;namespace Thelastwar.Items
 						direction *= 40f;
 						Projectile.NewProjectile(ShootPos.X, ShootPos.Y, direction.X, direction.Y, 228, Damage, knockback, Main.myPlayer, 0f, 0f);
 					}
-					numb1 = 0f;
+					shotCount = 0f;
 				}
 			return false;
 		}

@@ -241,33 +241,33 @@ namespace Thelastwar.Items
 			if(dis == 12f){
 				for(var i = 0; i < 12; i++) // 12 выстрелов
 				{
-					Vector2 touka = (targetPos + new Vector2(targetPos.Y, -targetPos.X) * Main.rand.Next(-33, 35) * 0.01f); // Добавляем рандома
-					touka *= 40f; // Скорость
-					Projectile.NewProjectile(ShootPos.X, ShootPos.Y, touka.X, touka.Y, "Thelastwar:Projectile_36", Damage, knockback, Main.myPlayer);
+					Vector2 spreadVelocity = (targetPos + new Vector2(targetPos.Y, -targetPos.X) * Main.rand.Next(-33, 35) * 0.01f); // Добавляем рандома
+					spreadVelocity *= 40f; // Скорость
+					Projectile.NewProjectile(ShootPos.X, ShootPos.Y, spreadVelocity.X, spreadVelocity.Y, "Thelastwar:Projectile_36", Damage, knockback, Main.myPlayer);
 				}
 				dis = 0f;}
 				if(dis == 12f){
 				for(var i = 0; i < 12; i++) // 12 выстрелов
 				{
-					Vector2 touka = (targetPos + new Vector2(targetPos.Y, -targetPos.X) * Main.rand.Next(-33, 35) * 0.01f); // Добавляем рандома
-					touka *= 40f; // Скорость
-					Projectile.NewProjectile(ShootPos.X, ShootPos.Y, touka.X, touka.Y, "Thelastwar:Projectile_26", Damage, knockback, Main.myPlayer);
+					Vector2 spreadVelocity = (targetPos + new Vector2(targetPos.Y, -targetPos.X) * Main.rand.Next(-33, 35) * 0.01f); // Добавляем рандома
+					spreadVelocity *= 40f; // Скорость
+					Projectile.NewProjectile(ShootPos.X, ShootPos.Y, spreadVelocity.X, spreadVelocity.Y, "Thelastwar:Projectile_26", Damage, knockback, Main.myPlayer);
 				}
 				dis = 0f;}
 				if(dis == 12f){
 				for(var i = 0; i < 12; i++) // 12 выстрелов
 				{
-					Vector2 touka = (targetPos + new Vector2(targetPos.Y, -targetPos.X) * Main.rand.Next(-33, 35) * 0.01f); // Добавляем рандома
-					touka *= 40f; // Скорость
-					Projectile.NewProjectile(ShootPos.X, ShootPos.Y, touka.X, touka.Y, "Thelastwar:Projectile_27", Damage, knockback, Main.myPlayer);
+					Vector2 spreadVelocity = (targetPos + new Vector2(targetPos.Y, -targetPos.X) * Main.rand.Next(-33, 35) * 0.01f); // Добавляем рандома
+					spreadVelocity *= 40f; // Скорость
+					Projectile.NewProjectile(ShootPos.X, ShootPos.Y, spreadVelocity.X, spreadVelocity.Y, "Thelastwar:Projectile_27", Damage, knockback, Main.myPlayer);
 				}
 				dis = 0f;}
 				if(dis == 12f){
 				for(var i = 0; i < 12; i++) // 12 выстрелов
 				{
-					Vector2 touka = (targetPos + new Vector2(targetPos.Y, -targetPos.X) * Main.rand.Next(-33, 35) * 0.01f); // Добавляем рандома
-					touka *= 40f; // Скорость
-					Projectile.NewProjectile(ShootPos.X, ShootPos.Y, touka.X, touka.Y, "ThoriumMod:TerrariumArrowPro", Damage, knockback, Main.myPlayer);
+					Vector2 spreadVelocity = (targetPos + new Vector2(targetPos.Y, -targetPos.X) * Main.rand.Next(-33, 35) * 0.01f); // Добавляем рандома
+					spreadVelocity *= 40f; // Скорость
+					Projectile.NewProjectile(ShootPos.X, ShootPos.Y, spreadVelocity.X, spreadVelocity.Y, "ThoriumMod:TerrariumArrowPro", Damage, knockback, Main.myPlayer);
 				}
 				dis = 0f;
 			}

@@ -7,10 +7,10 @@ namespace Thelastwar.Items
 {
     public class hunyujiaoyao : ModItem
     {
-		int ddd = 0;
+		int lastDamage = 0;
         public override bool PreShoot(Player player, Vector2 ShootPos, Vector2 ShootVelocity, int projType, int Damage, float knockback)
         {
-			ddd = Damage;
+			lastDamage = Damage;
 			
 			Vector2 position = player.position + new Vector2(player.width, player.height) / 2f;
 			Vector2 target = Main.screenPosition + new Vector2(Main.mouseX, Main.mouseY);
@@ -30,7 +30,7 @@ namespace Thelastwar.Items
 		public override void UseItemEffects(Player player, Rectangle rectangle)
 		{
 			if((int)Main.time %2 < 1){
-			Projectile.NewProjectile(player.position.X,player.position.Y,0,0,"Thelastwar:Projectile_88",ddd/2,8.0f,Main.myPlayer);
+			Projectile.NewProjectile(player.position.X,player.position.Y,0,0,"Thelastwar:Projectile_88",lastDamage/2,8.0f,Main.myPlayer);
 		    }
 
 		}

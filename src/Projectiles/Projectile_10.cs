@@ -15,8 +15,8 @@ namespace Thelastwar.Projectiles
 		{
 			if (oc == point)
 			{
-				Vector2 vector = Main.player[projectile.owner].position + new Vector2(Main.player[projectile.owner].width, Main.player[projectile.owner].height) / 2f;
-				oc = vector;
+				Vector2 center = Main.player[projectile.owner].position + new Vector2(Main.player[projectile.owner].width, Main.player[projectile.owner].height) / 2f;
+				oc = center;
 			}
 			projectile.rotation = (float)Math.Atan2(projectile.velocity.Y, projectile.velocity.X) + 1.57f;
 			if (projectile.timeLeft % 2 == 0)
@@ -42,18 +42,18 @@ namespace Thelastwar.Projectiles
 			Main.PlaySound(0, (int)projectile.position.X, (int)projectile.position.Y, 1);
 			if (oc != point)
 			{
-				Vector2 vector = projectile.position + new Vector2(projectile.width, projectile.height) / 2f;
-				float num = (float)Math.Atan2(vector.Y - oc.Y, vector.X - oc.X);
-				Vector2 vector2 = new Vector2((float)Math.Cos(num), (float)Math.Sin(num));
-				Projectile.NewProjectile(oc.X, oc.Y, vector2.X * 1f, vector2.Y * 1f, "Thelastwar:EctoplasmArrow2", (int)(projectile.damage / 6 * Main.player[projectile.owner].magicDamage), 300f, Main.myPlayer, 0f, 0f);
+				Vector2 center = projectile.position + new Vector2(projectile.width, projectile.height) / 2f;
+				float num = (float)Math.Atan2(center.Y - oc.Y, center.X - oc.X);
+				Vector2 direction = new Vector2((float)Math.Cos(num), (float)Math.Sin(num));
+				Projectile.NewProjectile(oc.X, oc.Y, direction.X * 1f, direction.Y * 1f, "Thelastwar:EctoplasmArrow2", (int)(projectile.damage / 6 * Main.player[projectile.owner].magicDamage), 300f, Main.myPlayer, 0f, 0f);
 				Main.PlaySound(0, (int)oc.X, (int)oc.Y, 4);
-				Projectile.NewProjectile(oc.X, oc.Y, vector2.X * 2f, vector2.Y * 2f, "Thelastwar:EctoplasmArrow2", (int)(projectile.damage / 6 * Main.player[projectile.owner].magicDamage), 600f, Main.myPlayer, 0f, 0f);
+				Projectile.NewProjectile(oc.X, oc.Y, direction.X * 2f, direction.Y * 2f, "Thelastwar:EctoplasmArrow2", (int)(projectile.damage / 6 * Main.player[projectile.owner].magicDamage), 600f, Main.myPlayer, 0f, 0f);
 				Main.PlaySound(0, (int)oc.X, (int)oc.Y, 4);
-				Projectile.NewProjectile(oc.X, oc.Y, vector2.X * 1f, vector2.Y * 1f, 103, (int)(projectile.damage / 6 * Main.player[projectile.owner].magicDamage), 300f, Main.myPlayer, 0f, 0f);
+				Projectile.NewProjectile(oc.X, oc.Y, direction.X * 1f, direction.Y * 1f, 103, (int)(projectile.damage / 6 * Main.player[projectile.owner].magicDamage), 300f, Main.myPlayer, 0f, 0f);
 				Main.PlaySound(0, (int)oc.X, (int)oc.Y, 4);
-				Projectile.NewProjectile(oc.X, oc.Y, vector2.X * 2f, vector2.Y * 2f, 225, (int)(projectile.damage / 6 * Main.player[projectile.owner].magicDamage), 600f, Main.myPlayer, 0f, 0f);
+				Projectile.NewProjectile(oc.X, oc.Y, direction.X * 2f, direction.Y * 2f, 225, (int)(projectile.damage / 6 * Main.player[projectile.owner].magicDamage), 600f, Main.myPlayer, 0f, 0f);
 				Main.PlaySound(0, (int)oc.X, (int)oc.Y, 4);
-				Projectile.NewProjectile(oc.X, oc.Y, vector2.X * 3f, vector2.Y * 3f, 41, (int)(projectile.damage / 6 * Main.player[projectile.owner].magicDamage), 300f, Main.myPlayer, 0f, 0f);
+				Projectile.NewProjectile(oc.X, oc.Y, direction.X * 3f, direction.Y * 3f, 41, (int)(projectile.damage / 6 * Main.player[projectile.owner].magicDamage), 300f, Main.myPlayer, 0f, 0f);
 				Main.PlaySound(0, (int)oc.X, (int)oc.Y, 4);
 			}
 		}

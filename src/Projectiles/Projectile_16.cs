@@ -12,14 +12,14 @@ namespace Thelastwar.Projectiles
 			projectile.rotation = (float)Math.Atan2(projectile.velocity.Y, projectile.velocity.X) + 1.57f;
 			int num = Dust.NewDust(projectile.position, projectile.width, projectile.height, 129, projectile.velocity.X * 0.1f, projectile.velocity.Y * 0.1f, 201, Color.White, 1.2f);
 			Main.dust[num].noGravity = true;
-			Vector2 vector = projectile.position + new Vector2(projectile.width, projectile.height) / 2f;
-			NPC nPC = Calculation.SearchRecentlyNPC(vector, 600);
-			if (nPC != null)
+			Vector2 center = projectile.position + new Vector2(projectile.width, projectile.height) / 2f;
+			NPC target = Calculation.SearchRecentlyNPC(center, 600);
+			if (target != null)
 			{
-				Vector2 vector2 = nPC.position + new Vector2(nPC.width, nPC.height) / 2f;
-				float num2 = (float)Math.Atan2(vector2.Y - vector.Y, vector2.X - vector.X);
-				Vector2 vector3 = new Vector2((float)Math.Cos(num2) * 7f, (float)Math.Sin(num2) * 7f);
-				projectile.velocity = vector3;
+				Vector2 targetCenter = target.position + new Vector2(target.width, target.height) / 2f;
+				float angle = (float)Math.Atan2(targetCenter.Y - center.Y, targetCenter.X - center.X);
+				Vector2 velocity = new Vector2((float)Math.Cos(angle) * 7f, (float)Math.Sin(angle) * 7f);
+				projectile.velocity = velocity;
 			}
 		}
 

@@ -31,8 +31,8 @@ namespace Thelastwar.Projectiles
                 {
                    projectile.spriteDirection = -1;
                 }
-			float num111= projectile.position.X;
-			float num112=projectile.position.Y;
+			float aimX= projectile.position.X;
+			float aimY=projectile.position.Y;
 			bool foundTarget = false;
 			if (projectile.ai[1] > 10f)
 			{
@@ -45,8 +45,8 @@ namespace Thelastwar.Projectiles
 						float npcDist = ((Math.Abs((((projectile.position.X + (projectile.width / 2)) - lengthX)))) + (Math.Abs((((projectile.position.Y + (projectile.height / 2)) - lengthY)))));
 						if (npcDist < 800.0 && Collision.CanHit(new Vector2(projectile.position.X + (projectile.width / 2), projectile.position.Y + (projectile.height / 2)), 1, 1, Main.npc[npcIndex].position, Main.npc[npcIndex].width, Main.npc[npcIndex].height))
 						{
-							num111= lengthX;
-							num112= lengthY;
+							aimX= lengthX;
+							aimY= lengthY;
 							foundTarget = true;
 						}
 					}
@@ -54,8 +54,8 @@ namespace Thelastwar.Projectiles
 			}
 			if (!foundTarget)
 			{
-				num111= projectile.position.X + (float)(projectile.width / 2) + projectile.velocity.X*100;
-				num112= projectile.position.Y + (float)(projectile.height / 2) + projectile.velocity.Y*100;
+				aimX= projectile.position.X + (float)(projectile.width / 2) + projectile.velocity.X*100;
+				aimY= projectile.position.Y + (float)(projectile.height / 2) + projectile.velocity.Y*100;
 				if (projectile.ai[1] >= 30f)
 				{
 					projectile.ai[0] = 1f;
@@ -67,8 +67,8 @@ namespace Thelastwar.Projectiles
 			float speed = 12f;
 			float inertia = 0.25f;
 			Vector2 projectileCenter = new Vector2(projectile.position.X + (projectile.width * 0.5f), projectile.position.Y + (projectile.height * 0.5f));
-			float targetX = num111- projectileCenter.X;
-			float targetY = num112 - projectileCenter.Y;
+			float targetX = aimX- projectileCenter.X;
+			float targetY = aimY - projectileCenter.Y;
 			float targetDist = (float)Math.Sqrt(targetX * targetX+ targetY * targetY);
 			targetDist = speed / targetDist;
 			targetX *= targetDist;

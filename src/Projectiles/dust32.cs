@@ -38,9 +38,9 @@ namespace Thelastwar.Projectiles
             if ((oc != point))
             {
                 Vector2 Centre2 = projectile.position + new Vector2(projectile.width, projectile.height) / 2f;
-                float num72 = (float)Math.Atan2(Centre2.Y - oc.Y, Centre2.X - oc.X);
-                Vector2 vector5 = new Vector2((float)Math.Cos(num72), (float)Math.Sin(num72)); ;
-                Projectile.NewProjectile(oc.X, oc.Y, vector5.X * 1f, vector5.Y * 1f, "Thelastwar:dust3", (int)(projectile.damage / 6 * Main.player[projectile.owner].magicDamage), 300f, Main.myPlayer, 0f, 0f);
+                float angle = (float)Math.Atan2(Centre2.Y - oc.Y, Centre2.X - oc.X);
+                Vector2 direction = new Vector2((float)Math.Cos(angle), (float)Math.Sin(angle)); ;
+                Projectile.NewProjectile(oc.X, oc.Y, direction.X * 1f, direction.Y * 1f, "Thelastwar:dust3", (int)(projectile.damage / 6 * Main.player[projectile.owner].magicDamage), 300f, Main.myPlayer, 0f, 0f);
                 Terraria.Main.PlaySound(0, (int)oc.X, (int)oc.Y, 4);
             }
         }
