@@ -355,7 +355,7 @@ namespace Thelastwar
 	/// <summary>
 	/// 弹幕拓展
 	/// </summary>
-	public class projectile
+	public class ProjectileExtension
 	{
 		private static ConditionalWeakTable<Projectile, object> maxTimeLeft = new ConditionalWeakTable<Projectile, object>();
 

@@ -149,7 +149,7 @@ namespace Thelastwar
 			{
 				if(rPetals[i] != null && rPetals[i].type == 221)
 				{
-					float rDeflection = Deflection + i * (3.1415927f/3f);
+					float rDeflection = Deflection + i * (MathHelper.Pi/3f);
 					Vector2 place = playerCenter + new Vector2((float)Math.Sin(rDeflection), -(float)Math.Cos(rDeflection)) * 100f;
 					Vector2 petalCenter = rPetals[i].position + new Vector2(rPetals[i].width, rPetals[i].height) / 2f;
 					float num = (float)Math.Atan2(place.Y - petalCenter.Y, place.X - petalCenter.X);

@@ -24,7 +24,7 @@ namespace SelriRix.Projectiles
 			Projectile_13.AISpear(projectile, ref projectile.ai, player.Center, player.direction, player.itemAnimation, player.itemAnimationMax, 3f, 6f, 6.8f, false);
 			if (projectile.direction == 1)
 			{
-				projectile.rotation -= 1.57079637f;
+				projectile.rotation -= MathHelper.PiOver2;
 			}
 		}
 

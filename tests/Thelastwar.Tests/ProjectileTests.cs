@@ -96,7 +96,7 @@ namespace Thelastwar.Tests
 			for (int t = 0; t < 60; t++)
 				foreach (Projectile shot in shots)
 				{
-					projectile.ReturnRoute(shot);
+					ProjectileExtension.ReturnRoute(shot);
 					shot.timeLeft--;
 				}
 			Assert.Equal(new Vector2(8f, 0f), shots[0].velocity);
