@@ -12,7 +12,7 @@ namespace Thelastwar
 			{
    npc.TargetClosest();
    Vector2 targetCenter = Main.player[npc.target].position + new Vector2(npc.width / 2, npc.height / 2);
-			Vector2 center = new Vector2(npc.position.X + (float)(npc.width / 2), npc.position.Y + (float)(npc.height / 2));
+			Vector2 center = new Vector2(npc.position.X + (npc.width / 2), npc.position.Y + (npc.height / 2));
             float rotation = (float)Math.Atan2((targetCenter.Y - center.Y), (targetCenter.X - center.X));
 						Vector2 direction = new Vector2((float)Math.Cos(rotation), (float)Math.Sin(rotation));
 			if ((int)Main.time % 90 < 1)

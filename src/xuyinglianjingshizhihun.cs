@@ -31,14 +31,14 @@ namespace Thelastwar
 					if (npc.ai[1] >= dragon && Main.netMode != 1)
 					{
 						
-						int spawned = NPC.NewNPC((int)(npc.position.X + (float)(npc.width / 2)), (int)(npc.position.Y + (float)(npc.height / 2)), 87, 0);
+						int spawned = NPC.NewNPC((int)(npc.position.X + (npc.width / 2)), (int)(npc.position.Y + (npc.height / 2)), 87, 0);
                         npc.ai[1] = 20 - Main.rand.Next(360);
                         if (Main.netMode == 2 && spawned < 200)
 						NetMessage.SendData(23, -1, -1, "", spawned);
 					}
 
 				
-				npc.ai[1] += Main.rand.Next(2, 5) * 0.1f * (float)npc.scale;
+				npc.ai[1] += Main.rand.Next(2, 5) * 0.1f * npc.scale;
 				if (npc.ai[1] >= 10f)
 				{
 					
@@ -47,8 +47,8 @@ namespace Thelastwar
 					if (Main.rand.Next(60) == 0)
 						{
 						c=true;
-						Vector2 center = new Vector2(npc.position.X + (float)npc.width * 0.5f, npc.position.Y + (float)(npc.height / 2));
-						float angle = (float)(Math.Atan2(center.Y - (Main.player[npc.target].position.Y + (float)(Main.player[npc.target].height * 0.5f)), center.X - (Main.player[npc.target].position.X + (float)(Main.player[npc.target].width * 0.5f))));
+						Vector2 center = new Vector2(npc.position.X + npc.width * 0.5f, npc.position.Y + (npc.height / 2));
+						float angle = (float)(Math.Atan2(center.Y - (Main.player[npc.target].position.Y + (Main.player[npc.target].height * 0.5f)), center.X - (Main.player[npc.target].position.X + (Main.player[npc.target].width * 0.5f))));
 						npc.velocity.X = (float)(Math.Cos(angle) * 14) * -1f;
 						npc.velocity.Y = (float)(Math.Sin(angle) * 14) * -1f;
 							
@@ -114,18 +114,18 @@ namespace Thelastwar
                         npc.velocity.X = 2f;
                     }
                 }
-                if (npc.directionY == -1 && (double)npc.velocity.Y > -1.5)
+                if (npc.directionY == -1 && npc.velocity.Y > -1.5)
                 {
                     npc.velocity.Y = npc.velocity.Y - 0.08f;
-                    if ((double)npc.velocity.Y < -1.5)
+                    if (npc.velocity.Y < -1.5)
                     {
                         npc.velocity.Y = -1.5f;
                     }
                 }
-                else if (npc.directionY == 1 && (double)npc.velocity.Y < 1.5)
+                else if (npc.directionY == 1 && npc.velocity.Y < 1.5)
                 {
                     npc.velocity.Y = npc.velocity.Y + 0.08f;
-                    if ((double)npc.velocity.Y > 1.5)
+                    if (npc.velocity.Y > 1.5)
                     {
                         npc.velocity.Y = 1.5f;
                     }

@@ -22,7 +22,7 @@ namespace Thelastwar.Items
 			Vector2 oldDirection = new Vector2((float) Math.Cos(oldAngle), (float) Math.Sin(oldAngle));
 			for (int i = 0; i < numberProjectiles; i++)
 			{
-				Vector2 direction = oldDirection + new Vector2(oldDirection.Y, -oldDirection.X) * (float)Main.rand.Next(-2, 3) * 0.01f;
+				Vector2 direction = oldDirection + new Vector2(oldDirection.Y, -oldDirection.X) * Main.rand.Next(-2, 3) * 0.01f;
 				direction *= 10f;
                 Projectile.NewProjectile(ShootPos.X, ShootPos.Y, direction.X, direction.Y, projType, Damage, knockback, Main.myPlayer);
 			}

@@ -16,8 +16,8 @@ using TAPI;namespace Thelastwar.Items
             Vector2 vector = new Vector2((float) Math.Cos(angle), (float) Math.Sin(angle));
 			for (int i = 0; i < numberProjectiles; i++)
 			{
-				 float SpeedX = ShootVelocity.X + (float) Main.rand.Next(-rotation, rotation+45) * SpreadA;
-				 float SpeedY = ShootVelocity.Y + (float) Main.rand.Next(-rotation, rotation+45) * SpreadA;
+				 float SpeedX = ShootVelocity.X + Main.rand.Next(-rotation, rotation+45) * SpreadA;
+				 float SpeedY = ShootVelocity.Y + Main.rand.Next(-rotation, rotation+45) * SpreadA;
 				Projectile.NewProjectile(ShootPos.X, ShootPos.Y, SpeedX*4f, SpeedY*4f, projType, 75, knockback, Main.myPlayer, 0.0f, 0.0f);
 			}
 			int heal = Damage / 20;

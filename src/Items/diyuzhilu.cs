@@ -34,8 +34,8 @@ using TAPI;namespace Thelastwar.Items
 				{
 					for (int i = 0; i < 3; i++)
 					{
-						 float SpeedX = ShootVelocity.X + (float) Main.rand.Next(-rotation, rotation+5) * SpreadA;
-						 float SpeedY = ShootVelocity.Y + (float) Main.rand.Next(-rotation, rotation+5) * SpreadA;
+						 float SpeedX = ShootVelocity.X + Main.rand.Next(-rotation, rotation+5) * SpreadA;
+						 float SpeedY = ShootVelocity.Y + Main.rand.Next(-rotation, rotation+5) * SpreadA;
 						Projectile.NewProjectile(ShootPos.X, ShootPos.Y, SpeedX*15, SpeedY*15, 79, Damage, knockback, Main.myPlayer, 0f, 0f);
 					}
 				}
@@ -43,7 +43,7 @@ using TAPI;namespace Thelastwar.Items
 				{
 					for (int i = 0; i < 5; i++)
 					{
-						Vector2 direction = vector2 + new Vector2(vector2.Y, -vector2.X) * (float)Main.rand.Next(-33, 35) * 0.01f;
+						Vector2 direction = vector2 + new Vector2(vector2.Y, -vector2.X) * Main.rand.Next(-33, 35) * 0.01f;
 						direction *= 40f;
 						Projectile.NewProjectile(ShootPos.X, ShootPos.Y, direction.X, direction.Y, 228, Damage, knockback, Main.myPlayer, 0f, 0f);
 					}

@@ -16,14 +16,14 @@ using TAPI;namespace Thelastwar.Items
 			Vector2 vector2 = new Vector2((float) Math.Cos(angle), (float) Math.Sin(angle));
 			for (int i = 0; i < numberProjectiles; i++)
 			{
-				Vector2 direction = vector2 + new Vector2(vector2.Y, -vector2.X) * (float)Main.rand.Next(-15, 16) * 0.01f;
+				Vector2 direction = vector2 + new Vector2(vector2.Y, -vector2.X) * Main.rand.Next(-15, 16) * 0.01f;
 				direction *= 20f;
                 Projectile.NewProjectile(ShootPos.X, ShootPos.Y, direction.X*7, direction.Y*7, "Thelastwar:Projectile_0002", Damage, knockback, Main.myPlayer, 0f, 0f);
 			}
 			for (int i = 0; i < 1; i++)
 			{
-				 float SpeedX = ShootVelocity.X + (float) Main.rand.Next(-rotation, rotation+5) * SpreadA;
-				 float SpeedY = ShootVelocity.Y + (float) Main.rand.Next(-rotation, rotation+5) * SpreadA;
+				 float SpeedX = ShootVelocity.X + Main.rand.Next(-rotation, rotation+5) * SpreadA;
+				 float SpeedY = ShootVelocity.Y + Main.rand.Next(-rotation, rotation+5) * SpreadA;
 				Vector2 direction = new Vector2((float) Math.Cos(angle), (float) Math.Sin(angle));
 				Projectile.NewProjectile(ShootPos.X, ShootPos.Y, direction.X*20, direction.Y*20, projType, Damage, knockback, Main.myPlayer, 0f, 0f);
 			}

@@ -18,7 +18,7 @@ namespace Thelastwar.Items
 
 			for (int i = 0; i < 7; i++)
 			{
-				float spread = 0.2f - (float)i * 0.2f;
+				float spread = 0.2f - i * 0.2f;
 				Vector2 vel = new Vector2((float)Math.Cos(to + spread), (float)Math.Sin(to + spread));
 				Projectile.NewProjectile(ShootPos.X, ShootPos.Y, vel.X * 20f, vel.Y * 20f, projType, Damage, knockback, Main.myPlayer); // Теперь мы видим выстрел
 				Projectile.NewProjectile(ShootPos.X, ShootPos.Y, vel.X * 18f, vel.Y * 18f, projType, Damage, knockback, Main.myPlayer); // Теперь мы видим выстрел

@@ -37,7 +37,7 @@ namespace Thelastwar.Projectiles
 				Vector2 vec = new Vector2((float)Math.Cos(rad), (float)Math.Sin(rad));
 				if (Calculation.JDistance(one, two, 20))
 				{
-					projectile.velocity = vec * (float)Calculation.CDistance(one, two);
+					projectile.velocity = vec * Calculation.CDistance(one, two);
 				}
 				else
 				{

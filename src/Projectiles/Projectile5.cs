@@ -46,8 +46,8 @@ namespace Thelastwar.Projectiles
 		
 		public static Vector2 RotateVector(Vector2 origin, Vector2 vecToRot, float rot)
 		{
-			float newX = (float)(Math.Cos(rot) * ((double)vecToRot.X - (double)origin.X) - Math.Sin(rot) * ((double)vecToRot.Y - (double)origin.Y) + (double)origin.X);
-			float newY = (float)(Math.Sin(rot) * ((double)vecToRot.X - (double)origin.X) + Math.Cos(rot) * ((double)vecToRot.Y - (double)origin.Y) + (double)origin.Y);
+			float newX = (float)(Math.Cos(rot) * ((double)vecToRot.X - origin.X) - Math.Sin(rot) * ((double)vecToRot.Y - origin.Y) + origin.X);
+			float newY = (float)(Math.Sin(rot) * ((double)vecToRot.X - origin.X) + Math.Cos(rot) * ((double)vecToRot.Y - origin.Y) + origin.Y);
 			return new Vector2(newX, newY);
 		}
 		

@@ -34,9 +34,9 @@ namespace Thelastwar.Projectiles
 				Projectile6.s_PX += 1f;
 				Projectile6.s_PY = (float)Math.Sin(Projectile6.s_PX) * 6f;
 				Projectile6.s_PX1 = (float)Math.Cos(Projectile6.s_PX) * 6f;
-				Projectile.NewProjectile(projectile.position.X + (float)Main.rand.Next(-600, 600), projectile.position.Y - 50f, Projectile6.s_PY, Projectile6.s_PX1, 221, projectile.damage, 250f, Main.myPlayer, 0f, 0f);
-				Projectile.NewProjectile(projectile.position.X + (float)Main.rand.Next(-600, 600), projectile.position.Y, Projectile6.s_PY, Projectile6.s_PX1, 221, projectile.damage, 250f, Main.myPlayer, 0f, 0f);
-				Projectile.NewProjectile(projectile.position.X + (float)Main.rand.Next(-600, 600), projectile.position.Y + 50f, Projectile6.s_PY, Projectile6.s_PX1, 221, projectile.damage, 250f, Main.myPlayer, 0f, 0f);
+				Projectile.NewProjectile(projectile.position.X + Main.rand.Next(-600, 600), projectile.position.Y - 50f, Projectile6.s_PY, Projectile6.s_PX1, 221, projectile.damage, 250f, Main.myPlayer, 0f, 0f);
+				Projectile.NewProjectile(projectile.position.X + Main.rand.Next(-600, 600), projectile.position.Y, Projectile6.s_PY, Projectile6.s_PX1, 221, projectile.damage, 250f, Main.myPlayer, 0f, 0f);
+				Projectile.NewProjectile(projectile.position.X + Main.rand.Next(-600, 600), projectile.position.Y + 50f, Projectile6.s_PY, Projectile6.s_PX1, 221, projectile.damage, 250f, Main.myPlayer, 0f, 0f);
 			}
 		}
 		

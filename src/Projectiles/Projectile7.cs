@@ -34,9 +34,9 @@ namespace Thelastwar.Projectiles
 				Projectile7.s_PX += 1f;
 				Projectile7.s_PY = (float)Math.Sin(Projectile7.s_PX) * 6f;
 				Projectile7.s_PX1 = (float)Math.Cos(Projectile7.s_PX) * 6f;
-				Projectile.NewProjectile(projectile.position.X + (float)Main.rand.Next(-60, 60), projectile.position.Y - 50f, Projectile7.s_PY, Projectile7.s_PX1, 221, projectile.damage, 250f, Main.myPlayer, 0f, 0f);
-				Projectile.NewProjectile(projectile.position.X + (float)Main.rand.Next(-60, 60), projectile.position.Y, Projectile7.s_PY, Projectile7.s_PX1, 221, projectile.damage, 250f, Main.myPlayer, 0f, 0f);
-				Projectile.NewProjectile(projectile.position.X + (float)Main.rand.Next(-60, 60), projectile.position.Y + 50f, Projectile7.s_PY, Projectile7.s_PX1, 221, projectile.damage, 250f, Main.myPlayer, 0f, 0f);
+				Projectile.NewProjectile(projectile.position.X + Main.rand.Next(-60, 60), projectile.position.Y - 50f, Projectile7.s_PY, Projectile7.s_PX1, 221, projectile.damage, 250f, Main.myPlayer, 0f, 0f);
+				Projectile.NewProjectile(projectile.position.X + Main.rand.Next(-60, 60), projectile.position.Y, Projectile7.s_PY, Projectile7.s_PX1, 221, projectile.damage, 250f, Main.myPlayer, 0f, 0f);
+				Projectile.NewProjectile(projectile.position.X + Main.rand.Next(-60, 60), projectile.position.Y + 50f, Projectile7.s_PY, Projectile7.s_PX1, 221, projectile.damage, 250f, Main.myPlayer, 0f, 0f);
 				Projectile.NewProjectile(projectile.position.X * -1f, projectile.position.Y, Projectile7.s_PY, Projectile7.s_PX1, 221, projectile.damage, 250f, Main.myPlayer, 0f, 0f);
 				Projectile.NewProjectile(projectile.position.X * 1f, projectile.position.Y, Projectile7.s_PY, Projectile7.s_PX1, 221, projectile.damage, 250f, Main.myPlayer, 0f, 0f);
 			}

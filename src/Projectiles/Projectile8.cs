@@ -40,7 +40,7 @@ namespace Thelastwar.Projectiles
 				Projectile8.s_PX += 1f;
 				Projectile8.s_PY = (float)Math.Sin(Projectile8.s_PX) * 6f;
 				Projectile8.s_PX1 = (float)Math.Cos(Projectile8.s_PX) * 6f;
-				Projectile.NewProjectile(projectile.position.X + (float)Main.rand.Next(-60, 60), projectile.position.Y - 50f, Projectile8.s_PY, Projectile8.s_PX1, "Thelastwar:Projectile10", projectile.damage, 420f, Main.myPlayer, 0f, 0f);
+				Projectile.NewProjectile(projectile.position.X + Main.rand.Next(-60, 60), projectile.position.Y - 50f, Projectile8.s_PY, Projectile8.s_PX1, "Thelastwar:Projectile10", projectile.damage, 420f, Main.myPlayer, 0f, 0f);
 			}
 		}
 		

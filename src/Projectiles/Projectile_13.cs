@@ -37,14 +37,14 @@ namespace SelriRix.Projectiles
 		public static void AISpear(Projectile p, ref float[] ai, Vector2 center, int ownerDirection, int itemAnimation, int itemAnimationMax, float initialSpeed = 3f, float moveOutward = 1.4f, float moveInward = 1.6f, bool overrideKill = false)
 		{
 			p.direction = ownerDirection;
-			p.position.X = center.X - (float)p.width * 0.5f;
-			p.position.Y = center.Y - (float)p.height * 0.5f;
+			p.position.X = center.X - p.width * 0.5f;
+			p.position.Y = center.Y - p.height * 0.5f;
 			if (ai[0] == 0f)
 			{
 				ai[0] = initialSpeed;
 				p.netUpdate = true;
 			}
-			if ((float)itemAnimation < (float)itemAnimationMax * 0.33f)
+			if (itemAnimation < itemAnimationMax * 0.33f)
 			{
 				ai[0] -= moveInward;
 			}
@@ -75,8 +75,8 @@ namespace SelriRix.Projectiles
 
 		public static Vector2 RotateVector(Vector2 origin, Vector2 vecToRot, float rot)
 		{
-			float num = (float)(Math.Cos(rot) * (double)(vecToRot.X - origin.X) - Math.Sin(rot) * (double)(vecToRot.Y - origin.Y) + (double)origin.X);
-			float num2 = (float)(Math.Sin(rot) * (double)(vecToRot.X - origin.X) + Math.Cos(rot) * (double)(vecToRot.Y - origin.Y) + (double)origin.Y);
+			float num = (float)(Math.Cos(rot) * (vecToRot.X - origin.X) - Math.Sin(rot) * (vecToRot.Y - origin.Y) + origin.X);
+			float num2 = (float)(Math.Sin(rot) * (vecToRot.X - origin.X) + Math.Cos(rot) * (vecToRot.Y - origin.Y) + origin.Y);
 			return new Vector2(num, num2);
 		}
 

@@ -21,7 +21,7 @@ namespace Thelastwar.Projectiles
 					Projectile.NewProjectile(projectile.position.X - MathHelper.Lerp(-16f, 16f, (float)Main.rand.NextDouble()), projectile.position.Y - MathHelper.Lerp(-16f, 16f, (float)Main.rand.NextDouble()), 0f, 0f, "Vanilla:Molotov Fire", 3000, projectile.knockBack, projectile.owner, 0f, 0f);
 				}
 			}
-			Lighting.AddLight((int)((projectile.position.X + (float)(projectile.width / 2)) / 16f), (int)((projectile.position.Y + (float)(projectile.height / 2)) / 16f), 0.55f, 0.55f, 0.55f);
+			Lighting.AddLight((int)((projectile.position.X + (projectile.width / 2)) / 16f), (int)((projectile.position.Y + (projectile.height / 2)) / 16f), 0.55f, 0.55f, 0.55f);
 		}
 
 		public override void PostKill()

@@ -18,8 +18,8 @@ namespace Thelastwar.Projectiles
             ++timer;
            projectile.rotation = (float) Math.Atan2(projectile.velocity.Y, projectile.velocity.X) + 1.57f;
             for (int i = 0; i < 10; ++i) {
-        float x = projectile.position.X - projectile.velocity.X / 10f * (float) i + (float) Math.Sin(Main.time / 1.57) * 12f;
-        float y = projectile.position.Y - projectile.velocity.Y / 10f * (float) i + (float) Math.Sin(Main.time / 1.57) * 12f;
+        float x = projectile.position.X - projectile.velocity.X / 10f * i + (float) Math.Sin(Main.time / 1.57) * 12f;
+        float y = projectile.position.Y - projectile.velocity.Y / 10f * i + (float) Math.Sin(Main.time / 1.57) * 12f;
         if (i < 5) {
           int dustIndex = Dust.NewDust(new Vector2(x, y), 1, 1, 183, 0.0f, 0.0f, 0, Color.Black, 1.6f);
           Main.dust[dustIndex].alpha = 100;

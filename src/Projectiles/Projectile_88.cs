@@ -19,8 +19,8 @@ namespace Thelastwar.Projectiles
             projectile.rotation = (float)Math.Atan2(projectile.velocity.Y, projectile.velocity.X) + 1.57f;
             for (int i = 0; i < 10; i++)
             {
-                float x = projectile.position.X - projectile.velocity.X / 10f * (float)i;
-                float y = projectile.position.Y - projectile.velocity.Y / 10f * (float)i;
+                float x = projectile.position.X - projectile.velocity.X / 10f * i;
+                float y = projectile.position.Y - projectile.velocity.Y / 10f * i;
                 int num6 = Dust.NewDust(new Vector2(x, y), 1, 1, 89, 0f, 0f, 100, default(Color), 1f);
                 Main.dust[num6].alpha = projectile.alpha;
                 Main.dust[num6].position.X = x;

@@ -54,8 +54,8 @@ namespace Thelastwar.Projectiles
 			}
 			if (!foundTarget)
 			{
-				aimX= projectile.position.X + (float)(projectile.width / 2) + projectile.velocity.X*100;
-				aimY= projectile.position.Y + (float)(projectile.height / 2) + projectile.velocity.Y*100;
+				aimX= projectile.position.X + (projectile.width / 2) + projectile.velocity.X*100;
+				aimY= projectile.position.Y + (projectile.height / 2) + projectile.velocity.Y*100;
 				if (projectile.ai[1] >= 30f)
 				{
 					projectile.ai[0] = 1f;

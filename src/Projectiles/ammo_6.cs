@@ -59,7 +59,7 @@ namespace Thelastwar.Projectiles
         }
 		float speed = 12f;
         float acceleration = 0.25f;
-        Vector2 center = new Vector2(projectile.position.X + (float)projectile.width * 0.5f, projectile.position.Y + (float)projectile.height * 0.5f);
+        Vector2 center = new Vector2(projectile.position.X + projectile.width * 0.5f, projectile.position.Y + projectile.height * 0.5f);
         float dirX = targetX - center.X;
         float dirY = targetY - center.Y;
         float length = (float)Math.Sqrt(dirX * dirX + dirY * dirY);
