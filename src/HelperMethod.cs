@@ -16,8 +16,7 @@ namespace Thelastwar
 		/// <param name="dc">坐标2</param>
 		public static int CDistance(Vector2 lpc, Vector2 dc)
 		{
-			int dx = (int)Math.Sqrt(Math.Pow(dc.X - lpc.X, 2) + Math.Pow(dc.Y - lpc.Y, 2));
-			return dx;
+			return (int)Math.Sqrt(Math.Pow(dc.X - lpc.X, 2) + Math.Pow(dc.Y - lpc.Y, 2));
 		}
 
 		/// <summary>
@@ -42,8 +41,7 @@ namespace Thelastwar
 		/// <param name="npc">单位</param>
 		public static int CSword(NPC npc)
 		{
-			int j = (npc.damage + npc.defense) / 2 * npc.lifeMax;
-			return j;
+			return (npc.damage + npc.defense) / 2 * npc.lifeMax;
 		}
 
 		/// <summary>

@@ -15,8 +15,7 @@ namespace Thelastwar.Projectiles
 		{
 			if (oc == point)
 			{
-				Vector2 center = Main.player[projectile.owner].position + new Vector2(Main.player[projectile.owner].width, Main.player[projectile.owner].height) / 2f;
-				oc = center;
+				oc = Main.player[projectile.owner].position + new Vector2(Main.player[projectile.owner].width, Main.player[projectile.owner].height) / 2f;
 			}
 			projectile.rotation = (float)Math.Atan2(projectile.velocity.Y, projectile.velocity.X) + 1.57f;
 			if (projectile.timeLeft % 2 == 0)
