@@ -31,21 +31,21 @@ namespace Thelastwar.Projectiles
 		{
 			for (int i = 0; i < 12; i++)
 			{
-				Projectile7.s_PX += 1f;
-				Projectile7.s_PY = (float)Math.Sin(Projectile7.s_PX) * 6f;
-				Projectile7.s_PX1 = (float)Math.Cos(Projectile7.s_PX) * 6f;
-				Projectile.NewProjectile(projectile.position.X + Main.rand.Next(-60, 60), projectile.position.Y - 50f, Projectile7.s_PY, Projectile7.s_PX1, 221, projectile.damage, 250f, Main.myPlayer, 0f, 0f);
-				Projectile.NewProjectile(projectile.position.X + Main.rand.Next(-60, 60), projectile.position.Y, Projectile7.s_PY, Projectile7.s_PX1, 221, projectile.damage, 250f, Main.myPlayer, 0f, 0f);
-				Projectile.NewProjectile(projectile.position.X + Main.rand.Next(-60, 60), projectile.position.Y + 50f, Projectile7.s_PY, Projectile7.s_PX1, 221, projectile.damage, 250f, Main.myPlayer, 0f, 0f);
-				Projectile.NewProjectile(projectile.position.X * -1f, projectile.position.Y, Projectile7.s_PY, Projectile7.s_PX1, 221, projectile.damage, 250f, Main.myPlayer, 0f, 0f);
-				Projectile.NewProjectile(projectile.position.X * 1f, projectile.position.Y, Projectile7.s_PY, Projectile7.s_PX1, 221, projectile.damage, 250f, Main.myPlayer, 0f, 0f);
+				spinAngle += 1f;
+				spinSpeedX = (float)Math.Sin(spinAngle) * 6f;
+				spinSpeedY = (float)Math.Cos(spinAngle) * 6f;
+				Projectile.NewProjectile(projectile.position.X + Main.rand.Next(-60, 60), projectile.position.Y - 50f, spinSpeedX, spinSpeedY, 221, projectile.damage, 250f, Main.myPlayer, 0f, 0f);
+				Projectile.NewProjectile(projectile.position.X + Main.rand.Next(-60, 60), projectile.position.Y, spinSpeedX, spinSpeedY, 221, projectile.damage, 250f, Main.myPlayer, 0f, 0f);
+				Projectile.NewProjectile(projectile.position.X + Main.rand.Next(-60, 60), projectile.position.Y + 50f, spinSpeedX, spinSpeedY, 221, projectile.damage, 250f, Main.myPlayer, 0f, 0f);
+				Projectile.NewProjectile(projectile.position.X * -1f, projectile.position.Y, spinSpeedX, spinSpeedY, 221, projectile.damage, 250f, Main.myPlayer, 0f, 0f);
+				Projectile.NewProjectile(projectile.position.X * 1f, projectile.position.Y, spinSpeedX, spinSpeedY, 221, projectile.damage, 250f, Main.myPlayer, 0f, 0f);
 			}
 		}
 		
-		private static float s_PX = 0f;
+		private static float spinAngle = 0f;
 		
-		private static float s_PY = 0f;
+		private static float spinSpeedX = 0f;
 		
-		private static float s_PX1 = 0f;
+		private static float spinSpeedY = 0f;
 	}
 }

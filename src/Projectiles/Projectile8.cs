@@ -37,17 +37,17 @@ namespace Thelastwar.Projectiles
 		{
 			for (int i = 0; i < 4; i++)
 			{
-				Projectile8.s_PX += 1f;
-				Projectile8.s_PY = (float)Math.Sin(Projectile8.s_PX) * 6f;
-				Projectile8.s_PX1 = (float)Math.Cos(Projectile8.s_PX) * 6f;
-				Projectile.NewProjectile(projectile.position.X + Main.rand.Next(-60, 60), projectile.position.Y - 50f, Projectile8.s_PY, Projectile8.s_PX1, "Thelastwar:Projectile10", projectile.damage, 420f, Main.myPlayer, 0f, 0f);
+				spinAngle += 1f;
+				spinSpeedX = (float)Math.Sin(spinAngle) * 6f;
+				spinSpeedY = (float)Math.Cos(spinAngle) * 6f;
+				Projectile.NewProjectile(projectile.position.X + Main.rand.Next(-60, 60), projectile.position.Y - 50f, spinSpeedX, spinSpeedY, "Thelastwar:Projectile10", projectile.damage, 420f, Main.myPlayer, 0f, 0f);
 			}
 		}
 		
-		private static float s_PX = 0f;
+		private static float spinAngle = 0f;
 		
-		private static float s_PY = 0f;
+		private static float spinSpeedX = 0f;
 		
-		private static float s_PX1 = 0f;
+		private static float spinSpeedY = 0f;
 	}
 }

@@ -31,17 +31,17 @@ namespace Thelastwar.Projectiles
 		{
 			for (int i = 0; i < 1; i++)
 			{
-				Projectile9.s_PX += 1f;
-				Projectile9.s_PY = (float)Math.Sin(Projectile9.s_PX) * 6f;
-				Projectile9.s_PX1 = (float)Math.Cos(Projectile9.s_PX) * 6f;
-				Projectile.NewProjectile(projectile.position.X, projectile.position.Y, Projectile9.s_PY, Projectile9.s_PX1, "Vanilla:Molotov Fire", projectile.damage, 500f, Main.myPlayer, 0f, 0f);
+				spinAngle += 1f;
+				spinSpeedX = (float)Math.Sin(spinAngle) * 6f;
+				spinSpeedY = (float)Math.Cos(spinAngle) * 6f;
+				Projectile.NewProjectile(projectile.position.X, projectile.position.Y, spinSpeedX, spinSpeedY, "Vanilla:Molotov Fire", projectile.damage, 500f, Main.myPlayer, 0f, 0f);
 			}
 		}
 		
-		private static float s_PX = 0f;
+		private static float spinAngle = 0f;
 		
-		private static float s_PY = 0f;
+		private static float spinSpeedX = 0f;
 		
-		private static float s_PX1 = 0f;
+		private static float spinSpeedY = 0f;
 	}
 }
