@@ -21,7 +21,7 @@ namespace SelriRix.Projectiles
 				}
 			}
 			Player player = Main.player[projectile.owner];
-			Projectile_13.AISpear(projectile, ref projectile.ai, player.Center, player.direction, player.itemAnimation, player.itemAnimationMax, 3f, 6f, 6.8f, false);
+			AISpear(projectile, ref projectile.ai, player.Center, player.direction, player.itemAnimation, player.itemAnimationMax, 3f, 6f, 6.8f, false);
 			if (projectile.direction == 1)
 			{
 				projectile.rotation -= MathHelper.PiOver2;
@@ -30,7 +30,7 @@ namespace SelriRix.Projectiles
 
 		public override bool PreDraw(SpriteBatch sb)
 		{
-			Projectile_13.DrawProjectileSpear(sb, Main.projectileTexture[projectile.type], projectile, null, 0f, 0f);
+			DrawProjectileSpear(sb, Main.projectileTexture[projectile.type], projectile, null, 0f, 0f);
 			return false;
 		}
 
@@ -67,9 +67,9 @@ namespace SelriRix.Projectiles
 		public static void DrawProjectileSpear(SpriteBatch sb, Texture2D texture, Projectile p, Color? overrideColor = default, float offsetX = 0f, float offsetY = 0f)
 		{
 			offsetX += -texture.Width * 0.5f;
-			Color alpha = ((!overrideColor.HasValue) ? p.GetAlpha(Projectile_13.GetLightColor(Main.player[p.owner].Center)) : overrideColor.Value);
+			Color alpha = ((!overrideColor.HasValue) ? p.GetAlpha(GetLightColor(Main.player[p.owner].Center)) : overrideColor.Value);
 			Vector2 origin = new Vector2(texture.Width * 0.5f, texture.Height * 0.5f);
-			Vector2 vecToRot = Projectile_13.RotateVector(p.Center, p.Center + new Vector2(p.direction == -1 ? offsetX : offsetY, p.direction == 1 ? offsetX : offsetY), p.rotation - 2.355f) - p.Center;
+			Vector2 vecToRot = RotateVector(p.Center, p.Center + new Vector2(p.direction == -1 ? offsetX : offsetY, p.direction == 1 ? offsetX : offsetY), p.rotation - 2.355f) - p.Center;
 			sb.Draw(texture, p.Center - Main.screenPosition + vecToRot, new Rectangle(0, 0, texture.Width, texture.Height), alpha, p.rotation, origin, p.scale, p.direction == -1 ? SpriteEffects.FlipHorizontally : SpriteEffects.None, 0f);
 		}
 
