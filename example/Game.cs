@@ -1,6 +1,6 @@
-// The host's part of starting the mod, as tAPI's game did it: loads stubs/SelriRix, then src/ (its folder and
-// its compiled assembly), makes one player standing on the surface, and runs commands, one a line, printing
-// what each one changed. Names without a colon mean "Thelastwar:".
+// The host's part of starting the mod, as tAPI's game did it: loads stubs/SelriRix and stubs/ThoriumMod, then
+// src/ (its folder and its compiled assembly), makes one player standing on the surface, and runs commands, one
+// a line, printing what each one changed. Names without a colon mean "Thelastwar:".
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -23,6 +23,7 @@ namespace Thelastwar.Example
 			{
 				string root = FindRoot();
 				Mods.Load(Path.Combine(root, "stubs", "SelriRix"), null);
+				Mods.Load(Path.Combine(root, "stubs", "ThoriumMod"), null);
 				Mods.Load(Path.Combine(root, "src"), typeof(MPlayer).Assembly);
 			}
 			Main.ClearWorld();

@@ -28,14 +28,14 @@ namespace Thelastwar
 			player.moveSpeed += 4.75f;
 			player.ignoreWater = true;
 			player.noFallDmg = true;
-			Vector2 playerCenter = player.position + new Vector2(player.width, player.height) + player.velocity;
+			Vector2 playerCenter = player.position + new Vector2(player.width, player.height) / 2f + player.velocity;
 			Vector2 mousePosition = Main.screenPosition + new Vector2(Main.mouseX, Main.mouseY);
 			float deltaY = mousePosition.Y - playerCenter.Y;
 			float deltaX = mousePosition.X - playerCenter.X;
 			float angle = (float)Math.Atan2(deltaY, deltaX);
 			Vector2 direction = new Vector2((float)Math.Cos(angle), (float)Math.Sin(angle));
 			
-			if (player.controlLeft)
+			if (player.controlLeft && player.whoAmI == Main.myPlayer)
 			{
 				Projectile.NewProjectile(playerCenter.X, playerCenter.Y, player.velocity.X*a, player.velocity.Y*a, "Thelastwar:Projectile_9", 750, 5f, player.whoAmI, 0f, 0f);
 				Projectile.NewProjectile(playerCenter.X, playerCenter.Y, player.velocity.X*a, player.velocity.Y*a, "Thelastwar:Projectile_9", 750, 5f, player.whoAmI, 0f, 0f);
@@ -49,7 +49,7 @@ namespace Thelastwar
 				Projectile.NewProjectile(playerCenter.X, playerCenter.Y, -direction.X*2f, -direction.Y*2f, 221, 10000, 5f, player.whoAmI, 0f, 0f); 
 				Projectile.NewProjectile(playerCenter.X, playerCenter.Y, direction.X*2f, direction.Y*2f, 221, 10000, 5f, player.whoAmI, 0f, 0f);
 			}
-			if (player.controlRight)
+			if (player.controlRight && player.whoAmI == Main.myPlayer)
 			{
 				Projectile.NewProjectile(playerCenter.X, playerCenter.Y, player.velocity.X*a, player.velocity.Y*a, "Thelastwar:Projectile_9", 750, 5f, player.whoAmI, 0f, 0f);
 				Projectile.NewProjectile(playerCenter.X, playerCenter.Y, player.velocity.X*a, player.velocity.Y*a, "Thelastwar:Projectile_9", 750, 5f, player.whoAmI, 0f, 0f);
@@ -96,11 +96,11 @@ namespace Thelastwar
 			Main.dust[dust16].velocity *= 0f;
 			Main.dust[dust17].velocity *= 0f;
 
-			if ((int)Main.time % 2 < 1)
+			if ((int)Main.time % 2 < 1 && player.whoAmI == Main.myPlayer)
 			{		
 				foreach (Projectile overprj in Main.projectile)
 				{
-					if(overprj.type==221 && overprj.friendly && overprj.active)
+					if(overprj.type==221 && overprj.friendly && overprj.active && overprj.owner == player.whoAmI)
 					{
 						rPetalNum++;
 						rPetals[rPetalNum%6] = overprj;
@@ -145,7 +145,7 @@ namespace Thelastwar
 				
 			}
 			
-			for ( int i=0 ; i < 5 ; i++ )
+			for ( int i=0 ; i < 6 ; i++ )
 			{
 				if(rPetals[i] != null && rPetals[i].type == 221)
 				{
@@ -174,22 +174,8 @@ namespace Thelastwar
 			{
 				player.position.Y += 1f;
 			}
-			if (player.controlUp && player.velocity.Y > -20  &&  player.velocity.Y < 0f)
-			{
-				player.velocity.Y -= 1f;
-				player.velocity.Y *= 1.1f;
-			}
-			if (player.controlDown && player.controlJump)
-			{
-				player.velocity.Y = 0f;
-				player.position.Y -= 1.4f;
-			}
-			if (player.controlDown )
-			{
-				player.position.Y += 1f;
-			}
 			
-			if(a > 20)
+			if(a > 20 && player.whoAmI == Main.myPlayer)
 			{
 					Projectile.NewProjectile(playerCenter.X, playerCenter.Y, direction.X*0, direction.Y*0, "Thelastwar:Wing", 50000, 5f, player.whoAmI, 0f, 0f);
 					Projectile.NewProjectile(playerCenter.X, playerCenter.Y, -direction.X*a*10, -direction.Y*a*10, "Thelastwar:Wingb", 10000, 5f, player.whoAmI, 0f, 0f);

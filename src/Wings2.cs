@@ -35,10 +35,10 @@ namespace Thelastwar
             float tT = (float)Math.Atan2(mP.Y-C.Y, mP.X-C.X);
             Vector2 dir = new Vector2((float)Math.Cos(tT), (float)Math.Sin(tT));
 
-            if ((int)Main.time % 2 < 1)
+            if ((int)Main.time % 2 < 1 && player.whoAmI == Main.myPlayer)
             {
 
-                foreach (Projectile proj in Main.projectile) if (proj.type == 221 && proj.friendly && proj.active)
+                foreach (Projectile proj in Main.projectile) if (proj.type == 221 && proj.friendly && proj.active && proj.owner == player.whoAmI)
                     {
                         rPetalNum++;
                         rPetals[rPetalNum % 6] = proj;
@@ -89,22 +89,7 @@ namespace Thelastwar
                 player.position.Y += 1;
             }
 
-            if (player.controlUp && player.velocity.Y > -20 && player.velocity.Y < 0f)
-            {
-                player.velocity.Y -= 1f;
-                player.velocity.Y *= 1.1f;
-            }
-            if (player.controlDown && player.controlJump)
-            {
-                player.velocity.Y = 0;
-                player.position.Y -= 1.4f;
-            }
-            if (player.controlDown)
-            {
-                player.position.Y += 1;
-            }
-
-            if (a > 20)
+            if (a > 20 && player.whoAmI == Main.myPlayer)
             {
                 Projectile.NewProjectile(C.X, C.Y, dir.X * 0f, dir.Y * 0f,
                     "Thelastwar:Wing", 0, 5.0f, player.whoAmI);

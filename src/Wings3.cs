@@ -31,19 +31,19 @@ namespace Thelastwar
             player.ignoreWater = true;//忽略水的影响
             player.noFallDmg = true;//不会摔伤
 
-            Vector2 C = player.position + new Vector2(player.width, player.height) + player.velocity;
+            Vector2 C = player.position + new Vector2(player.width, player.height) / 2 + player.velocity;
             Vector2 mP = Main.screenPosition + new Vector2(Main.mouseX, Main.mouseY);
             float tT = (float)Math.Atan2(mP.Y - C.Y, mP.X - C.X);
             Vector2 dir = new Vector2((float)Math.Cos(tT), (float)Math.Sin(tT));
 
-            if (player.controlLeft)
+            if (player.controlLeft && player.whoAmI == Main.myPlayer)
             {
                 Projectile.NewProjectile(C.X, C.Y, player.velocity.X * a, player.velocity.Y * a, "Thelastwar:Projectile10", 750, 5.0f, player.whoAmI);
                 
                 Projectile.NewProjectile(C.X, C.Y, player.velocity.X * -a, player.velocity.Y * a, "Thelastwar:Projectile10", 750, 5.0f, player.whoAmI);
                 
             }
-            if (player.controlRight)
+            if (player.controlRight && player.whoAmI == Main.myPlayer)
             {
                 Projectile.NewProjectile(C.X, C.Y, player.velocity.X * a, player.velocity.Y * a, "Thelastwar:Projectile10", 750, 5.0f, player.whoAmI);
 
@@ -53,9 +53,9 @@ namespace Thelastwar
             int dust = Dust.NewDust(new Vector2(player.position.X, player.position.Y), player.width, player.height, 74,
             Main.rand.Next(-5, 5), Main.rand.Next(-5, 5), 0, Color.White, 1.5f);
 
-            if ((int)Main.time % 2 < 1)
+            if ((int)Main.time % 2 < 1 && player.whoAmI == Main.myPlayer)
             {
-                foreach (Projectile proj in Main.projectile) if (proj.type == 221 && proj.friendly && proj.active)
+                foreach (Projectile proj in Main.projectile) if (proj.type == 221 && proj.friendly && proj.active && proj.owner == player.whoAmI)
                 {
                     rPetalNum++;
                     rPetals[rPetalNum % 6] = proj;
@@ -88,7 +88,7 @@ namespace Thelastwar
                 }
                 rPetalNum = 0;
             }
-            for (int i = 0; i < 5; i++) if (rPetals[i] != null && rPetals[i].type == 221)
+            for (int i = 0; i < 6; i++) if (rPetals[i] != null && rPetals[i].type == 221)
                 {
                     float tDir = Deflection + i * (MathHelper.TwoPi / 6);
                     Vector2 nPos = C + new Vector2((float)Math.Sin(tDir), -(float)Math.Cos(tDir)) * 100f;
@@ -115,22 +115,7 @@ namespace Thelastwar
                 player.position.Y += 1;
             }
 
-            if (player.controlUp && player.velocity.Y > -20 && player.velocity.Y < 0f)
-            {
-                player.velocity.Y -= 1f;
-                player.velocity.Y *= 1.1f;
-            }
-            if (player.controlDown && player.controlJump)
-            {
-                player.velocity.Y = 0;
-                player.position.Y -= 1.4f;
-            }
-            if (player.controlDown)
-            {
-                player.position.Y += 1;
-            }
-
-            if (a > 20)
+            if (a > 20 && player.whoAmI == Main.myPlayer)
             {
                 Projectile.NewProjectile(C.X, C.Y, dir.X * 0f, dir.Y * 2f,
                     "Thelastwar:Wings3", 500, 5.0f, player.whoAmI);

@@ -14,14 +14,14 @@ namespace Thelastwar
 		int lastLife = 0;
 		int lifeLost = 0;
 		int damageTaken = 0;
+		int b = 0;
+		bool c = false;
 		
 		
 		 public override void AI()
 		 {
 			
 			int a = 0;
-		    int b = 0;
-		    bool c=false;
 
 			npc.TargetClosest(true);
 			npc.netUpdate = false;
@@ -174,6 +174,7 @@ namespace Thelastwar
 			{
 			     if ((dy%1)<1)
 			     {
+			         if (Main.netMode != 1)
 			         for(int i=0;i<6;i++)
 			         {
 			             Projectile.NewProjectile(npc.position.X+(i-1)*120, npc.position.Y - 300-(i-1)*40, 0, 20, 132, 132, 0, Main.myPlayer);
@@ -196,10 +197,13 @@ namespace Thelastwar
 			              j++;
 			            m = (float)(Math.Sin(j) *14.5);
                      	n = (float)(Math.Cos(j) * 14.5);
+                        if (Main.netMode != 1)
+                        {
                         int proj = Projectile.NewProjectile(npc.position.X, npc.position.Y , m , n, "Thelastwar:Projectile_46", 132, 0f, Main.myPlayer, 0f, 0f);
                          proj = Projectile.NewProjectile(npc.position.X, npc.position.Y , m , n, "Thelastwar:Projectile_46", 132, 0f, Main.myPlayer, 0f, 0f);
                           proj = Projectile.NewProjectile(npc.position.X, npc.position.Y , m , n, "Thelastwar:Projectile_46", 132, 0f, Main.myPlayer, 0f, 0f);
                            proj = Projectile.NewProjectile(npc.position.X, npc.position.Y , m , n, "Thelastwar:Projectile_46", 132, 0f, Main.myPlayer, 0f, 0f);
+                        }
                            Main.player[npc.target].AddBuff("SelriRix:Chaos", 5, true);
 			         }
 			     }
@@ -210,6 +214,7 @@ namespace Thelastwar
 			{
 			     if ((dy%1)<30&&(dy%99)<1)
 			     {
+			         if (Main.netMode != 1)
 			         for(int i=0;i<3;i++)
 			         {
 			              j=j+2;
@@ -230,6 +235,7 @@ namespace Thelastwar
 			     {
 			         Main.player[npc.target].velocity.Y=Main.player[npc.target].velocity.Y+20;
 			         Main.player[npc.target].position.Y=Main.player[npc.target].position.Y+200;
+			         if (Main.netMode != 1)
 			         for(int i=0;i<24;i++)
 			         {
 			             j++;
@@ -250,6 +256,7 @@ namespace Thelastwar
 			     {
 			         Main.player[npc.target].velocity.Y=Main.player[npc.target].velocity.Y+20;
 			         Main.player[npc.target].position.Y=Main.player[npc.target].position.Y+200;
+			         if (Main.netMode != 1)
 			         for(int i=0;i<24;i++)
 			         {
 			             j++;
@@ -270,6 +277,7 @@ namespace Thelastwar
 			     {
 			         Main.player[npc.target].velocity.Y=Main.player[npc.target].velocity.Y+20;
 			         Main.player[npc.target].position.Y=Main.player[npc.target].position.Y+200;
+			         if (Main.netMode != 1)
 			         for(int i=0;i<24;i++)
 			         {
 			             j++;
@@ -289,6 +297,7 @@ namespace Thelastwar
 			     {
 			         Main.player[npc.target].velocity.Y=Main.player[npc.target].velocity.Y+20;
 			         Main.player[npc.target].position.Y=Main.player[npc.target].position.Y+200;
+			         if (Main.netMode != 1)
 			         for(int i=0;i<24;i++)
 			         {
 			             j++;

@@ -10,7 +10,7 @@ namespace Thelastwar.Buffs
         {
             if (npc.life < npc.lifeMax / 2)
             {
-                npc.damage = (int)(npc.damage * 0.1f * 0.5f);
+                npc.damage = (int)(npc.defDamage * 0.1f * 0.5f);
             }
         }
     }

@@ -16,10 +16,10 @@ namespace Thelastwar.Items
 			{
 			float spread = 0.16f - i*0.08f;
 			Vector2 targetPos = new Vector2((float)Math.Cos(angle+spread), (float)Math.Sin(angle+spread));
-			Projectile.NewProjectile(ShootPos.X,ShootPos.Y,targetPos.X * 25f, targetPos.Y * 5f, "Thelastwar:Projectile1", 400, knockback, Main.myPlayer);
-			Projectile.NewProjectile(ShootPos.X,ShootPos.Y,targetPos.X * 20f, targetPos.Y * 5f, "Thelastwar:Projectile2", 400, knockback, Main.myPlayer);
-			Projectile.NewProjectile(ShootPos.X,ShootPos.Y,targetPos.X * 15f, targetPos.Y * 5f, projType, 500, knockback, Main.myPlayer);
-			Projectile.NewProjectile(ShootPos.X,ShootPos.Y,targetPos.X * 10f, targetPos.Y * 5f, "Thelastwar:Projectile3", 400, knockback, Main.myPlayer);
+			Projectile.NewProjectile(ShootPos.X,ShootPos.Y,targetPos.X * 25f, targetPos.Y * 25f, "Thelastwar:Projectile1", 400, knockback, Main.myPlayer);
+			Projectile.NewProjectile(ShootPos.X,ShootPos.Y,targetPos.X * 20f, targetPos.Y * 20f, "Thelastwar:Projectile2", 400, knockback, Main.myPlayer);
+			Projectile.NewProjectile(ShootPos.X,ShootPos.Y,targetPos.X * 15f, targetPos.Y * 15f, projType, 500, knockback, Main.myPlayer);
+			Projectile.NewProjectile(ShootPos.X,ShootPos.Y,targetPos.X * 10f, targetPos.Y * 10f, "Thelastwar:Projectile3", 400, knockback, Main.myPlayer);
 			Projectile.NewProjectile(ShootPos.X,ShootPos.Y,targetPos.X * 5f, targetPos.Y * 5f, "Thelastwar:Projectile4", 400, knockback, Main.myPlayer);
 			}
 			int lifeSteal = Damage /3;

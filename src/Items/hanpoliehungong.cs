@@ -245,7 +245,7 @@ namespace Thelastwar.Items
 					spreadVelocity *= 40f; // Скорость
 					Projectile.NewProjectile(ShootPos.X, ShootPos.Y, spreadVelocity.X, spreadVelocity.Y, "Thelastwar:Projectile_36", Damage, knockback, Main.myPlayer);
 				}
-				dis = 0f;}
+				}
 				if(dis == 12f){
 				for(var i = 0; i < 12; i++) // 12 выстрелов
 				{
@@ -253,7 +253,7 @@ namespace Thelastwar.Items
 					spreadVelocity *= 40f; // Скорость
 					Projectile.NewProjectile(ShootPos.X, ShootPos.Y, spreadVelocity.X, spreadVelocity.Y, "Thelastwar:Projectile_26", Damage, knockback, Main.myPlayer);
 				}
-				dis = 0f;}
+				}
 				if(dis == 12f){
 				for(var i = 0; i < 12; i++) // 12 выстрелов
 				{
@@ -261,7 +261,7 @@ namespace Thelastwar.Items
 					spreadVelocity *= 40f; // Скорость
 					Projectile.NewProjectile(ShootPos.X, ShootPos.Y, spreadVelocity.X, spreadVelocity.Y, "Thelastwar:Projectile_27", Damage, knockback, Main.myPlayer);
 				}
-				dis = 0f;}
+				}
 				if(dis == 12f){
 				for(var i = 0; i < 12; i++) // 12 выстрелов
 				{

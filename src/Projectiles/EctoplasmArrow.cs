@@ -43,19 +43,24 @@ namespace Thelastwar.Projectiles
                 Vector2 center = projectile.position + new Vector2(projectile.width, projectile.height) / 2f;
                 float angle = (float)Math.Atan2(center.Y - oc.Y, center.X - oc.X);
                 Vector2 speed = new Vector2((float)Math.Cos(angle), (float)Math.Sin(angle));
-                Projectile.NewProjectile(oc.X, oc.Y, speed.X * 1f, speed.Y * 1f, "Thelastwar:EctoplasmArrow2", (int)(projectile.damage / 6 * Main.player[projectile.owner].magicDamage), 300f, Main.myPlayer);
+                if (projectile.owner == Main.myPlayer)
+                    Projectile.NewProjectile(oc.X, oc.Y, speed.X * 1f, speed.Y * 1f, "Thelastwar:EctoplasmArrow2", (int)(projectile.damage / 6 * Main.player[projectile.owner].magicDamage), 300f, Main.myPlayer);
                 Main.PlaySound(0, (int)oc.X, (int)oc.Y, 4);
 
-                Projectile.NewProjectile(oc.X, oc.Y, speed.X * 2f, speed.Y * 2f, "Thelastwar:EctoplasmArrow2", (int)(projectile.damage / 6 * Main.player[projectile.owner].magicDamage), 600f, Main.myPlayer);
+                if (projectile.owner == Main.myPlayer)
+                    Projectile.NewProjectile(oc.X, oc.Y, speed.X * 2f, speed.Y * 2f, "Thelastwar:EctoplasmArrow2", (int)(projectile.damage / 6 * Main.player[projectile.owner].magicDamage), 600f, Main.myPlayer);
                 Main.PlaySound(0, (int)oc.X, (int)oc.Y, 4);
 
-                Projectile.NewProjectile(oc.X, oc.Y, speed.X * 1f, speed.Y * 1f, 103, (int)(projectile.damage / 6 * Main.player[projectile.owner].magicDamage), 300f, Main.myPlayer);
+                if (projectile.owner == Main.myPlayer)
+                    Projectile.NewProjectile(oc.X, oc.Y, speed.X * 1f, speed.Y * 1f, 103, (int)(projectile.damage / 6 * Main.player[projectile.owner].magicDamage), 300f, Main.myPlayer);
                 Main.PlaySound(0, (int)oc.X, (int)oc.Y, 4);
 
-                Projectile.NewProjectile(oc.X, oc.Y, speed.X * 2f, speed.Y * 2f, 225, (int)(projectile.damage / 6 * Main.player[projectile.owner].magicDamage), 600f, Main.myPlayer);
+                if (projectile.owner == Main.myPlayer)
+                    Projectile.NewProjectile(oc.X, oc.Y, speed.X * 2f, speed.Y * 2f, 225, (int)(projectile.damage / 6 * Main.player[projectile.owner].magicDamage), 600f, Main.myPlayer);
                 Main.PlaySound(0, (int)oc.X, (int)oc.Y, 4);
 
-                Projectile.NewProjectile(oc.X, oc.Y, speed.X * 3f, speed.Y * 3f, 41, (int)(projectile.damage / 6 * Main.player[projectile.owner].magicDamage), 300f, Main.myPlayer);
+                if (projectile.owner == Main.myPlayer)
+                    Projectile.NewProjectile(oc.X, oc.Y, speed.X * 3f, speed.Y * 3f, 41, (int)(projectile.damage / 6 * Main.player[projectile.owner].magicDamage), 300f, Main.myPlayer);
                 Main.PlaySound(0, (int)oc.X, (int)oc.Y, 4);
             }
         }

@@ -43,9 +43,11 @@ namespace Thelastwar.Projectiles
                 Vector2 center = projectile.position + new Vector2(projectile.width, projectile.height) / 2f;
                 float angle = (float)Math.Atan2(center.Y - oc.Y, center.X - oc.X);
                 Vector2 speed = new Vector2((float)Math.Cos(angle), (float)Math.Sin(angle));
-                Projectile.NewProjectile(oc.X, oc.Y, speed.X * 5f, speed.Y * 5f, "Thelastwar:EctoplasmArrow3", (int)(projectile.damage / 6 * Main.player[projectile.owner].magicDamage), 150f, Main.myPlayer);
+                if (projectile.owner == Main.myPlayer)
+                    Projectile.NewProjectile(oc.X, oc.Y, speed.X * 5f, speed.Y * 5f, "Thelastwar:EctoplasmArrow3", (int)(projectile.damage / 6 * Main.player[projectile.owner].magicDamage), 150f, Main.myPlayer);
                 Main.PlaySound(0, (int)oc.X, (int)oc.Y, 4);
-                Projectile.NewProjectile(oc.X, oc.Y, speed.X * 9f, speed.Y * 9f, "Thelastwar:EctoplasmArrow3", (int)(projectile.damage / 6 * Main.player[projectile.owner].magicDamage), 300f, Main.myPlayer);
+                if (projectile.owner == Main.myPlayer)
+                    Projectile.NewProjectile(oc.X, oc.Y, speed.X * 9f, speed.Y * 9f, "Thelastwar:EctoplasmArrow3", (int)(projectile.damage / 6 * Main.player[projectile.owner].magicDamage), 300f, Main.myPlayer);
                 Main.PlaySound(0, (int)oc.X, (int)oc.Y, 4);
             }
         }

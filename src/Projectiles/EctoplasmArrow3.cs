@@ -54,7 +54,8 @@ namespace Thelastwar.Projectiles
 				Vector2 NC = projectile.position + new Vector2(projectile.width, projectile.height) / 2f;
 				float projangle = (float)Math.Atan2(NC.Y - oc.Y, NC.X - oc.X);
 				Vector2 v2 = new Vector2((float)Math.Cos(projangle), (float)Math.Sin(projangle));
-				Projectile.NewProjectile(oc.X, oc.Y, v2.X * 8f, v2.Y * 8f, "Thelastwar:PiranhaBat", (int)(projectile.damage/6 *Main.player[projectile.owner].magicDamage), 150f, Main.myPlayer, 0f, 0f);
+				if (projectile.owner == Main.myPlayer)
+					Projectile.NewProjectile(oc.X, oc.Y, v2.X * 8f, v2.Y * 8f, "Thelastwar:PiranhaBat", (int)(projectile.damage/6 *Main.player[projectile.owner].magicDamage), 150f, Main.myPlayer, 0f, 0f);
 				Main.PlaySound(0, (int)oc.X, (int)oc.Y, 4);
 			}
 		}

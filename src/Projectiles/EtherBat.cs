@@ -87,7 +87,8 @@ namespace Thelastwar.Projectiles
 			for (int i = 0; i < 36; i++)
 			{
 				int num = Dust.NewDust(projectile.position, projectile.width, projectile.height, 75, projectile.velocity.X * 0.5f, projectile.velocity.Y * 0.5f, 100, Color.White, 1.6f);
-				Main.dust[num].velocity = new Vector2((float)Math.Cos(Main.rand.Next(360)), (float)Math.Sin(Main.rand.Next(360))) * 20f;
+				float angle = MathHelper.ToRadians(Main.rand.Next(360));
+				Main.dust[num].velocity = new Vector2((float)Math.Cos(angle), (float)Math.Sin(angle)) * 20f;
 			}
 		}
 	}

@@ -44,15 +44,20 @@ namespace Thelastwar.Projectiles
 				Vector2 center = projectile.position + new Vector2(projectile.width, projectile.height) / 2f;
 				float num = (float)Math.Atan2(center.Y - oc.Y, center.X - oc.X);
 				Vector2 direction = new Vector2((float)Math.Cos(num), (float)Math.Sin(num));
-				Projectile.NewProjectile(oc.X, oc.Y, direction.X * 1f, direction.Y * 1f, "Thelastwar:EctoplasmArrow2", (int)(projectile.damage / 6 * Main.player[projectile.owner].magicDamage), 300f, Main.myPlayer, 0f, 0f);
+				if (projectile.owner == Main.myPlayer)
+					Projectile.NewProjectile(oc.X, oc.Y, direction.X * 1f, direction.Y * 1f, "Thelastwar:EctoplasmArrow2", (int)(projectile.damage / 6 * Main.player[projectile.owner].magicDamage), 300f, Main.myPlayer, 0f, 0f);
 				Main.PlaySound(0, (int)oc.X, (int)oc.Y, 4);
-				Projectile.NewProjectile(oc.X, oc.Y, direction.X * 2f, direction.Y * 2f, "Thelastwar:EctoplasmArrow2", (int)(projectile.damage / 6 * Main.player[projectile.owner].magicDamage), 600f, Main.myPlayer, 0f, 0f);
+				if (projectile.owner == Main.myPlayer)
+					Projectile.NewProjectile(oc.X, oc.Y, direction.X * 2f, direction.Y * 2f, "Thelastwar:EctoplasmArrow2", (int)(projectile.damage / 6 * Main.player[projectile.owner].magicDamage), 600f, Main.myPlayer, 0f, 0f);
 				Main.PlaySound(0, (int)oc.X, (int)oc.Y, 4);
-				Projectile.NewProjectile(oc.X, oc.Y, direction.X * 1f, direction.Y * 1f, 103, (int)(projectile.damage / 6 * Main.player[projectile.owner].magicDamage), 300f, Main.myPlayer, 0f, 0f);
+				if (projectile.owner == Main.myPlayer)
+					Projectile.NewProjectile(oc.X, oc.Y, direction.X * 1f, direction.Y * 1f, 103, (int)(projectile.damage / 6 * Main.player[projectile.owner].magicDamage), 300f, Main.myPlayer, 0f, 0f);
 				Main.PlaySound(0, (int)oc.X, (int)oc.Y, 4);
-				Projectile.NewProjectile(oc.X, oc.Y, direction.X * 2f, direction.Y * 2f, 225, (int)(projectile.damage / 6 * Main.player[projectile.owner].magicDamage), 600f, Main.myPlayer, 0f, 0f);
+				if (projectile.owner == Main.myPlayer)
+					Projectile.NewProjectile(oc.X, oc.Y, direction.X * 2f, direction.Y * 2f, 225, (int)(projectile.damage / 6 * Main.player[projectile.owner].magicDamage), 600f, Main.myPlayer, 0f, 0f);
 				Main.PlaySound(0, (int)oc.X, (int)oc.Y, 4);
-				Projectile.NewProjectile(oc.X, oc.Y, direction.X * 3f, direction.Y * 3f, 41, (int)(projectile.damage / 6 * Main.player[projectile.owner].magicDamage), 300f, Main.myPlayer, 0f, 0f);
+				if (projectile.owner == Main.myPlayer)
+					Projectile.NewProjectile(oc.X, oc.Y, direction.X * 3f, direction.Y * 3f, 41, (int)(projectile.damage / 6 * Main.player[projectile.owner].magicDamage), 300f, Main.myPlayer, 0f, 0f);
 				Main.PlaySound(0, (int)oc.X, (int)oc.Y, 4);
 			}
 		}

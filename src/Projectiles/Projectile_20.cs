@@ -21,7 +21,7 @@ namespace Thelastwar.Projectiles
             }
             if(projectile.frame >=2)
             {
-                    projectile.frame = 1;
+                    projectile.frame = 0;
             }
         }
         public override void DealtNPC(NPC npc, int hitDir, int dmgDealt, float knockback, bool crit)

@@ -41,7 +41,8 @@ namespace Thelastwar.Projectiles
         {
             Collision.HitTiles(projectile.position, projectile.velocity, projectile.width, projectile.height);
             Main.PlaySound(0, (int)projectile.position.X, (int)projectile.position.Y, 1);
-            Projectile.NewProjectile(projectile.position.X, projectile.position.Y, 0, 0, "Thelastwar:PiranhaBat", 0, 0, Main.myPlayer);
+            if (projectile.owner == Main.myPlayer)
+                Projectile.NewProjectile(projectile.position.X, projectile.position.Y, 0, 0, "Thelastwar:PiranhaBat", 0, 0, Main.myPlayer);
         }
     }
 }

@@ -34,6 +34,7 @@ namespace Thelastwar.Projectiles
 			float aimX= projectile.position.X;
 			float aimY=projectile.position.Y;
 			bool foundTarget = false;
+			float aimDist = 800f;
 			if (projectile.ai[1] > 10f)
 			{
 				for (int npcIndex = 0; npcIndex < 200; npcIndex++)
@@ -43,8 +44,9 @@ namespace Thelastwar.Projectiles
 						float lengthX = Main.npc[npcIndex].position.X + (Main.npc[npcIndex].width / 2);
 						float lengthY = Main.npc[npcIndex].position.Y + (Main.npc[npcIndex].height / 2);
 						float npcDist = ((Math.Abs((((projectile.position.X + (projectile.width / 2)) - lengthX)))) + (Math.Abs((((projectile.position.Y + (projectile.height / 2)) - lengthY)))));
-						if (npcDist < 800.0 && Collision.CanHit(new Vector2(projectile.position.X + (projectile.width / 2), projectile.position.Y + (projectile.height / 2)), 1, 1, Main.npc[npcIndex].position, Main.npc[npcIndex].width, Main.npc[npcIndex].height))
+						if (npcDist < aimDist && Collision.CanHit(new Vector2(projectile.position.X + (projectile.width / 2), projectile.position.Y + (projectile.height / 2)), 1, 1, Main.npc[npcIndex].position, Main.npc[npcIndex].width, Main.npc[npcIndex].height))
 						{
+							aimDist = npcDist;
 							aimX= lengthX;
 							aimY= lengthY;
 							foundTarget = true;

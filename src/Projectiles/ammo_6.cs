@@ -28,6 +28,7 @@ namespace Thelastwar.Projectiles
 		float targetX = projectile.position.X;
         float targetY = projectile.position.Y;
         bool foundTarget = false;
+        float targetDistance = 800f;
         if (projectile.ai[1] > 10f)
         {
             for (int npcIndex = 0; npcIndex < 200; npcIndex++)
@@ -37,8 +38,9 @@ namespace Thelastwar.Projectiles
                     float npcCenterX = Main.npc[npcIndex].position.X + (Main.npc[npcIndex].width / 2);
                     float npcCenterY = Main.npc[npcIndex].position.Y + (Main.npc[npcIndex].height / 2);
                     float distance = Math.Abs(projectile.position.X + (projectile.width / 2) - npcCenterX) + Math.Abs(projectile.position.Y + (projectile.height / 2) - npcCenterY);
-                    if (distance < 800f && Collision.CanHit(new Vector2(projectile.position.X + (projectile.width / 2), projectile.position.Y + (projectile.height / 2)), 1, 1, Main.npc[npcIndex].position, Main.npc[npcIndex].width, Main.npc[npcIndex].height))
+                    if (distance < targetDistance && Collision.CanHit(new Vector2(projectile.position.X + (projectile.width / 2), projectile.position.Y + (projectile.height / 2)), 1, 1, Main.npc[npcIndex].position, Main.npc[npcIndex].width, Main.npc[npcIndex].height))
                     {
+                        targetDistance = distance;
                         targetX = npcCenterX;
                         targetY = npcCenterY;
                         foundTarget = true;

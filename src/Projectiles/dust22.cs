@@ -40,7 +40,8 @@ namespace Thelastwar.Projectiles
                 Vector2 Centre2 = projectile.position + new Vector2(projectile.width, projectile.height) / 2f;
                 float angle = (float)Math.Atan2(Centre2.Y - oc.Y, Centre2.X - oc.X);
                 Vector2 direction = new Vector2((float)Math.Cos(angle), (float)Math.Sin(angle)); ;
-                Projectile.NewProjectile(oc.X, oc.Y, direction.X * 1f, direction.Y * 1f, "Thelastwar:dust2", (int)(projectile.damage / 6 * Main.player[projectile.owner].magicDamage), 300f, Main.myPlayer, 0f, 0f);
+                if (projectile.owner == Main.myPlayer)
+                    Projectile.NewProjectile(oc.X, oc.Y, direction.X * 1f, direction.Y * 1f, "Thelastwar:dust2", (int)(projectile.damage / 6 * Main.player[projectile.owner].magicDamage), 300f, Main.myPlayer, 0f, 0f);
                 Terraria.Main.PlaySound(0, (int)oc.X, (int)oc.Y, 4);
             }
         }

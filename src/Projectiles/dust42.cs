@@ -44,7 +44,8 @@ namespace Thelastwar.Projectiles
                 Vector2 center = projectile.position + new Vector2(projectile.width, projectile.height) / 2;
                 float rotat = (float)Math.Atan2(center.Y - oc.Y, center.X - oc.X);
                 Vector2 v = new Vector2((float)(Math.Cos(rotat)), (float)(Math.Sin(rotat)));
-                Projectile.NewProjectile(oc.X, oc.Y, v.X * 1, v.Y * 1, "Thelastwar:dust4", (int)(projectile.damage / 6 * Main.player[projectile.owner].magicDamage), 300, Main.myPlayer, 0f, 0f);
+                if (projectile.owner == Main.myPlayer)
+                    Projectile.NewProjectile(oc.X, oc.Y, v.X * 1, v.Y * 1, "Thelastwar:dust4", (int)(projectile.damage / 6 * Main.player[projectile.owner].magicDamage), 300, Main.myPlayer, 0f, 0f);
                 Main.PlaySound(0, (int)oc.X, (int)oc.Y, 4);
             }
         }

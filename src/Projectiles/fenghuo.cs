@@ -25,7 +25,7 @@ namespace Thelastwar.Projectiles
             {
                 projectile.tileCollide = true;
             }
-            if (timer > 420f && timer % 3f < 1f)
+            if (timer > 420f && timer % 3f < 1f && projectile.owner == Main.myPlayer)
             {
                 Projectile.NewProjectile(projectile.position.X + 5f, projectile.position.Y, 0f, 20f, 137, 20, 10f, Main.myPlayer, 0f, 0f);
 

@@ -18,7 +18,7 @@ namespace Thelastwar.Projectiles
 				Main.dust[temp].velocity *= 0f;
 				Main.dust[temp].noGravity = true;
 			}
-			if (projectile.timeLeft % 2 == 0 && Main.netMode != 2)
+			if (projectile.timeLeft % 2 == 0)
 			{
 				projectile.velocity.Y *= 1.01f;
 				projectile.velocity.X *= 1.01f;

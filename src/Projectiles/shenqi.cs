@@ -107,7 +107,8 @@ namespace Thelastwar.Projectiles  //projectile的namespace
             Collision.HitTiles(projectile.position, projectile.velocity, projectile.width, projectile.height);
             Main.PlaySound(0, (int)projectile.position.X, (int)projectile.position.Y, 1);
 
-            Projectile.NewProjectile(projectile.position.X + Main.rand.Next(-25, 25), projectile.position.Y + Main.rand.Next(-25, 25), Main.rand.Next(-45, 45), Main.rand.Next(-45, 45), "Thelastwar:shenqid", projectile.damage / 2, 600f, Main.myPlayer, 0f, 0f);
+            if (projectile.owner == Main.myPlayer)
+                Projectile.NewProjectile(projectile.position.X + Main.rand.Next(-25, 25), projectile.position.Y + Main.rand.Next(-25, 25), Main.rand.Next(-45, 45), Main.rand.Next(-45, 45), "Thelastwar:shenqid", projectile.damage / 2, 600f, Main.myPlayer, 0f, 0f);
         }
     }
 }

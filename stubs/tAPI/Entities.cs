@@ -163,7 +163,7 @@ namespace Terraria
 		// Terraria 1.2's town NPCs (Merchant, Nurse, Arms Dealer, Dryad, Guide, ... Pirate).
 		static readonly HashSet<int> townTypes = new HashSet<int> { 17, 18, 19, 20, 22, 38, 54, 107, 108, 124, 142, 160, 178, 207, 208, 209, 227, 228, 229 };
 
-		public int type, damage, defense, life, lifeMax, target, directionY, immune;
+		public int type, damage, defDamage, defense, life, lifeMax, target, directionY, immune;
 		public float scale = 1f;
 		public float[] ai = new float[4];
 		public bool friendly, dontTakeDamage, townNPC, netUpdate;
@@ -183,7 +183,7 @@ namespace Terraria
 			npc.width = npc.height = 32;
 			npc.position = new Vector2(X - npc.width / 2, Y - npc.height);
 			npc.life = npc.lifeMax = Mods.Value(Mods.NPCs, Type, "lifeMax", 100);
-			npc.damage = Mods.Value(Mods.NPCs, Type, "damage", 0);
+			npc.damage = npc.defDamage = Mods.Value(Mods.NPCs, Type, "damage", 0);
 			npc.townNPC = npc.friendly = townTypes.Contains(Type);
 			npc.active = true;
 			npc.whoAmI = i;

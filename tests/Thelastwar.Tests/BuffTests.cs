@@ -32,8 +32,8 @@ namespace Thelastwar.Tests
 			Run("buff Yellowlight", "npc 1 40 0 500", "use Sword 300");
 			NPC npc = Main.npc[0];
 			Assert.Contains(BuffDef.byName["Thelastwar:Blueicespirit"], npc.buffType);
-			npc.damage = 100;
-			Run("tick");
+			npc.damage = npc.defDamage = 100;
+			Run("tick 2");
 			Assert.Equal(5, npc.damage);
 		}
 

@@ -39,9 +39,9 @@ namespace Thelastwar.Tests
 			Run("equip Wings", "control down on", "tick");
 			float y = Player.position.Y;
 			Run("tick");
-			Assert.Equal(y + 2f, Player.position.Y);
+			Assert.Equal(y + 1f, Player.position.Y);
 			Run("control down off", "control jump on", "tick");
-			Assert.Equal(y + 2f - 5.01f, Player.position.Y, 2);
+			Assert.Equal(y + 1f - 5.01f, Player.position.Y, 2);
 			y = Player.position.Y;
 			Run("control up on", "tick");
 			Assert.True(Player.position.Y < y - 5.01f);
@@ -50,7 +50,14 @@ namespace Thelastwar.Tests
 			Run("player", "equip Wings3", "control right on", "tick");
 			Assert.Equal(2, Spawned("Projectile10"));
 			Assert.All(Live("Projectile10"), p => Assert.True(Vector2.Distance(p.Center, Player.Center) < 100f));
-			Run("player", "equip Wings2", "tick 41");
+			foreach (string wings in new[] { "Wings3", "Wings2" })
+			{
+				Run("player", "equip " + wings, "control right off", "control down on", "tick");
+				y = Player.position.Y;
+				Run("tick");
+				Assert.Equal(y + 1f, Player.position.Y);
+			}
+			Run("control down off", "player", "equip Wings2", "tick 41");
 			Assert.True(Player.noFallDmg && Player.ignoreWater);
 			Assert.Equal(0, Spawned("Wing"));
 			Run("tick");
@@ -81,8 +88,34 @@ namespace Thelastwar.Tests
 			Run("tick 2");
 			Assert.Equal(0, Spawned("Vanilla:221"));
 			Vector2[] petals = Main.projectile.Where(p => p.active && p.type == 221).Select(p => p.velocity).ToArray();
-			for (int i = 0; i < 5; i++)
+			for (int i = 0; i < 6; i++)
 				Assert.Contains(petals, v => Vector2.Distance(v, new Vector2((float)Math.Sin(i * Math.PI / 3), -(float)Math.Cos(i * Math.PI / 3))) < 0.001f);
+		}
+
+		[Theory]
+		[InlineData("Wings")]
+		[InlineData("Wings2")]
+		[InlineData("Wings3")]
+		public void OnAnotherPlayersGameWingsLeaveThePetalsToTheirOwnerAndCountOnlyTheirOwn(string wings)
+		{
+			try
+			{
+				Main.myPlayer = 1;
+				Run("player", "equip " + wings, "control left on");
+				Main.myPlayer = 0;
+				Run("tick 42");
+				Assert.Empty(Projectile.newProjectiles);
+				Main.myPlayer = 1;
+				Run("control left off", "tick 2");
+			}
+			finally
+			{
+				Main.myPlayer = 0;
+			}
+			Run("equip " + wings, "tick 2");
+			Projectile[] petals = Projectile.newProjectiles.Where(p => p.type == 221).ToArray();
+			Assert.Equal(6, petals.Length);
+			Assert.All(petals, p => Assert.True(p.owner == 0 && p.Center == Player.Center));
 		}
 
 		[Fact]
@@ -131,7 +164,8 @@ namespace Thelastwar.Tests
 		public void RednightmareFiresFiveKindsThreeTimesAndStealsLife()
 		{
 			Player.statLife = 50;
-			Run("use Rednightmare 30 Projectile_8");
+			Run("mouse 0 -300", "use Rednightmare 30 Projectile_8");
+			Assert.All(Projectile.newProjectiles, p => Assert.InRange(Math.Atan2(p.velocity.Y, p.velocity.X), -MathHelper.PiOver2 - 0.17, -MathHelper.PiOver2 + 0.17));
 			foreach (string name in new[] { "Projectile1", "Projectile2", "Projectile_8", "Projectile3", "Projectile4" })
 				Assert.Equal(3, Spawned(name));
 			Assert.Equal(60, Player.statLife);
@@ -177,6 +211,12 @@ namespace Thelastwar.Tests
 				Assert.Equal(count[i], Spawned(volley[i]));
 				Assert.Equal(count[i] + 1, Projectile.newProjectiles.Count);
 			}
+			for (int i = 0; i < 12; i++)
+				Run("use hanpoliehungong 10 Projectile_8");
+			foreach (string name in new[] { "Projectile_36", "Projectile_26", "Projectile_27", "ThoriumMod:TerrariumArrowPro" })
+				Assert.Equal(12, Spawned(name));
+			Run("use hanpoliehungong 10 Projectile_8");
+			Assert.Equal(5, Spawned("Projectile_28"));
 		}
 	}
 }

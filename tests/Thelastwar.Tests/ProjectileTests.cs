@@ -69,17 +69,22 @@ namespace Thelastwar.Tests
 		[Fact]
 		public void OnAnotherPlayersGameTheOwnersProjectilesNeitherSteerNorSpawn()
 		{
-			Run("npc 1 0 200 5000", "proj EtherBat 8 0 20 1 0", "proj feibiao 8 0 20", "proj feibiaoa 8 0 20", "proj Projectile_02 8 0 20", "proj Projectile_17 0 -4 20");
+			string[] killed = { "Projectile_17", "Projectile_21", "Projectile_22", "EctoplasmArrow", "EctoplasmArrow2", "EctoplasmArrow3", "Projectile_10", "dust12", "dust22", "dust32", "dust42", "shenqi" };
+			Run("npc 1 0 200 5000", "proj EtherBat 8 0 20 1 0", "proj feibiao 8 0 20", "proj feibiaoa 8 0 20", "proj Projectile_02 8 0 20", "proj fenghuo 0 0 20");
+			Run(killed.Select(name => "proj " + name + " 0 -4 20").ToArray());
 			Projectile bat = Live("EtherBat").Single();
 			bat.timeLeft = 140;
 			try
 			{
 				Main.myPlayer = 1;
 				Run("mouse 0 -300", "control mouseleft on", "tick", "control mouseleft off", "tick 10");
-				Live("Projectile_17").Single().Kill();
+				foreach (string name in killed)
+					Live(name).Single().Kill();
 				Assert.Empty(Projectile.newProjectiles);
 				Assert.Equal(new Vector2(8f, 0f), bat.velocity);
 				Assert.Equal(1f, bat.ai[0]);
+				Run("tick 425");
+				Assert.Empty(Projectile.newProjectiles);
 			}
 			finally
 			{
@@ -105,6 +110,36 @@ namespace Thelastwar.Tests
 			int live = Projectile.NewProjectile(350f, 300f, 0f, 0f, 1, 10, 0f, Main.myPlayer);
 			Main.projectile[dead].Kill();
 			Assert.Same(Main.projectile[live], Calculation.SearchRecentlyProject(new Vector2(300f, 300f), 100));
+		}
+
+		[Fact]
+		public void OnTheServerShotsStillSpeedUpAndOnAClientTheBossLeavesItsShotsToTheServer()
+		{
+			try
+			{
+				Main.netMode = 2;
+				Run("proj jian2 8 0 10", "tick 2");
+				Assert.True(Live("jian2").Single().velocity.X > 8f);
+				Main.netMode = 1;
+				Run("npc xuyinglianjingshizhihun 0 -400 90000", "tick");
+				Assert.Empty(Projectile.newProjectiles);
+				Assert.NotEqual(-1, Player.HasBuff("SelriRix:Chaos"));
+			}
+			finally
+			{
+				Main.netMode = 0;
+			}
+		}
+
+		[Fact]
+		public void AmmoHomesOnTheNearestNPCInRange()
+		{
+			Run("npc 1 150 0 500", "npc 1 -400 0 500");
+			foreach (string ammo in new[] { "ammo_5", "ammo_6" })
+			{
+				Run("proj " + ammo + " 0 -4 10 0 20", "tick");
+				Assert.True(Live(ammo).Single().velocity.X > 0f);
+			}
 		}
 
 		[Fact]
@@ -141,6 +176,11 @@ namespace Thelastwar.Tests
 		{
 			Run("npc 1 60 0 500", "proj fensan 8 0 10", "tick 10");
 			Assert.Equal(new[] { 24, 31, 20, 44, 69 }, Main.npc[0].buffType);
+			Run("proj Projectile_20 0 -8 10", "tick");
+			Projectile shot = Live("Projectile_20").Single();
+			Assert.Equal(1, shot.frame);
+			Run("tick");
+			Assert.Equal(0, shot.frame);
 			Run("proj Projectile_17 0 -4 10", "tick 14");
 			Assert.Equal(0, Spawned("Vanilla:Molotov Fire"));
 			Run("tick");
@@ -158,6 +198,8 @@ namespace Thelastwar.Tests
 			Run("tick 30", "control mouseleft off", "tick");
 			Assert.Equal(0f, bat.ai[0]);
 			Assert.Equal(20f, bat.velocity.Length(), 3);
+			bat.Kill();
+			Assert.Equal(36, Main.dust.Count(d => d.type == 75 && Math.Abs(d.velocity.Length() - 20f) < 0.001f));
 		}
 
 		[Fact]
